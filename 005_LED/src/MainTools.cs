@@ -1,0 +1,218 @@
+using System;
+using System.Windows.Forms;
+using LEDEntity;
+using LEDTypes;
+using LEDTools;
+using LED;
+
+namespace LED
+{
+    static class MainTools
+    {
+        public static CardManager cardMgr;
+
+        public static string GetSoftName()
+        {
+            return Tools.xmlLang.SelectSingleNode("descendant::"+XmlNodeText.MessageLabel)["WLPCaption"].InnerText;
+        }
+
+        /// <summary>
+        /// 增加已经存在的电脑屏节点
+        /// </summary>
+        /// <param name="screenObj"></param>
+        /// <param name="tree"></param>
+        public static TreeNode AddExistScreen(LedScreen screenObj, TreeView tree)
+        {
+            // Unlike AddScreen, this reserves no number and registers no delete event. Tag and
+            // Node link the node and screen both ways.
+            TreeNode screenTreeNode=tree.Nodes.Add("");
+            screenTreeNode.Tag = screenObj;
+            screenObj.Node = screenTreeNode;
+            screenObj.ChangeLanguage();
+            return screenTreeNode;
+        }
+
+        /// <summary>
+        /// 加入一个新的屏
+        /// </summary>
+        /// <param name="project"></param>
+        /// <param name="cardInfo"></param>
+        /// <param name="tree"></param>
+        /// <returns></returns>
+        public static TreeNode AddScreen(Project project, S_LimitCard cardInfo, TreeView tree)
+        {
+            // The number is marked used right away so the next call gets a different one.
+            int extensionNum = project.GetNextItemNum();
+            // The node starts with empty text, and its text is set once the screen is configured.
+            TreeNode screenTreeNode = tree.Nodes.Add("");
+            LedScreen screenObj = new LedScreen(screenTreeNode);
+            screenObj.LimitInfo = cardInfo;
+            screenObj.uiParam.width = screenObj.DefaultWidth;
+            screenObj.uiParam.height = screenObj.DefaultHeight;
+            screenObj.uiParam.extensionNum = extensionNum;
+            project.MakeNumUsed(extensionNum);
+            project.AddScreenDeleteEvent(screenObj);
+            screenTreeNode.Tag = screenObj;
+            screenTreeNode.Text = screenObj.Text;
+            return screenTreeNode;
+        }
+
+        /// <summary>
+        /// 设置TCPUDP通讯的目的IP地址
+        /// </summary>
+        /// <param name="comm"></param>
+        /// <param name="uiPm"></param>
+        public static void SetCommunicationIpInfo(NewCommunication comm, LedScreen.UIParam uiPm)
+        {
+            // Other communication types leave comm unchanged.
+            if (uiPm.communication == CommunicationType.TCPUDP)
+            {
+                if (uiPm.netType == LedScreen.Netmode.AUTO)//自动
+                {
+                    // Auto mode broadcasts on the given port from any local interface on port
+                    // 5001.
+                    comm.LocalIP = new System.Net.IPEndPoint(System.Net.IPAddress.Any, 5001);
+                    comm.DestIP = new System.Net.IPEndPoint(System.Net.IPAddress.Parse("255.255.255.255"), Convert.ToInt32(uiPm.currentPort));
+                }
+                else
+                {
+                    // Parse throws on a malformed currentIP. IPEndPoint throws on a port outside
+                    // 0..65535.
+                    comm.LocalIP = new System.Net.IPEndPoint(System.Net.IPAddress.Parse(uiPm.currentIP), 5001);
+                    comm.DestIP = new System.Net.IPEndPoint(System.Net.IPAddress.Parse(uiPm.currentIP), Convert.ToInt32(uiPm.currentPort));
+                }
+            }
+        }
+
+        /// <summary>
+        /// 根据文本框中的X坐标,修改分区的X坐标
+        /// </summary>
+        /// <param name="partitionDisplayCtrl"></param>
+        /// <param name="programObj"></param>
+        /// <param name="xCtrl"></param>
+        public static void PartitionXTextChanged(Control partitionDisplayCtrl, LedProgram programObj,
+            NumericUpDown xCtrl)
+        {
+            // X stays between the border and the program width less the partition width and the
+            // border. With actual sizes 128 and 32 and a border of 2, X is kept within 2..94.
+            int tmpMax = Tools.GetActualSize(programObj.DisplayCtrl.Width, programObj.ZoomNum) - Tools.GetActualSize(partitionDisplayCtrl.Width, programObj.ZoomNum) - programObj.BorderObj.BorderHeight;
+            int tmp;
+            try
+            {
+                tmp = Convert.ToInt32(xCtrl.Text);
+            }
+            catch
+            {
+                // Text that can't be parsed falls back to the lowest allowed X.
+                tmp = programObj.BorderObj.BorderHeight;
+            }
+            if (tmp > tmpMax)
+                tmp = tmpMax;
+            // The lower bound is applied last, so it wins when the partition is wider than the
+            // room left.
+            if (tmp < programObj.BorderObj.BorderHeight)
+                tmp = programObj.BorderObj.BorderHeight;
+            // Values are in actual cells, so they are scaled by the current zoom's cell width to
+            // get screen pixels.
+            partitionDisplayCtrl.Left = tmp * Tools.ZoomNumToCellWidth(programObj.ZoomNum);
+            xCtrl.Text = tmp.ToString();
+            // Setting Value throws if tmp is outside the control's Minimum and Maximum.
+            xCtrl.Value = tmp;
+        }
+
+        /// <summary>
+        /// 根据文本框中的Y坐标,修改分区的Y坐标
+        /// </summary>
+        /// <param name="partitionDisplayCtrl"></param>
+        /// <param name="programObj"></param>
+        /// <param name="yCtrl"></param>
+        public static void PartitionYTextChanged(Control partitionDisplayCtrl, LedProgram programObj,
+            NumericUpDown yCtrl)
+        {
+            int tmpMax = Tools.GetActualSize(programObj.DisplayCtrl.Height, programObj.ZoomNum) - Tools.GetActualSize(partitionDisplayCtrl.Height, programObj.ZoomNum) - programObj.BorderObj.BorderHeight;
+            int tmp;
+            try
+            {
+                tmp = Convert.ToInt32(yCtrl.Text);
+            }
+            catch
+            {
+                tmp = programObj.BorderObj.BorderHeight;
+            }
+
+            if (tmp > tmpMax)
+                tmp = tmpMax;
+            if (tmp < programObj.BorderObj.BorderHeight)
+                tmp = programObj.BorderObj.BorderHeight;
+            partitionDisplayCtrl.Top = tmp * Tools.ZoomNumToCellWidth(programObj.ZoomNum);
+            yCtrl.Text = tmp.ToString();
+            yCtrl.Value = tmp;
+        }
+
+        /// <summary>
+        /// 根据文本框中的宽度,修改分区宽度
+        /// </summary>
+        /// <param name="partitionDisplayCtrl"></param>
+        /// <param name="programObj"></param>
+        /// <param name="widthCtrl"></param>
+        /// <param name="curX"></param>
+        public static void PartitionWidthTextChanged(Control partitionDisplayCtrl, LedProgram programObj,
+            NumericUpDown widthCtrl, int curX)
+        {
+            // curX is in actual cells. Width may reach the program width less curX and the border.
+            int tmpMax = Tools.GetActualSize(programObj.DisplayCtrl.Width, programObj.ZoomNum) - curX - programObj.BorderObj.BorderHeight;
+            int tmp;
+            try
+            {
+                tmp = Convert.ToInt32(widthCtrl.Text);
+            }
+            catch
+            {
+                tmp = 16;
+            }
+            if (tmp > tmpMax)
+                tmp = tmpMax;
+            // The text is captured before the minimum of 16 is applied. The box shows the capped
+            // value, while only the drawn width is raised to 16.
+            string strTemp = tmp.ToString();
+            if (tmp < 16)
+                tmp = 16;
+            partitionDisplayCtrl.Width = tmp * Tools.ZoomNumToCellWidth(programObj.ZoomNum);
+            widthCtrl.Text = strTemp;
+            widthCtrl.Value = Convert.ToInt32(strTemp);
+        }
+
+        /// <summary>
+        /// 根据文本框中的高度,修改分区高度
+        /// </summary>
+        /// <param name="partitionDisplayCtrl"></param>
+        /// <param name="programObj"></param>
+        /// <param name="heightCtrl"></param>
+        /// <param name="curY"></param>
+        public static void PartitionHeightTextChanged(Control partitionDisplayCtrl, LedProgram programObj,
+            NumericUpDown heightCtrl, int curY)
+        {
+            int tmpMax = Tools.GetActualSize(programObj.DisplayCtrl.Height, programObj.ZoomNum) - curY - programObj.BorderObj.BorderHeight;
+            int tmp;
+            try
+            {
+                tmp = Convert.ToInt32(heightCtrl.Text);
+            }
+            catch
+            {
+                tmp = 16;
+            }
+            if (tmp > tmpMax)
+                tmp = tmpMax;
+            // Same as width: the box shows the capped value, and only the drawn height is at least
+            // 16.
+            string strPmTemp = tmp.ToString();
+            if (tmp < 16)
+                tmp = 16;
+
+            partitionDisplayCtrl.Height = tmp * Tools.ZoomNumToCellWidth(programObj.ZoomNum);
+            heightCtrl.Text = strPmTemp;
+            heightCtrl.Value = Convert.ToInt32(strPmTemp);
+        }
+    }
+}

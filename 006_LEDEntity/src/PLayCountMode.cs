@@ -1,0 +1,11 @@
+namespace LEDEntity
+{
+    public enum PLayCountMode
+    {
+        /// <summary>
+        /// Explicit values, so stored numbers stay stable if members are reordered.
+        /// </summary>
+        EndlessPlay = 0,
+        PlayByCount = 1
+    }
+}

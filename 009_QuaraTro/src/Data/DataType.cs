@@ -1,0 +1,9 @@
+namespace QuaraTro.Data {
+    /// <summary>
+    /// Byte order for reading multi-byte values.
+    /// </summary>
+    public enum DataType {
+        BigEndian,
+        LittleEndian
+    }
+}

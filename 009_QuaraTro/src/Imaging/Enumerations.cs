@@ -1,0 +1,14 @@
+namespace QuaraTro.Imaging {
+    /// <summary>
+    /// Shapes used for image cells.
+    /// </summary>
+    public enum ImageCellType {
+        Line,
+        XLine,
+        Rect
+    }
+
+    public enum ImageCellEffect {
+        LeftRight
+    }
+}

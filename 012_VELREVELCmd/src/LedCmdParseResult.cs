@@ -1,0 +1,70 @@
+using System.ComponentModel;
+
+namespace VELREVEL.Cmd
+{
+    /// <summary>
+    /// 终端应答解析结果
+    /// </summary>
+    public enum LedCmdParseResult
+    {
+        /// <summary>
+        /// 磁盘空间不足
+        /// </summary>
+        [Description("NotEnoughFlashSpace")]
+        NoEnnoughDiskSpace = 0x11,
+ 
+        /// <summary>
+        /// 擦除数据失败
+        /// </summary>
+        [Description("FailEraseFlash")]
+        EraseFlashFail = 0x22,
+
+        /// <summary>
+        /// 失败
+        /// </summary>
+        [Description("FailFor44")]
+        Fail = 0x44,
+
+        /// <summary>
+        /// 成功
+        /// </summary>
+        [Description("Success")]
+        Ok = 0x68,
+
+        /// <summary>
+        /// 不完整的命令
+        /// </summary>
+        [Description("IncompleteCmd")]
+        IncompleteCmd = 0x69,
+
+        /// <summary>
+        /// 非正确的FJ
+        /// </summary>
+        [Description("FjError")]
+        FJError = 0x6A,
+
+        /// <summary>
+        /// 命令错误
+        /// </summary>
+        [Description("CmdError")]
+        CmdError = 0x6B,
+
+        /// <summary>
+        /// 数据长度错误
+        /// </summary>
+        [Description("DataLenError")]
+        DataLenError = 0x6C,
+
+        /// <summary>
+        /// 数据校验和错误
+        /// </summary>
+        [Description("DataCheckError")]
+        DataCheckError = 0x6D,
+
+        /// <summary>
+        /// 其他错误
+        /// </summary>
+        [Description("OtherError")]
+        Other = 0x6E
+    }
+}
