@@ -11,6 +11,9 @@ namespace LEDTypes
         German = 3,
         Korean = 4,
         Russian = 5,
-        Spanish = 6
+        Spanish = 6,
+        Chinese = SimplifiedChinese,
+        ChineseT = big5,
+        Korea = Korean
     }
 }

@@ -6,6 +6,8 @@ namespace LEDTypes
     public enum RtfLineMode
     {
         SingleLine = 0,
-        MultiLine = 1
+        MultiLine = 1,
+        solo = SingleLine,
+        wrap = MultiLine
     }
 }

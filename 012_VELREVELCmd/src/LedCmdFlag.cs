@@ -181,6 +181,14 @@ namespace VELREVEL.Cmd
         /// <summary>
         /// 读取wifi用户名密码
         /// </summary>
-        ReadWifiUserPsw = 0x20
+        ReadWifiUserPsw = 0x20,
+
+        /// <summary>
+        /// V5命令中的名称
+        /// </summary>
+        WriteCardCfg = WriteCardHardwareInfo, WriteCardInitCfg = InitConfig, UpdateSys = SendUpdateDataPackageCount,
+        Timing_Power = TimingPower, Timing_Bright = TimingBright, SetMacV5 = SetMac,
+        SendJmPackageCount = SendProgramDataPackageCount, SendBagCount = SendProgramDataPackage, RecoverFactory = Recover,
+        ReadHardwareInfo = ReadCardHardwareInfo, ReadCardCfg = ReadCardBasicCfgInfo, LightOnScreen = LightOn, LightOffScreen = LightOff
     }
 }

@@ -65,6 +65,40 @@ namespace VELREVEL.Cmd
         /// 其他错误
         /// </summary>
         [Description("OtherError")]
-        Other = 0x6E
+        Other = 0x6E,
+
+        /// <summary>
+        /// V5、V6命令解析中的名称
+        /// </summary>
+        [Description("Success")]
+        Success = Ok,
+        [Description("IncompleteCmd")]
+        DataNotEnough = IncompleteCmd,
+        [Description("FjError")]
+        FjIncorrect = FJError,
+        [Description("FailFor44")]
+        ErrorOccurCode = Fail,
+        [Description("OtherError")]
+        UnknowError = Other,
+        [Description("DataLenError")]
+        FailedByLength = DataLenError,
+        [Description("DataCheckError")]
+        FailedByCheckSum = DataCheckError,
+        [Description("FjError")]
+        FailedByFj = FJError,
+        [Description("CmdError")]
+        FailedByCmd = CmdError,
+
+        /// <summary>
+        /// 应答中找不到包头或包尾（不是终端返回的状态码）
+        /// </summary>
+        [Description("FrameHeadError")]
+        FailedByHeader = 0x100,
+
+        /// <summary>
+        /// 应答的包号状态不是成功或失败（不是终端返回的状态码）
+        /// </summary>
+        [Description("PackageNumError")]
+        BagNumIncorrect = 0x101
     }
 }

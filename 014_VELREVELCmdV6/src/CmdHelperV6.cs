@@ -1079,7 +1079,7 @@ namespace VELREVEL.CmdV6
                         if (outDataLen > 0)
                         {
                             data = new byte[outDataLen];
-                            Buffer.BlockCopy(cmd, dataIndex + LenOfState, data, 0, outDataLen);
+                            Buffer.BlockCopy(cmd, dataIndex, data, 0, outDataLen);
                         }
 
                         // Success here means only that the frame and checksum are consistent. The

@@ -21,8 +21,15 @@ namespace VELREVEL.Common
 {
     public static class BITools
     {
-        [DllImport("ntdll.dll")]
-        public static extern int RtlCompareMemory(IntPtr Destination, IntPtr Source, int Length);
+        /// <summary>
+        /// 返回两块内存从头开始相同的字节数（同ntdll的RtlCompareMemory，在非Windows系统上也可用）
+        /// </summary>
+        public static int RtlCompareMemory(IntPtr Destination, IntPtr Source, int Length)
+        {
+            int i = 0;
+            while (i < Length && Marshal.ReadByte(Destination, i) == Marshal.ReadByte(Source, i)) i++;
+            return i;
+        }
 
         #region 点阵处理
 
@@ -1788,7 +1795,7 @@ namespace VELREVEL.Common
         /// <param name="border"></param>
         /// <param name="angle">角度，表示要显示边框的哪边</param>
         /// <returns></returns>
-        public static TextureBrush GetBorderTextureBrush(Bitmap border, int angle)
+        public static TextureBrush GetBorderTextureBrush(this Bitmap border, int angle)
         {
             Bitmap bmp = null;//避免出现GDI out of memory错误
             TextureBrush ret;

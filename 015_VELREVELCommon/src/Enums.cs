@@ -167,7 +167,16 @@ namespace VELREVEL.Common
         /// <summary>
         /// 小端序
         /// </summary>
-        LittleEndian
+        LittleEndian,
+        /// <summary>
+        /// 其他版本中的名称：高字节在前
+        /// </summary>
+        JV = BigEndian, DSZ = BigEndian, SmallEnd_LargeFirst = BigEndian, HighFirst = BigEndian, 高字节低字节 = BigEndian,
+        UpDown = BigEndian, Bit = BigEndian, Byte = BigEndian, DataW = BigEndian, Hex = BigEndian, T0 = BigEndian, Low = BigEndian,
+        /// <summary>
+        /// 其他版本中的名称：低字节在前
+        /// </summary>
+        Little = LittleEndian, UInt16 = LittleEndian
     }
     /// <summary>
     /// 颜色类型
@@ -189,7 +198,11 @@ namespace VELREVEL.Common
         /// <summary>
         /// 256灰度
         /// </summary>
-        Gray256
+        Gray256,
+        /// <summary>
+        /// 其他版本中的名称
+        /// </summary>
+        Mono = SingleColor, Bichromatic = DoubleColor, TrueColor = FullColor, TwoBase = FullColor, NumColor = Gray256, Mono9 = Gray256
     }
     /// <summary>
     /// 双基色颜色RGB顺序
@@ -255,7 +268,9 @@ namespace VELREVEL.Common
         /// <summary>
         /// 补偿
         /// </summary>
-        Negative
+        Negative,
+        East = Positive,
+        West = Negative
     }
     /// <summary>
     /// 单双线

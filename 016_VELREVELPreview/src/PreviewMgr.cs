@@ -105,7 +105,7 @@ namespace VELREVEL.Preview
                 // A BackGround worker sets createFore and any other type sets createBG, so the
                 // flags are crossed against the worker types; each canvas is allocated from the
                 // flag as set here.
-                if (item.PvType == PreviewType.BackGround)
+                if (item.PvType == PreviewType.Background)
                     createFore = true;
                 else
                     createBG = true;
@@ -274,7 +274,7 @@ namespace VELREVEL.Preview
                     {
                         // Previewers are scanned for every pixel, so the cost grows with width ×
                         // height × worker count.
-                        if (item.Rect.Contains(j, i) && item.PvType == VELREVEL.Common.PreviewType.ForeGround && (int)item.Effect == 249)
+                        if (item.Rect.Contains(j, i) && item.PvType == VELREVEL.Common.PreviewType.Foreground && (int)item.Effect == 249)
                         {
                             forePicTransparent = true;
                             break;

@@ -19,7 +19,7 @@ namespace VELREVEL.Preview
         /// <summary>
         /// 测试OnTimed方法和构造函数是否在主线程中被调用。
         /// </summary>
-        [Test]
+        [Test, Explicit("Waits on a message box while the timer ticks")]
         public void Test()
         {
             // The timer is created without a due time, so it stays idle until another thread calls

@@ -10,7 +10,7 @@ namespace QuaraTro.Imaging
     [TestFixture]
     class BgHelperTest
     {
-        [Test]
+        [Test, Explicit("Saves frames to e:\\dbg")]
         public void TestRectangle()
         {
             var source = ImageCellAnimationHelper.CreateBgAnimation(ImageCellType.Rect, 2,

@@ -14,7 +14,7 @@ namespace QuaraTro.Network
 		/// construction fail.
 		/// </summary>
 		UdpClient client = new UdpClient(4001);
-		[Test]
+		[Test, Explicit("Waits on a message box for a UDP peer")]
 		public void Test()
 		{
 			client.BeginReceive(new AsyncCallback(ReceiveCallback),

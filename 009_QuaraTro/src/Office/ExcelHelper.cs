@@ -132,7 +132,7 @@ namespace QuaraTro.Office
 				for (int i = 0; i < list.Count; ++i)
 				{
 					if (list[i] == null)
-						list[i] = StringHelper.Repeat('\t', lastCellNumber - 1);
+						list[i] = new string('\t', lastCellNumber - 1);
 				}
 
 				foreach (var s in list)

@@ -8,7 +8,7 @@ namespace QuaraTro.TestCase
 	{
 		
 		
-		[Test]
+		[Test, Explicit("Publishes from and to folders on drive F:")]
 		public void TestPublishApp()
 		{
 			string srcPath = @"F:\up\source";
@@ -31,7 +31,7 @@ namespace QuaraTro.TestCase
 		{
 		}
 		
-		[Test]
+		[Test, Explicit("Writes into an .\\app folder of a published copy")]
 		public void TestCreateNewVersionApp()
 		{
 			// 构建新版本
@@ -42,7 +42,7 @@ namespace QuaraTro.TestCase
 		    Console.WriteLine("新版本已生成！");
 		}
 		
-		[Test]
+		[Test, Explicit("Downloads from the update server on the network")]
 		public void TestDownloadWhenNoWlan()
 		{
 			System.Diagnostics.Stopwatch sw = new System.Diagnostics.Stopwatch();
@@ -54,7 +54,7 @@ namespace QuaraTro.TestCase
 		}
 		
 		
-		[Test]
+		[Test, Explicit("Needs a downloaded download.xml")]
 		public void TestPeekNode()
 		{
 			System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();

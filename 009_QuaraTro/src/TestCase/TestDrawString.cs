@@ -6,7 +6,7 @@ namespace QuaraTro.TestCase
 	[TestFixture]
 	class TestDrawString
 	{
-		[Test]
+		[Test, Explicit("Saves to drive e: and needs the SimSun font")]
 		public void Test()
 		{
 			using (Bitmap bmp = new Bitmap(500, 500))

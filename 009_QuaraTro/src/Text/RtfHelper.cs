@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using VELREVEL.Common;
@@ -326,7 +327,7 @@ namespace QuaraTro.Text
 						string continueLeftAdded = ConfigurationManager.AppSettings["ContinueLeftAdded"];
 						if (!string.IsNullOrEmpty(continueLeftAdded))
 							addedLeft = int.Parse(continueLeftAdded);
-						WordSpaceHelper.SetRtfWordSpace(calc, wordSpace);
+						calc.Rtf = SetRtfWordSpace(calc.Rtf, wordSpace);
 						// Appending "A" makes the measured span cover the whole content's last
 						// real glyph.
 						calc.AppendText("A");
@@ -336,8 +337,8 @@ namespace QuaraTro.Text
 						int contentheight = contentRect.Height + 100;
 						//记录显示区域的宽度和高度，然后设置一个宽度大于等于这个宽度的显示区域
 						Bitmap bmp = new Bitmap(contentWidth + addedLeft, contentheight);
-						WordSpaceHelper.SetRtfWordSpace(toBmp, wordSpace);
-						BITools.RtfToBmp(toBmp, bmp);
+						toBmp.Rtf = SetRtfWordSpace(toBmp.Rtf, wordSpace);
+						BITools.RtfToBmp(toBmp, bmp, 0, -1);
 						k++;
 
 						//清除右边和底下的空白
