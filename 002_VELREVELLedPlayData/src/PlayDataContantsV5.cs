@@ -45,10 +45,4 @@ namespace VELREVEL.LedPlayData
         public int bThreshold;
         public bool isLargeRangeCard;
     }
-
-    public enum TimingFlag
-    {
-        Positive = 0,
-        Negative = 1
-    }
 }

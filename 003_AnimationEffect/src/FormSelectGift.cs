@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using LEDTools;
 namespace AnimationEffect
 {
     public partial class FormSelectGift : System.Windows.Forms.Form

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using QuaraTro;
-using NUnit.Framework;
 
 namespace AnimationEffect
 {

@@ -10,7 +10,7 @@ namespace AnimationEffect
     {
         Stopwatch sp = new Stopwatch();
 
-        [Test]
+        [Test, Explicit("Waits on a message box while the timer ticks")]
         public void Test()
         {
             Timer t = new Timer();
