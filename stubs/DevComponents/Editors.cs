@@ -19,12 +19,6 @@ namespace DevComponents.Editors
     {
         public event EventHandler ValueChanged;
 
-        public string Value
-        {
-            get { return Text; }
-            set { Text = value; }
-        }
-
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
