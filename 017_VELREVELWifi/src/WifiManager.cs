@@ -3,6 +3,7 @@ using System.Threading;
 using NativeWifi;
 using System.Collections.Generic;
 using System.Text;
+using System.Linq;
 using System.Configuration;
 using System.Diagnostics;
 using System.Security;
@@ -466,7 +467,7 @@ namespace VELREVEL.Wifi
         /// </summary>
         public void SetWifiIPStatic(string adapterName)
         {
-            NetEnv.SetAdapterIPStaticByCmd(adapterName, "192.168.4.102", "255.255.255.0", "192.168.4.1");
+            NetEnv.SetAdapterIPStaticByCmd(adapterName, ConfigurationManager.AppSettings["WifiLocalIP"], "255.255.255.0", ConfigurationManager.AppSettings["WifiCardIP"]);
             if (!modifiedApapterList.Contains(adapterName))
             {
                 modifiedApapterList.Add(adapterName);
@@ -516,15 +517,15 @@ namespace VELREVEL.Wifi
                 {
                     ManagementBaseObject setip = null;
                     setip = wmiConfig.GetMethodParameters("EnableStatic");
-                    setip["IPAddress"] = new string[] { "192.168.4.102" };
+                    setip["IPAddress"] = new string[] { ConfigurationManager.AppSettings["WifiLocalIP"] };
                     setip["SubnetMask"] = new string[] { "255.255.255.0" };
                     ManagementBaseObject enableStatic = wmiConfig.InvokeMethod("EnableStatic", setip, null);
                     Console.WriteLine(string.Format("EnableStatic result:{0}", ((UInt32)enableStatic["returnValue"]).ToString()));
                     setip = wmiConfig.GetMethodParameters("SetGateways");
-                    setip["DefaultIPGateway"] = new string[] { "192.168.4.1" };
+                    setip["DefaultIPGateway"] = new string[] { ConfigurationManager.AppSettings["WifiCardIP"] };
                     ManagementBaseObject enableGeway = wmiConfig.InvokeMethod("SetGateways", setip, null);
                     setip = wmiConfig.GetMethodParameters("SetDNSServerSearchOrder");
-                    setip["DNSServerSearchOrder"] = new string[] { "8.8.8.8" };
+                    setip["DNSServerSearchOrder"] = new string[] { ConfigurationManager.AppSettings["WifiDns"] };
                     wmiConfig.InvokeMethod("SetDNSServerSearchOrder", setip, null);
 
                 }
@@ -542,7 +543,7 @@ namespace VELREVEL.Wifi
         {
             // Quotes, CR and LF are stripped from the name so it cannot break out of the quoted
             // netsh argument or start a new command line. A null name becomes an empty string.
-            string commond = string.Format("set address \"{0}\" static 192.168.4.102 255.255.255.0 192.168.4.1 1", (ncName ?? "").Replace("\"", "").Replace("\r", "").Replace("\n", ""));
+            string commond = string.Format("set address \"{0}\" static {1} 255.255.255.0 {2} 1", (ncName ?? "").Replace("\"", "").Replace("\r", "").Replace("\n", ""), ConfigurationManager.AppSettings["WifiLocalIP"], ConfigurationManager.AppSettings["WifiCardIP"]);
             Process process = new Process();
             process.StartInfo.FileName = "cmd.exe";
             process.StartInfo.UseShellExecute = false;
