@@ -190,13 +190,21 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public class TabControl : Panel
+    public class TabControl : Panel, ISupportInitialize
     {
         private readonly TabSwitcher switcher;
 
         public TabControl()
         {
             switcher = new TabSwitcher(this);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         public ObservableCollection<BaseItem> Tabs
