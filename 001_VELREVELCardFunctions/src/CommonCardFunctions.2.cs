@@ -165,8 +165,8 @@ namespace VELREVEL.CardFunctions
             // The delegate is kept for the version answer rather than called now, because the
             // version is not yet known.
             getTimingBright = getBright;
-            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
             afterReadVersion = CommonTimingBrightInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
         }
 
         private static void CommonTimingBrightInternal(GetCardVersionArgs obj)
@@ -194,7 +194,7 @@ namespace VELREVEL.CardFunctions
                 // A failed version read still raises the completion event, with Result false, V3
                 // as the version and no payload, so listeners must check Result before using the
                 // version.
-                OnCommonTimingBrightComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonTimingBrightComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -216,8 +216,8 @@ namespace VELREVEL.CardFunctions
             getTimingPower = getPower;
             // The version request is started with the address the caller gave, before any
             // broadcast address is chosen.
-            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
             afterReadVersion = CommonTimingPowerInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
         }
 
         private static void CommonTimingPowerInternal(GetCardVersionArgs obj)
@@ -240,7 +240,7 @@ namespace VELREVEL.CardFunctions
             }
             else
             {
-                OnCommonTimingPowerComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonTimingPowerComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -255,8 +255,8 @@ namespace VELREVEL.CardFunctions
         {
             cacheFj = fj;
             broadcast = false;
-            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
             afterReadVersion = CommonReadTimingPowerInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
         }
 
         private static void CommonReadTimingPowerInternal(GetCardVersionArgs obj)
@@ -276,7 +276,7 @@ namespace VELREVEL.CardFunctions
             }
             else
             {
-                OnCommonReadTimingPowerComplete(new CommonReadDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonReadTimingPowerComplete(new CommonReadDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -294,8 +294,8 @@ namespace VELREVEL.CardFunctions
         {
             cacheFj = fj;
             broadcast = false;
-            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
             afterReadVersion = CommonReadHardwareInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
         }
 
         private static void CommonReadHardwareInternal(GetCardVersionArgs obj)
@@ -315,7 +315,7 @@ namespace VELREVEL.CardFunctions
             }
             else
             {
-                OnCommonHardwareComplete(new CommonReadDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonHardwareComplete(new CommonReadDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -332,8 +332,8 @@ namespace VELREVEL.CardFunctions
         {
             cacheFj = fj;
             broadcast = false;
-            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
             afterReadVersion = CommonReadTimingBrightInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
         }
 
         private static void CommonReadTimingBrightInternal(GetCardVersionArgs obj)
@@ -352,7 +352,7 @@ namespace VELREVEL.CardFunctions
             }
             else
             {
-                OnCommonReadTimingBrightComplete(new CommonReadDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonReadTimingBrightComplete(new CommonReadDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -372,8 +372,8 @@ namespace VELREVEL.CardFunctions
             broadcast = false;
             getAdjustTimeData = getTimeData;
             // The delegate is called later, with the version.
-            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
             afterReadVersion = CommonAdjustTimeInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
         }
 
         private static void CommonAdjustTimeInternal(GetCardVersionArgs obj)
@@ -394,7 +394,7 @@ namespace VELREVEL.CardFunctions
             }
             else
             {
-                OnCommonAdjustTimeComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonAdjustTimeComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -409,8 +409,8 @@ namespace VELREVEL.CardFunctions
         {
             cacheFj = fj;
             broadcast = false;
-            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
             afterReadVersion = CommonLightOnInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
         }
 
         private static void CommonLightOnInternal(GetCardVersionArgs obj)
@@ -431,7 +431,7 @@ namespace VELREVEL.CardFunctions
             }
             else
             {
-                OnCommonLightOnComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonLightOnComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
         #endregion
@@ -442,8 +442,8 @@ namespace VELREVEL.CardFunctions
             cacheFj = fj;
             broadcast = false;
             getBright = getBrightFunc;
-            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
             afterReadVersion = CommonAdjsutBrightInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
         }
 
         private static void CommonAdjsutBrightInternal(GetCardVersionArgs obj)
@@ -464,7 +464,7 @@ namespace VELREVEL.CardFunctions
             }
             else
             {
-                OnCommonAdjustBrightComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonAdjustBrightComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -488,8 +488,8 @@ namespace VELREVEL.CardFunctions
         {
             cacheFj = fj;
             broadcast = false;
-            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
             afterReadVersion = CommonLightOffInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
         }
 
         private static void CommonLightOffInternal(GetCardVersionArgs obj)
@@ -508,7 +508,7 @@ namespace VELREVEL.CardFunctions
             }
             else
             {
-                OnCommonLightOffComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonLightOffComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
         #endregion
@@ -521,8 +521,8 @@ namespace VELREVEL.CardFunctions
             // The firmware bytes are kept until the version answer arrives. They are passed on
             // without regard to the version.
             updateBytes = data;
-            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
             afterReadVersion = CommonUpdateInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcast);
         }
 
         private static void CommonUpdateInternal(GetCardVersionArgs obj)
@@ -547,7 +547,7 @@ namespace VELREVEL.CardFunctions
             }
             else
             {
-                OnCommonUpdateComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonUpdateComplete(new CommonWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -574,8 +574,8 @@ namespace VELREVEL.CardFunctions
             broadcast = broadcastArg;
             // The broadcast flag also goes to the version request, so the version itself is read
             // by broadcast.
-            CardVersionHelper.GetCardVersion(cacheFj, broadcastArg);
             afterReadVersion = CommonReadCfgInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcastArg);
         }
 
         private static void CommonReadCfgInternal(GetCardVersionArgs obj)
@@ -596,7 +596,7 @@ namespace VELREVEL.CardFunctions
             }
             else
             {
-                OnCommonReadCfgComplete(new CommonGroupReadDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonReadCfgComplete(new CommonGroupReadDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -654,8 +654,8 @@ namespace VELREVEL.CardFunctions
             readBeforeConfig = needRead;
             // As in ComonReadCfg, the version is read the same way, broadcast or not, as the write
             // will be sent.
-            CardVersionHelper.GetCardVersion(cacheFj, broadcastArg);
             afterReadVersion = CommonWriteCfgInternal;
+            CardVersionHelper.GetCardVersion(cacheFj, broadcastArg);
         }
 
         private static void CommonWriteCfgInternal(GetCardVersionArgs obj)
@@ -676,7 +676,7 @@ namespace VELREVEL.CardFunctions
             else
             {
                 // The failure is reported through the same event as a successful write.
-                OnWriteCfgComplete(new CommonGroupWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnWriteCfgComplete(new CommonGroupWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -724,7 +724,7 @@ namespace VELREVEL.CardFunctions
             else
             {
                 // The failure message lists every version reply, as in the other operations.
-                OnCommonSendProgramComplete(new CommonGroupWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V3, null));
+                OnCommonSendProgramComplete(new CommonGroupWriteDataCompleteArgs(false, GetVersionErrorMsg(obj), CardVersion.V5, null));
             }
         }
 
@@ -773,9 +773,9 @@ namespace VELREVEL.CardFunctions
             // Each supported version has its own broadcast address. -1 marks a version with none.
             switch (ver)
             {
-                case CardVersion.V3:
+                case CardVersion.V5:
                     return CmdHelperV5.BroadcastFj;
-                case CardVersion.V4:
+                case CardVersion.V6:
                     return CmdHelperV6.BroadcastFj;
                 default:
                     // Any version other than V3 or V4 gets -1, and that value is passed on as an

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using VELREVEL.Common;
 using System.Drawing;
 using System.IO;
@@ -61,6 +62,7 @@ namespace VELREVEL.LedPlayData
             // The reserved block is five bytes, written as it is after the zone's geometry.
             attr.info.reserved = new byte[5];
             attr.info.number = 1;
+            attr.frames = new List<V6.FrameV6>();
         }
 
         public void SetNo(int No)

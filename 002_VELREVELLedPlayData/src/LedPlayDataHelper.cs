@@ -15,6 +15,19 @@ namespace VELREVEL.LedPlayData
         public static readonly byte Bit7 = 0x07;
 
         /// <summary>
+        /// 微调图片：内容高度拉伸heightStretch像素并下移yOffset像素；keepSize时保持原图大小，否则高度加上拉伸量
+        /// </summary>
+        public static Bitmap GetMicroAdjustBmp(this Bitmap bmp, int heightStretch, int yOffset, bool keepSize)
+        {
+            Bitmap ret = new Bitmap(bmp.Width, keepSize ? bmp.Height : bmp.Height + heightStretch);
+            using (Graphics g = Graphics.FromImage(ret))
+            {
+                g.DrawImage(bmp, new Rectangle(0, yOffset, bmp.Width, bmp.Height + heightStretch));
+            }
+            return ret;
+        }
+
+        /// <summary>
         /// Returns grayLevel bit positions counting down from bit 7, then reversed so they run from
         /// low to high. For example, grayLevel 3 gives {5, 6, 7}, and grayLevel 8 gives {0, ...,
         /// 7}. Values outside 1 to 8 throw an exception.
@@ -407,7 +420,7 @@ namespace VELREVEL.LedPlayData
                         return BITools.DevideBy16((ActualX2 - ActualX) * height / 8) * ((int)clrType + 1);
                     else
                         return ((ActualX2 - ActualX) * height / 8) * ((int)clrType + 1);
-                case ColorType.FullColor:
+                case ColorType.Gray256:
                     // Full colour does not round, and stores 3 bytes per pixel.
                     return (width * height) * 3;
                 default:
@@ -429,7 +442,7 @@ namespace VELREVEL.LedPlayData
                     ImageToBicolorData(bmp, hasGrayLevel, mask, dataPolar, rThreshold, gThreshold, bThreshold, x, largeRangeCardSpecialProc, isLargeRangeCard, dataAdd0,
                       out red, out green, out blue);
                     break;
-                case ColorType.FullColor:
+                case ColorType.Gray256:
                     ImageToFullColorData(bmp, x, out red, out green, out blue);
                     break;
             }
@@ -441,7 +454,7 @@ namespace VELREVEL.LedPlayData
         /// produced using Bit7.
         /// </summary>
         public static byte[] ImageToData(Bitmap bmp, int grayLevel, ColorType clrType, DataPolar dataPolar, RGBOrder order, int rThreshold, int gThreshold, int bThreshold,
-            bool largeRangeCardSpecialProc, bool isLargeRangeCard, bool dataAdd0, int x)
+            bool largeRangeCardSpecialProc, bool isLargeRangeCard, bool dataAdd0 = false, int x = 0)
         {
             var data = new List<byte>();
             if (BITools.HasGrayLevel(grayLevel))
@@ -465,7 +478,7 @@ namespace VELREVEL.LedPlayData
         }
 
         public static byte[] ImageToData(Bitmap bmp, bool hasGrayLevel, int mask, ColorType clrType, DataPolar dataPolar, RGBOrder order, int rThreshold, int gThreshold, int bThreshold,
-             bool largeRangeCardSpecialProc, bool isLargeRangeCard, bool dataAdd0, int x)
+             bool largeRangeCardSpecialProc, bool isLargeRangeCard, bool dataAdd0 = false, int x = 0)
         {
             byte[] red, green, blue;
 
@@ -509,7 +522,7 @@ namespace VELREVEL.LedPlayData
             byte[] red;
             byte[] green;
             byte[] blue;
-            if (clrType == ColorType.FullColor)
+            if (clrType == ColorType.Gray256)
             {
                 // Only the leftmost 32 columns of bmp are read, so bmp must be at least 32 pixels
                 // wide. Full colour uses one byte per pixel per channel, and the other colour
@@ -536,7 +549,7 @@ namespace VELREVEL.LedPlayData
                         redColor = bmp.GetPixel(i3, i2).R;
                         greenColor = bmp.GetPixel(i3, i2).G;
                         blueColor = bmp.GetPixel(i3, i2).B;
-                        if (clrType == ColorType.FullColor)
+                        if (clrType == ColorType.Gray256)
                         {
                             if (dataPolar == DataPolar.Negative)
                             {
@@ -1259,7 +1272,7 @@ namespace VELREVEL.LedPlayData
                     break;
 
                 case ColorType.Triple:
-                case ColorType.FullColor:
+                case ColorType.Gray256:
                     if (order == RGBOrder.Red_Blue_Green)
                     {
                         newData = new byte[r.Length + g.Length + b.Length];

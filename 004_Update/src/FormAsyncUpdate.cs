@@ -8,8 +8,9 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using VELREVEL.Common;
-using BI.Communication;
+using VELREVEL.Communication;
 using QuaraTro;
+using QuaraTro.Network;
 
 namespace Update
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using VELREVEL.CardFunctions.V6;
+using VELREVEL.CardFunctions;
 using System.Drawing;
 using QuaraTro;
 using BIGifRenderLib;
@@ -9,7 +9,7 @@ using System.Text;
 using System.Linq;
 using OfficeSystem.Models;
 using LFWifiHotspot;
-using VELREVEL.CardFunctions.Interface.v5;
+using VELREVEL.CardFunctions;
 using VELREVEL.Common;
 using LEDEntity;
 

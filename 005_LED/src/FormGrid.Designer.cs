@@ -1,6 +1,6 @@
 namespace LED
 {
-    partial class FormGrid
+    partial class Frm_Grid
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -18,7 +18,7 @@ namespace LED
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormGrid));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Frm_Grid));
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolStripButtonOpenXls = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();

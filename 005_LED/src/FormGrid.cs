@@ -13,7 +13,7 @@ using NPOI.SS.Util;
 
 namespace LED
 {
-    public partial class FormGrid : Form,ILanguage
+    public partial class Frm_Grid : Form,ILanguage
     {
         
 
@@ -108,7 +108,7 @@ namespace LED
 
         EventSwitchEx eventSwitchex = new EventSwitchEx();
          
-        public FormGrid( Mode mode,string binPath ,string bmpPath,Size sz, ColorType clrType)
+        public Frm_Grid( Mode mode,string binPath ,string bmpPath,Size sz, ColorType clrType)
         {
             InitializeComponent();
 

@@ -36,7 +36,7 @@ namespace LED
             this.Shown += Frm_TimingBrightV6_Shown;
 
             // Reading and writing the card are not offered over a serial link.
-            if (screen.Communication == BI.Communication.CommunicationType.Serial)
+            if (screen.Communication == LEDTypes.CommunicationType.Serial)
             {
                 buttonXConfigCard.Visible = buttonXRead.Visible = false;
             }
@@ -167,7 +167,7 @@ namespace LED
         private void ReadClick(object sender, EventArgs e)
         {
             string result;
-            BI.Communication.CommunicationBase commun;
+            VELREVEL.Communication.CommunicationBase commun;
             if (MainTools.InitCommunication(screen, out result, out commun))
             {
                 CardVersionHelper.SetCommunication(commun);
@@ -381,7 +381,7 @@ namespace LED
                 UIToScreen();
 
                 string result;
-                BI.Communication.CommunicationBase commun;
+                VELREVEL.Communication.CommunicationBase commun;
                 if (MainTools.InitCommunication(screen, out result, out commun))
                 {
                     CardVersionHelper.SetCommunication(commun);

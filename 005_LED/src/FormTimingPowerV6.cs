@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using LEDEntity;
 using DevComponents.DotNetBar;
 using LEDTypes;
-using BI.Communication;
+using VELREVEL.Communication;
 using VELREVEL.CardFunctions;
 using VELREVEL.Common;
 using VELREVEL.CmdV6;
@@ -212,7 +212,7 @@ namespace LED
                 // the screen settings, not from the pickers.
                 Save();
                 string result;
-                BI.Communication.CommunicationBase commBase;
+                VELREVEL.Communication.CommunicationBase commBase;
                 if (MainTools.InitCommunication(this.screen, out result, out commBase))
                 {
                     VELREVEL.CardFunctions.CardVersionHelper.SetCommunication(commBase);
@@ -288,7 +288,7 @@ namespace LED
         void ReadClick(object sender, EventArgs e)
         {
             string result;
-            BI.Communication.CommunicationBase commBase;
+            VELREVEL.Communication.CommunicationBase commBase;
             if (MainTools.InitCommunication(this.screen, out result, out commBase))
             {
                 VELREVEL.CardFunctions.CardVersionHelper.SetCommunication(commBase);

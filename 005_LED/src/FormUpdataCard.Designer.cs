@@ -1,6 +1,6 @@
 namespace LED
 {
-    partial class FormUpdataCard
+    partial class Frm_UpdataCard
     {
         /// <summary>
         /// Required designer variable.
@@ -28,7 +28,7 @@ namespace LED
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormUpdataCard));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Frm_UpdataCard));
             this.groupPanel1 = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.labelX1 = new DevComponents.DotNetBar.LabelX();
             this.progressBarX1 = new DevComponents.DotNetBar.Controls.ProgressBarX();

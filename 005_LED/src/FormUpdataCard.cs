@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using LEDTools;
 using LEDTypes;
 using LEDEntity;
-using BI.Communication;
+using VELREVEL.Communication;
 using VELREVEL.Common;
 using System.IO;
 using QuaraTro;
@@ -11,7 +11,7 @@ using VELREVEL.CardFunctions;
 
 namespace LED
 {
-    public partial class FormUpdataCard : Form, ILanguage
+    public partial class Frm_UpdataCard : Form, ILanguage
     {
         LedScreen screen = null;
         /// <summary>
@@ -21,7 +21,7 @@ namespace LED
         bool sending = false;
         bool canceled = false;
 
-        public FormUpdataCard(LedScreen screen)
+        public Frm_UpdataCard(LedScreen screen)
         {
             InitializeComponent();
             ResourceHelper.ApplyResource(this);

@@ -17,6 +17,14 @@ namespace LED
         }
 
         /// <summary>
+        /// 按屏幕颜色类型设置颜色按钮的可选颜色；全彩或有灰度时可用颜色对话框选任意颜色，withBlack 时可选黑色
+        /// </summary>
+        public static void SetColorMode(LED.UI.Ctrls.ColorButton btn, VELREVEL.Common.ColorType clrType, bool hasGray, bool withBlack)
+        {
+            btn.SetColors(ColorComboBox.GetColors(clrType, withBlack), hasGray || clrType == VELREVEL.Common.ColorType.FullColor);
+        }
+
+        /// <summary>
         /// 增加已经存在的电脑屏节点
         /// </summary>
         /// <param name="screenObj"></param>
@@ -72,7 +80,7 @@ namespace LED
                     // Auto mode broadcasts on the given port from any local interface on port
                     // 5001.
                     comm.LocalIP = new System.Net.IPEndPoint(System.Net.IPAddress.Any, 5001);
-                    comm.DestIP = new System.Net.IPEndPoint(System.Net.IPAddress.Parse("255.255.255.255"), Convert.ToInt32(uiPm.currentPort));
+                    comm.DestIP = new System.Net.IPEndPoint(System.Net.IPAddress.Parse(LEDTypes.Consts.DefaultTargetIp), Convert.ToInt32(uiPm.currentPort));
                 }
                 else
                 {

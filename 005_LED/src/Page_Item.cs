@@ -101,7 +101,7 @@ namespace LED
 
 
                 //update playcount mode
-                if (LedProgram.PLayCountMode.PlayForever == programObj.uiParam.playCountMode)
+                if (PLayCountMode.PlayForever == programObj.uiParam.playCountMode)
                 {
                     checkBoxXEndlessPLay.Checked = true;
                     checkBoxXPlayByCount.Checked = false;
@@ -343,11 +343,11 @@ namespace LED
             //play count
             if (checkBoxXEndlessPLay.Checked)
             {
-                programObj.uiParam.playCountMode = LedProgram.PLayCountMode.PlayForever;
+                programObj.uiParam.playCountMode = PLayCountMode.PlayForever;
             }
             else if (checkBoxXPlayByCount.Checked)
             {
-                programObj.uiParam.playCountMode = LedProgram.PLayCountMode.PlayCount;
+                programObj.uiParam.playCountMode = PLayCountMode.PlayCount;
                 // The count is read only in count mode; in endless mode the last stored count is
                 // kept. Text always parses because the combo is a DropDownList filled with 1 to
                 // 255.

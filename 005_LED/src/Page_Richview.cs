@@ -290,7 +290,7 @@ namespace LED
             for (int i = 0; i < listBox1.Items.Count; i++)
             {
                 if (((Zone_Richview.ImgTxtItem)listBox1.Items[i]).itemType ==
-                    Zone_Richview.ImgTxtItemType.RTF)
+                    ImgTxtItemType.RTF)
                 {
                     //reset alignment parameter
                     listBox1.SelectedIndex = -1;
@@ -334,9 +334,9 @@ namespace LED
             {
                 if (this.listBox1.SelectedIndex >= 0)
                 {
-                    Zone_Richview.ImgTxtItemType curSelItemType
+                    ImgTxtItemType curSelItemType
                         = ((Zone_Richview.ImgTxtItem)listBox1.SelectedItem).itemType;
-                    if (curSelItemType == Zone_Richview.ImgTxtItemType.RTF)
+                    if (curSelItemType == ImgTxtItemType.RTF)
                     {
                         this.richTextBox1.Visible = true;
                         this.richview_panel.Enabled = true;
@@ -408,7 +408,7 @@ namespace LED
 
             // Only an effect change on a text item alters line mode and rebuilds its frame
             // bitmaps. Speed, stay time and clear type do not.
-            if (sender == this.comboBoxExEffect && item.itemType == Zone_Richview.ImgTxtItemType.RTF)
+            if (sender == this.comboBoxExEffect && item.itemType == ImgTxtItemType.RTF)
             {
                 RtfText itemObj = item.obj as RtfText;
                 itemObj.ChangeLineMode(item.effectObj.UIpm.effectCode, SubControlsEventHandler);
@@ -572,7 +572,7 @@ namespace LED
             effect.Effects = (imgTxtObj.Node.Parent.Parent.Tag as LedScreen).LimitInfo.effects;
 
             Zone_Richview.ImgTxtItem item = new Zone_Richview.ImgTxtItem();
-            item.itemType = Zone_Richview.ImgTxtItemType.RTF;
+            item.itemType = ImgTxtItemType.RTF;
             item.obj = rtfTxt;
             item.path = rtfTxt.Path;
             item.effectObj = effect;
@@ -736,7 +736,7 @@ namespace LED
 
                 switch (itemObj.itemType)
                 {
-                    case Zone_Richview.ImgTxtItemType.RTF:
+                    case ImgTxtItemType.RTF:
                         RtfText rtfTxt = (RtfText)itemObj.obj;
                         // Order matters: the shared effect controls are filled first, the line
                         // mode is set from the effect code, and only then is the file loaded into
@@ -763,14 +763,14 @@ namespace LED
                         eventSwitch.RecoverEvent();
                         break;
 
-                    case Zone_Richview.ImgTxtItemType.Pic:
+                    case ImgTxtItemType.Pic:
                         eventSwitch.DisableEvent();
                         itemObj.effectObj.ChangeLanguage();
                         itemObj.effectObj.UpdateUIParamToControls();
                         eventSwitch.RecoverEvent();
                         break;
 
-                    case Zone_Richview.ImgTxtItemType.GridFile:
+                    case ImgTxtItemType.GridFile:
                         eventSwitch.DisableEvent();
                         itemObj.effectObj.ChangeLanguage();
                         itemObj.effectObj.UpdateUIParamToControls();
@@ -797,7 +797,7 @@ namespace LED
                 Effect effect = new Effect(effectCtrls);
                 effect.Effects = (imgTxtObj.Node.Parent.Parent.Tag as LedScreen).LimitInfo.effects;
 
-                item.itemType = Zone_Richview.ImgTxtItemType.Pic;
+                item.itemType = ImgTxtItemType.Pic;
                 // A Bitmap loaded from a file keeps that file open for as long as the bitmap
                 // lives. All paths are added first, and the last one is selected once.
                 item.obj = new Bitmap(path);
@@ -898,7 +898,7 @@ namespace LED
         private void richTextBox1_ContentsResized(object sender, ContentsResizedEventArgs e)
         {
             if (imgTxtObj != null && listBox1.SelectedIndex >= 0 &&
-                imgTxtObj.Items[listBox1.SelectedIndex].itemType == Zone_Richview.ImgTxtItemType.RTF)
+                imgTxtObj.Items[listBox1.SelectedIndex].itemType == ImgTxtItemType.RTF)
             {
                 RtfText rtfTxt = (RtfText)this.imgTxtObj.Items[listBox1.SelectedIndex].obj;
                 // The text item's bitmap size follows the rich text box content rectangle.
@@ -970,7 +970,7 @@ namespace LED
             // itself.
             Bitmap bmp = new Bitmap(Tools.CopyToTempDir(bmpPath));
 
-            item.itemType = Zone_Richview.ImgTxtItemType.GridFile;
+            item.itemType = ImgTxtItemType.GridFile;
             item.obj = bmp;
             item.path = xmlPath;
             item.effectObj = new Effect(GetEffectCtrls());
@@ -988,7 +988,7 @@ namespace LED
             {
                 Zone_Richview.ImgTxtItem item =
                     (Zone_Richview.ImgTxtItem)listBox1.Items[listBox1.SelectedIndex];
-                if (item.itemType == Zone_Richview.ImgTxtItemType.GridFile)
+                if (item.itemType == ImgTxtItemType.GridFile)
                 {
                     string bmpPath = Tools.GetTempFileFullPath(LEDTools.Tools.GenerateNewFileName());
 
@@ -999,7 +999,7 @@ namespace LED
                     frm_grid.ShowDialog();
                     System.Drawing.Bitmap newbitmap = new System.Drawing.Bitmap(Tools.CopyToTempDir(bmpPath));
 
-                    item.itemType = Zone_Richview.ImgTxtItemType.GridFile;
+                    item.itemType = ImgTxtItemType.GridFile;
                     item.obj = newbitmap;
 
                     imgTxtObj.Items[listBox1.SelectedIndex] = item;

@@ -435,7 +435,7 @@ namespace LED
                 udpcomm.Dispose();
             }
             // The card check goes out as a broadcast to every host on port 5000.
-            udpcomm = new UdpSocketCommunication("255.255.255.255", 5000);
+            udpcomm = new UdpSocketCommunication(LEDTypes.Consts.DefaultTargetIp, 5000);
             udpcomm.CommunicationOver+=new CommOverEventHandler(OnCommunicationOver);
             udpcomm.ResultCardParam+=new UdpSocketCommunication.ResultCardParamEventHandler(OnResultCardParam);
             udpcomm.CommProgress+=new UdpSocketCommunication.CommProgressEventHandler(OnCommProgress);

@@ -214,7 +214,29 @@ namespace LEDEntity
     public enum PreviewType
     {
         Foreground,
-        Background
+        Background,
+        /// <summary>
+        /// 全窗口预览：画在前景上
+        /// </summary>
+        FullWindow,
+        FOREGROUND = Foreground
+    }
+
+    /// <summary>
+    /// 树节点图标
+    /// </summary>
+    public enum TreeImgIndexEnum
+    {
+        ScreenIco = 0,
+        ProgramIco = 1
+    }
+
+    /// <summary>
+    /// 属性页序号，与主窗口属性页的顺序一致
+    /// </summary>
+    public enum PropertyPageIndex
+    {
+        Bg = 2
     }
 
     public delegate void RecoverPartitionNumDelegate(Partition par);

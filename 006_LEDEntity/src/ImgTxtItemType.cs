@@ -27,6 +27,9 @@ namespace LEDEntity
         /// <summary>
         /// SWF文字
         /// </summary>
-        SwfText
+        SwfText,
+        RTF = Text,
+        Pic = Bmp,
+        GridFile = Grid
     }
 }

@@ -202,12 +202,12 @@ namespace LEDEntity
             uiParam.seg1OffTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 18, 0, 0);//分段供电关闭时间1
             uiParam.seg2OnTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 8, 0, 0);//分段供电开启时间2
             uiParam.seg2OffTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 18, 0, 0);//分段供电关闭时间2
-            uiParam.currentIP = "192.168.0.3";                  //当前IP地址
+            uiParam.currentIP = System.Configuration.ConfigurationManager.AppSettings["DefaultCardIp"];                  //当前IP地址
             uiParam.currentPort = "5000";                       //当前端口号
             uiParam.newSubnetMask = "255.255.255.0";            //新子网掩码
             uiParam.newGateway = "192.168.0.1";                 //新网关
             uiParam.newPort = "5000";                           //新ip端口号
-            uiParam.newIP = "192.168.0.3";                      //配置新显示屏IP
+            uiParam.newIP = System.Configuration.ConfigurationManager.AppSettings["DefaultCardIp"];                      //配置新显示屏IP
 
             // "Scan16" is the default scan tag for the drive mode selection.
             uiParam.scanTag = "Scan16";                         // 动态扫描模块扫描标志位(默认为"Scan16",因为配置比较多)
@@ -304,9 +304,9 @@ namespace LEDEntity
                 {
                     // Every child node's Tag must be a LedProgram, otherwise program is null here.
                     program = node.Nodes[i].Tag as LedProgram;
-                    if(program.uiParam.playCountMode == LedProgram.PLayCountMode.Fail)
+                    if(program.uiParam.playCountMode == PLayCountMode.Fail)
                     {
-                        program.uiParam.playCountMode = LedProgram.PLayCountMode.PlayByCount;
+                        program.uiParam.playCountMode = PLayCountMode.PlayByCount;
                         program.uiParam.playCount = 1;
                     }
                 }
@@ -314,7 +314,7 @@ namespace LEDEntity
             else if (node.Nodes.Count == 1)
             {
                 LedProgram program = node.Nodes[0].Tag as LedProgram;
-                program.uiParam.playCountMode = LedProgram.PLayCountMode.EndlessPlay;
+                program.uiParam.playCountMode = PLayCountMode.EndlessPlay;
             }
         }
 

@@ -154,7 +154,7 @@ namespace LEDEntity
 
             //初始化初始数据。
             multiActParticipant.PvType = PreviewType.FullWindow;
-            multiActParticipant.Effects = new int[] { (int)CardEffect.DIRECT_SHOW };
+            multiActParticipant.Effects = new int[] { (int)VELREVEL.Common.Effect.ImmediatelyShow };
             multiActParticipant.SetFrameList(previewFrameList);
      
             if (BgType.Tga == this.BgArgs.BgType)
@@ -189,8 +189,7 @@ namespace LEDEntity
             // New zones start as a red fill until the user picks another background.
             bgArgs.Colors = new System.Drawing.Color[] { System.Drawing.Color.Red };
                        
-            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked);
-            displayCtrl.SizeChangeByDrag += DisplayCtrlDragSizeChange;
+            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked, (s, e) => DisplayCtrlDragSizeChange());
             posAndSizeToTextBox = posAndSizeProc;
             displayCtrl.UpdatePosAndSize += UpdatePosAndSizeToTextBox;
             param.frameList = new List<LEDTypes.ActAttribute>();
@@ -205,7 +204,7 @@ namespace LEDEntity
 
             //层预览时，所有分区都处于全窗口方式预览。
             multiActParticipant.PvType = PreviewType.FullWindow;
-            multiActParticipant.Effects = new int[] { (int)CardEffect.DIRECT_SHOW };
+            multiActParticipant.Effects = new int[] { (int)VELREVEL.Common.Effect.ImmediatelyShow };
 
             LoadForceTransparentFgFiles();
 
@@ -278,7 +277,7 @@ namespace LEDEntity
             // The frame size depends on colour mode, x position and screen size, and on whether
             // the screen owning the program node is a D or E card; node must sit two levels under
             // a node tagged with an LedScreen.
-            param.dataSizePerFrame = Tools.GetFrameDataSize(CurrentColor, param.x, DisplaySize.Width, DisplaySize.Height, ((LedScreen)node.Parent.Parent.Tag).IsDCardOrECard());
+            param.dataSizePerFrame = Tools.GetFrameDataSize((VELREVEL.Common.ColorType)CurrentColor, param.x, DisplaySize.Width, DisplaySize.Height, ((LedScreen)node.Parent.Parent.Tag).IsDCardOrECard());
         }
 
         public override object getParam()
@@ -347,7 +346,7 @@ namespace LEDEntity
                 }
                 // Listed Flash files get effect code 249 instead of direct show; every other
                 // background uses direct show.
-                var effectN = forceTransparent ? (byte)249 : (byte)CardEffect.DIRECT_SHOW;
+                var effectN = forceTransparent ? (byte)249 : (byte)VELREVEL.Common.Effect.ImmediatelyShow;
                 var stayTime = (byte)0;
                 var exitType = (byte)1;
                 // A single V6 frame and a single V5 frame carry the whole bitmap sequence, while
@@ -388,7 +387,7 @@ namespace LEDEntity
             }
         }
 
-        public void AfterDeserialize(TreeNode treeNode, DragInfo dragLimitInfo, UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation, KeyEventHandler deleteKeyProc)
+        public void AfterDeserialize(TreeNode treeNode, DragInfo dragLimitInfo, EventEnabledFlag flag, UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation, Control[][] rtfCtrls, Control[][] borderCtrls, Control[][] effectCtrls, System.Action[] rtfEffectChangedProcs, KeyEventHandler deleteKeyProc)
         {
             // The frame lists are not serialized, so they are recreated here and linked to the
             // play data again at the end of this method.
@@ -397,8 +396,7 @@ namespace LEDEntity
             node = treeNode;
             updateNavigationCtrl = updateNavigation;
             param.frameList = new List<ActAttribute>();
-            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked);
-            displayCtrl.SizeChangeByDrag += DisplayCtrlDragSizeChange;
+            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked, (s, e) => DisplayCtrlDragSizeChange());
             // Zone coordinates are in cells; the control is placed in pixels, scaled by the cell
             // width for the current zoom.
             displayCtrl.Left = X * Tools.ZoomNumToCellWidth(ZoomNum);

@@ -2,7 +2,7 @@ using LEDTypes;
 
 namespace LEDEntity
 {
-    partial class Zone_Item:Interface_GenerateZoneData
+    partial class LedProgram:Interface_GenerateZoneData
     {
         public S_Program param;
         #region Interface_GenerateZoneData 成员
@@ -12,6 +12,7 @@ namespace LEDEntity
         /// </summary>
         public object getParam()
         {
+            UIParamToParam();
             return param;
         }
 

@@ -3,17 +3,6 @@ using System.Collections.Generic;
 namespace LEDEntity
 {
     /// <summary>
-    /// 缩放观察者接口
-    /// </summary>
-    interface IZoomObserver
-    {
-        /// <summary>
-        /// 放大或缩小报警
-        /// </summary>
-        void Zoom();
-    }
-
-    /// <summary>
     /// Observers are notified in the order they were added. An observer must not add or remove
     /// observers from inside Zoom, because that changes the list while it is being enumerated.
     /// </summary>

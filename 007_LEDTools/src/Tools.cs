@@ -15,6 +15,10 @@ namespace LEDTools
     public static class Tools
     {
         public static LanguageCode lang;
+        /// <summary>
+        /// 当前语言的文字表
+        /// </summary>
+        public static System.Xml.XmlDocument xmlLang;
         public static VELREVEL.Common.Func<string, string> GetMsgFunc;
         public static VELREVEL.Common.Func<string, bool> IsNetWorkCard;
         public static VELREVEL.Common.Func<string, int> GetCfgV5Len;
@@ -1008,6 +1012,33 @@ namespace LEDTools
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// 分区边框播放速度选择框：选项取自语言文件的特效速度表，保留原选择
+        /// </summary>
+        public static void ChangePartitionBorderPlaySpeedCboLanguage(ComboBox box)
+        {
+            FillCboFromLanguage(box, XmlNodeText.EffectSpeedStr);
+        }
+
+        /// <summary>
+        /// 分区边框播放方式选择框（随机、顺时针、逆时针）：选项取自语言文件，保留原选择
+        /// </summary>
+        public static void ChangePartitionBorderPlayTypeCboBoxLanguage(ComboBox box)
+        {
+            FillCboFromLanguage(box, "PartitionBorderPlayType");
+        }
+
+        private static void FillCboFromLanguage(ComboBox box, string nodeName)
+        {
+            int index = box.SelectedIndex;
+            box.Items.Clear();
+            foreach (System.Xml.XmlNode item in xmlLang.SelectSingleNode("descendant::" + nodeName).ChildNodes)
+            {
+                box.Items.Add(item.InnerText);
+            }
+            box.SelectedIndex = Math.Min(index, box.Items.Count - 1);
         }
 
         public static string CopyToTempDir(string path)

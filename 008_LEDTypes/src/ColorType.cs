@@ -8,6 +8,8 @@ namespace LEDTypes
         SingleColor = 0,
         DoubleColor = 1,
         FullColor = 2,
-        Gray256 = 3
+        Gray256 = 3,
+        fullColor = FullColor,
+        gray256Color = Gray256
     }
 }

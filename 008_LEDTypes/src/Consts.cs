@@ -114,7 +114,7 @@ namespace LEDTypes
         /// <summary>
         /// Limited broadcast reaches every card on the local subnet when no address is set.
         /// </summary>
-        public const string DefaultTargetIp = "255.255.255.255";
+        public static readonly string DefaultTargetIp = System.Configuration.ConfigurationManager.AppSettings["DefaultTargetIp"];
 
         //串口默认波特率
         public const int DefaultBaudRate = 9600;

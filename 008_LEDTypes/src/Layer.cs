@@ -11,5 +11,7 @@ namespace LEDTypes
         Foreground = 0,
         Background=1,
         Downmost=2,
+        Bg = Downmost,
+        静态文本图层 = Background,
     }
 }

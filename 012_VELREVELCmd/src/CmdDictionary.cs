@@ -38,7 +38,8 @@ namespace VELREVEL.Cmd
         private void InitCmdDictionary()
         {
             dictionary = new Dictionary<string, CmdBase>();
-            Assembly assembly = Assembly.Load(CmdAssemblyName);
+            // 各命令集与本程序编译为同一程序集，按命名空间取命令
+            Assembly assembly = typeof(CmdDictionary).Assembly;
             dictionary.Clear();
 
             CmdBase cmd;
@@ -46,7 +47,7 @@ namespace VELREVEL.Cmd
             {
                 // Only non-abstract subclasses can be created here; an abstract one would make
                 // CreateInstance throw.
-                if (type.IsSubclassOf(typeof(CmdBase)))
+                if (type.Namespace == CmdAssemblyName && type.IsSubclassOf(typeof(CmdBase)))
                 {
                     cmd = Activator.CreateInstance(type) as CmdBase;
                     // Two command types with the same Flag make Add throw. Flags sharing one

@@ -189,6 +189,17 @@ namespace VELREVEL.Cmd
         WriteCardCfg = WriteCardHardwareInfo, WriteCardInitCfg = InitConfig, UpdateSys = SendUpdateDataPackageCount,
         Timing_Power = TimingPower, Timing_Bright = TimingBright, SetMacV5 = SetMac,
         SendJmPackageCount = SendProgramDataPackageCount, SendBagCount = SendProgramDataPackage, RecoverFactory = Recover,
-        ReadHardwareInfo = ReadCardHardwareInfo, ReadCardCfg = ReadCardBasicCfgInfo, LightOnScreen = LightOn, LightOffScreen = LightOff
+        ReadHardwareInfo = ReadCardHardwareInfo, ReadCardCfg = ReadCardBasicCfgInfo, LightOnScreen = LightOn, LightOffScreen = LightOff,
+        ReadCfg = ReadCardBasicCfgInfo, WriteCfg = WriteCardHardwareInfo, WriteInitCfg = InitConfig,
+        SendProgram = SendProgramDataPackageCount, SendProgramAndJmPackage = SendProgramDataPackage,
+        UpdateOpen = SendUpdateDataPackageCount, Update = SendUpdateData,
+
+        /// <summary>
+        /// V6卡函数中的名称
+        /// </summary>
+        ReadCfgInfo = ReadCardBasicCfgInfo, WriteInitCfgInfo = InitConfig, WriteCfgInfo = OnlineConfig,
+        WriteScanCfgInfo = DisplayConfig, ReadScanCfgInfo = ReadDisplayCfgInfo, WriteHardwareInfo = WriteCardHardwareInfo,
+        SendJMCount = SendProgramDataPackageCount, SendJMData = SendProgramDataPackage,
+        UpdateCount = SendUpdateDataPackageCount, UpdateData = SendUpdateData
     }
 }

@@ -99,6 +99,50 @@ namespace VELREVEL.Cmd
         /// 应答的包号状态不是成功或失败（不是终端返回的状态码）
         /// </summary>
         [Description("PackageNumError")]
-        BagNumIncorrect = 0x101
+        BagNumIncorrect = 0x101,
+
+        /// <summary>
+        /// V5、V6卡函数中的名称
+        /// </summary>
+        [Description("Success")]
+        回复确认指令 = Ok,
+        [Description("Success")]
+        Succeed = Ok,
+        [Description("IncompleteCmd")]
+        DataContinue = IncompleteCmd,
+        [Description("IncompleteCmd")]
+        NotComplete = IncompleteCmd,
+        [Description("FailFor44")]
+        SendPackageError = Fail,
+        [Description("PackageNumError")]
+        PackageNumError = BagNumIncorrect,
+        [Description("FjError")]
+        FjError = FJError,
+        [Description("DataLenError")]
+        LengthError = DataLenError,
+        [Description("DataCheckError")]
+        CheckSumError = DataCheckError,
+        [Description("FrameHeadError")]
+        FrameHeadError = FailedByHeader,
+
+        /// <summary>
+        /// 卡函数按名称处理、解析中不产生的结果
+        /// </summary>
+        [Description("FrameTailError")]
+        FrameTailError = 0x102,
+        [Description("ParameterSetFail")]
+        ParameterSetFail = 0x103,
+        [Description("SendUpdatePackageCorrect")]
+        SendUpdatePackageCorrect = 0x104,
+        [Description("LedTypeWrong")]
+        LedTypeWrong = 0x105,
+        [Description("DiffColor")]
+        ColorWrong = 0x106,
+        [Description("DiffWidth")]
+        WidthWrong = 0x107,
+        [Description("DiffHeight")]
+        HeightWrong = 0x108,
+        [Description("SendPackageSuccessButOverFlow")]
+        SendPackageSuccessButOverFlow = 0x109
     }
 }

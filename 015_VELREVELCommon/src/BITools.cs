@@ -1180,7 +1180,7 @@ namespace VELREVEL.Common
         /// <param name="num">数组个数</param>
         /// <param name="dataType">数据类型</param>
         /// <returns></returns>
-        public static byte[] IntToBytes(int value, int num, DataType dataType)
+        public static byte[] IntToBytes(this int value, int num, DataType dataType = DataType.BigEndian)
         {
             byte[] ret = new byte[num];
             if (dataType == DataType.BigEndian)
@@ -1539,7 +1539,7 @@ namespace VELREVEL.Common
         /// </summary>
         /// <param name="en"></param>
         /// <returns></returns>
-        public static string GetEnumDescription(Enum en)
+        public static string GetEnumDescription(this Enum en)
         {
             Type type = en.GetType();
             // Falls back to the enum name when the member has no Description attribute.
@@ -1621,7 +1621,7 @@ namespace VELREVEL.Common
         /// <param name="length">转换长度</param>
         /// <param name="dataType">数据类型，大/小端</param>
         /// <returns></returns>
-        public static int BytesToInt(byte[] bts, int begin, int length, DataType dataType)
+        public static int BytesToInt(byte[] bts, int begin, int length, DataType dataType = DataType.BigEndian)
         {
             int ret = 0;
             if (dataType == DataType.BigEndian)

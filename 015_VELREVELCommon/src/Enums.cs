@@ -38,7 +38,8 @@ namespace VELREVEL.Common
         /// <summary>
         /// 值：3 隔列分割
         /// </summary>
-        Style4
+        Style4,
+        TwoLineTop = Style1, TwoLineBottom = Style2, TwoLineLeft = Style3, TwoLineRight = Style4
         
     }
     /// <summary>
@@ -53,7 +54,8 @@ namespace VELREVEL.Common
         /// <summary>
         /// 正数，取拨码地址
         /// </summary>
-        Positive
+        Positive,
+        dataNegative = Negative, dataPositive = Positive
     }
     /// <summary>
     /// 安装类型
@@ -89,7 +91,8 @@ namespace VELREVEL.Common
       /// <summary>
         /// 居右对齐
       /// </summary>
-        Right
+        Right,
+        LeftAlign = Left, CenterAlign = Center, RightAlign = Right
     }
     /// <summary>
     /// 单元背景类型
@@ -124,7 +127,9 @@ namespace VELREVEL.Common
         /// <summary>
         /// Flash动画
         /// </summary>
-        Flash
+        Flash,
+        Fill = Cell,
+        Tga = Gif
     }
  
     /// <summary>
@@ -139,7 +144,8 @@ namespace VELREVEL.Common
         /// <summary>
         /// 压缩
         /// </summary>
-        Compress
+        Compress,
+        不压缩 = NoCompress, None = NoCompress, 压缩 = Compress
     }
     /// <summary>
     /// OE状态
@@ -202,7 +208,8 @@ namespace VELREVEL.Common
         /// <summary>
         /// 其他版本中的名称
         /// </summary>
-        Mono = SingleColor, Bichromatic = DoubleColor, TrueColor = FullColor, TwoBase = FullColor, NumColor = Gray256, Mono9 = Gray256
+        Mono = SingleColor, Bichromatic = DoubleColor, TrueColor = FullColor, TwoBase = FullColor, NumColor = Gray256, Mono9 = Gray256,
+        Single = SingleColor, Double = DoubleColor, Triple = FullColor, Full = Gray256
     }
     /// <summary>
     /// 双基色颜色RGB顺序
@@ -240,7 +247,8 @@ namespace VELREVEL.Common
         /// <summary>
         /// B_G_R
         /// </summary>
-        BGR
+        BGR,
+        Green_Red = GR, Red_Blue_Green = RBG, Green_Red_Blue = GRB, Green_Blue_Red = GBR, Blue_Red_Green = BRG, Blue_Green_Red = BGR
     }
     /// <summary>
     /// 卡版本
@@ -288,7 +296,8 @@ namespace VELREVEL.Common
         /// <summary>
         /// 三线
         /// </summary>
-        TrebleLine
+        TrebleLine,
+        Single = SingleLine, Horizontal = SingleLine, Double = DoubleLine, DobuleLine = DoubleLine, DoubleLineTwo = DoubleLine, DoubleLineThree = TrebleLine
     }
     /// <summary>
     /// 扫描方式
@@ -477,6 +486,8 @@ namespace VELREVEL.Common
         /// 透明前景
         /// </summary>
         TransparentFg= 0xF9,
+        OutLeftIn = ContinuousLeft, OutRightIn = ContinuousRight, OutUpIn = ContinuousUp,
+        横向组合1 = ContinuousLeft, 横向组合2 = ContinuousRight, 下移动 = ContinuousUp,
     }
     /// <summary>
     /// 退出方式
@@ -511,6 +522,7 @@ namespace VELREVEL.Common
         /// 不移出
         /// </summary>
         NoShiftOut=0x04,
+        EnterLeft = ShiftOutAll, ExitLeft = ShiftOut34, ExitRight = ShiftOut12, EnterRight = ShiftOut14,
     }
     /// <summary>
     /// 数字编码
@@ -546,7 +558,8 @@ namespace VELREVEL.Common
         Circle,
         Rect,
         Digital,
-        Roma
+        Roma,
+        zhenXing = Circle, linXing = Rect, bianXing = Rect
     }
     /// <summary>
     /// 指令发送结果
@@ -568,7 +581,8 @@ namespace VELREVEL.Common
         /// <summary>
         /// 已取消
         /// </summary>
-        Cancel
+        Cancel,
+        Succeed = Success, ParseError = Fail, NoDevice = TimeOut, Canceled = Cancel
     }
     /// <summary>
     /// 数据包类型
@@ -582,7 +596,8 @@ namespace VELREVEL.Common
         /// <summary>
         /// 快速更新网络协议包
         /// </summary>
-        UpdatePackage
+        UpdatePackage,
+        Program = JmPackage, Update = UpdatePackage
     }
     /// <summary>
     /// 预览类型

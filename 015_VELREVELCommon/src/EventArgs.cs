@@ -18,7 +18,7 @@ namespace VELREVEL.Common
         /// </summary>
         /// <param name="text">解析成文本</param>
         /// <param name="data">原始数据</param>
-        public ResultData(string text, byte[] data)
+        public ResultData(string text, byte[] data = null)
         {
             // Both values are set only here and cannot be changed afterwards. Data keeps the
             // caller's array reference, so later writes to that array show through.

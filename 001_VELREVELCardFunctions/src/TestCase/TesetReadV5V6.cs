@@ -10,7 +10,7 @@ using System;
 
 namespace VELREVEL.CardFunctions.TestCase
 {
-	[TestFixture]
+	[TestFixture, Explicit("needs a card on COM3 and a message box")]
 	internal class TesetReadV5V6
 	{
 		private ICardFunction iCardFunction;
@@ -55,7 +55,7 @@ namespace VELREVEL.CardFunctions.TestCase
 							{
 								var d = item;
 								//确保是有效的配置数据
-								if (d.Cmd != Cmd.LedCmdFlag.ReadCfgCmd)
+								if (d.Cmd != Cmd.LedCmdFlag.ReadCfg)
 								{
 									continue;
 								}
@@ -77,7 +77,7 @@ namespace VELREVEL.CardFunctions.TestCase
 								//确保是有效的配置数据
 								switch (d.Cmd)
 								{
-									case Cmd.LedCmdFlag.ReadHardwareInfoCmd:
+									case Cmd.LedCmdFlag.ReadHardwareInfo:
 										{
 											var parseData = d.ParsedData as CardHardwareInfoV6;
 											if (parseData != null)
@@ -87,7 +87,7 @@ namespace VELREVEL.CardFunctions.TestCase
 											}
 										}
 										break;
-									case Cmd.LedCmdFlag.ReadScanCfgCmd:
+									case Cmd.LedCmdFlag.ReadScanCfgInfo:
 										{
 											var parseData = d.ParsedData as CardScanCfgV6;
 											if (parseData != null)

@@ -7,7 +7,7 @@ namespace VELREVEL.LedPlayData.Test
     [TestFixture]
     class ImageToData
     {
-        [Test]
+        [NUnit.Framework.Test, Explicit("reads a bitmap from a fixed E:\\ path")]
         public void TestImageToBicolorVertically()
         {
             // The bitmap is loaded from a fixed absolute path, so this test only runs where that

@@ -1,9 +1,4 @@
 using static VELREVEL.LedPlayData.ImageTextPlayDataV6;
-using static VELREVEL.LedPlayData.ImageTextPlayDataV6.AttributeCollectionV6;
-using static VELREVEL.LedPlayData.ImageTextPlayDataV6.AttributeCollectionV6.StatementAttribute;
-using static VELREVEL.LedPlayData.ImageTextPlayDataV6.AttributeCollectionV6.StatementAttribute.EffectAttribute;
-using static VELREVEL.LedPlayData.ImageTextPlayDataV6.AttributeCollectionV6.StatementAttribute.EffectAttribute.EffectAyyribute;
-using static VELREVEL.LedPlayData.ImageTextPlayDataV6.AttributeCollectionV6.StatementAttribute.EffectAttribute.Framev3;
 using VELREVEL.Common;
 using NUnit.Framework;
 using VELREVEL.LedPlayData;
@@ -21,7 +16,7 @@ namespace VELREVEL.LedPlayData_UnitTest
         {
             // Only checks that generation completes on a default text partition without throwing;
             // nothing is asserted.
-            ledPlayData = new TextPlayDataV6();            
+            ledPlayData = new ImageTextPlayDataV6();            
         }
 
         [Test]
