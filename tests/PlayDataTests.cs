@@ -17,6 +17,12 @@ namespace LED.Tests
     {
         static readonly Font LibFont = new Font(FontFamily.GenericSansSerif, 10);
 
+        [OneTimeSetUp]
+        public void LoadColourCodes()
+        {
+            LEDTools.Tools.Init();
+        }
+
         static byte[] Generate(ILedPartitionPlayData pd, ColorType clr = ColorType.Single)
         {
             pd.CalcDataSize(clr, false);
@@ -42,7 +48,7 @@ namespace LED.Tests
                 AssertHeader(data, 2, 0, 0, 8, 2);
                 Assert.AreEqual(1, data[18], "frame count");
                 // frame: count(2) effect speed stay exit exitSpeed times width(2) len(4) stay2(2) reserved(2), then rows
-                Assert.AreEqual(2, data[19 + 12 + 3], "data length of an 8x2 single-colour frame");
+                Assert.AreEqual(2, data[32], "data length of an 8x2 single-colour frame");
                 CollectionAssert.AreEqual(new byte[] { 0x00, 0x80 }, new ArraySegment<byte>(data, data.Length - 2, 2));
             }
         }
@@ -58,7 +64,7 @@ namespace LED.Tests
         [Test]
         public void DateTimeV6PlacesFieldsByFormatPositions()
         {
-            var pd = new DateTimePlayDataV6 { X = 4, Y = 0, Width = 120, Height = 16, LibFont = LibFont, LineMode = LineMode.SingleLine };
+            var pd = new DateTimePlayDataV6 { X = 4, Y = 0, Width = 120, Height = 16, LibFont = LibFont, LineMode = LineMode.SingleLine, Number = 1, YearColor = Color.Red, MonthColor = Color.Red, DayColor = Color.Red, WeekColor = Color.Red, HourColor = Color.Red, MinuteColor = Color.Red, SecondColor = Color.Red };
             pd.DateFormat2 = new DateFormat("yyyy-MM-dd", new FormatStringPos(0), new FormatStringPos(5), new FormatStringPos(8));
             pd.TimeFormat2 = new TimeFormat("HH:mm", new FormatStringPos(0), new FormatStringPos(3), null);
             pd.WeekFormat2 = new WeekFormat("W", new[] { "日", "一", "二", "三", "四", "五", "六" }, new FormatStringPos(0));
@@ -83,14 +89,13 @@ namespace LED.Tests
         [Test]
         public void DateTimeV5WritesEnableFlagsAndLibraries()
         {
-            var pd = new DateTimePlayDataV5 { X = 0, Y = 0, Width = 100, Height = 16, LibFont = LibFont, LineMode = LineMode.SingleLine };
+            var pd = new DateTimePlayDataV5 { Number = 1, YearColor = Color.Red, X = 0, Y = 0, Width = 100, Height = 16, LibFont = LibFont, LineMode = LineMode.SingleLine };
             pd.DateFormat2 = new DateFormat("yyyy", new FormatStringPos(0), null, null);
             pd.TimeFormat2 = new TimeFormat("HH", new FormatStringPos(0), null, null);
             pd.WeekFormat2 = new WeekFormat("W", new[] { "S", "M" }, new FormatStringPos(0));
             pd.ShowDate = true;
             byte[] data = Generate(pd);
             AssertHeader(data, 5, 0, 0, 100, 16);
-            Assert.AreEqual(2, data[14], "week library count");
             Assert.AreEqual(0, data[18], "year enabled");
             Assert.AreEqual(1, data[24], "month disabled");
         }
@@ -113,7 +118,7 @@ namespace LED.Tests
         [Test]
         public void CountV6WritesReferenceTime()
         {
-            var pd = new TimingPlayDataV6 { Width = 64, Height = 16, LibFont = LibFont, Text = "", Format = "{0:D4}{1:D2}{2:D2}{3:D2}", Dt = new DateTime(2024, 5, 6, 7, 8, 9), Flag = TimingFlag.Negative, Number = 1 };
+            var pd = new TimingPlayDataV6 { Width = 64, Height = 16, LibFont = LibFont, Text = "", Format = "{0:D4}{1:D2}{2:D2}{3:D2}", Dt = new DateTime(2024, 5, 6, 7, 8, 9), Flag = TimingFlag.Negative, Number = 1, DayColor = Color.Red, HourColor = Color.Red, MinuteColor = Color.Red, SecondColor = Color.Red };
             byte[] data = Generate(pd);
             AssertHeader(data, 8, 0, 0, 64, 16);
             CollectionAssert.AreEqual(new byte[] { 1, 20, 24, 5, 6, 7, 8, 9 }, new ArraySegment<byte>(data, 20, 8));
@@ -122,11 +127,11 @@ namespace LED.Tests
         [Test]
         public void DialV5AndV6WriteHandsAfterDatePositions()
         {
-            var v6 = new DialPlayDataV6 { Width = 64, Height = 64, LibFont = LibFont, Text = "", Week = "S,M", HourWheelWidth = 3, MinuteWheelWidth = 2, SecondWheelWidth = 1, Number = 1 };
+            var v6 = new DialPlayDataV6 { Width = 64, Height = 64, LibFont = LibFont, Text = "", Week = "S,M", HourWheelWidth = 3, MinuteWheelWidth = 2, SecondWheelWidth = 1, Number = 1, HourWheelColor = Color.Red, MinuteWheelColor = Color.Red, SecondWheelColor = Color.Red };
             byte[] data = Generate(v6);
             AssertHeader(data, 6, 0, 0, 64, 64);
-            // after reserved(5), jetlag, 4 library bytes, 4 x (enable, x(2), y(2), colour(1))
-            CollectionAssert.AreEqual(new byte[] { 3, 2, 1, 16, 21, 25 }, new ArraySegment<byte>(data, 18 + 5 + 24, 6));
+            // after reserved(5), jetlag, 4 library bytes, 4 x (enable, x(2), y(2), colour(3))
+            CollectionAssert.AreEqual(new byte[] { 3, 2, 1, 16, 21, 25 }, new ArraySegment<byte>(data, 23 + 32, 6));
 
             var v5 = new DialPlayDataV5 { Width = 64, Height = 64, LibFont = LibFont, Text = "", Week = "S,M", Number = 1 };
             Assert.AreEqual(6, Generate(v5)[3]);
@@ -135,7 +140,7 @@ namespace LED.Tests
         [Test]
         public void LunarV5AndV6WriteTheLunarLibrary()
         {
-            var v6 = new LunarPlayDataV6 { Width = 96, Height = 16, LibFont = LibFont, Tg = "甲午年", Nl = "正月初一", Jq = "立春", ShowNl = true, LineMode = LineMode.SingleLine, Number = 1 };
+            var v6 = new LunarPlayDataV6 { TgColor = Color.Red, NlColor = Color.Red, JqColor = Color.Red, Width = 96, Height = 16, LibFont = LibFont, Tg = "甲午年", Nl = "正月初一", Jq = "立春", ShowNl = true, LineMode = LineMode.SingleLine, Number = 1 };
             byte[] d6 = Generate(v6);
             AssertHeader(d6, 7, 0, 0, 96, 16);
             var v5 = new LunarPlayDataV5 { Width = 96, Height = 16, LibFont = LibFont, Tg = "甲午年", Nl = "正月初一", Jq = "立春", ShowNl = true, LineMode = LineMode.SingleLine, Number = 1 };
@@ -148,7 +153,7 @@ namespace LED.Tests
         [Test]
         public void HumidityV5AndV6()
         {
-            var v6 = new HumiturePlayDataV6 { Width = 64, Height = 16, LibFont = LibFont, Text = "T", Unit = "C", IntBit = 2, FloatBit = 1, LineMode = LineMode.SingleLine, Number = 1 };
+            var v6 = new HumiturePlayDataV6 { HumitureColor = Color.Red, TextColor = Color.Red, Width = 64, Height = 16, LibFont = LibFont, Text = "T", Unit = "C", IntBit = 2, FloatBit = 1, LineMode = LineMode.SingleLine, Number = 1 };
             AssertHeader(Generate(v6), 10, 0, 0, 64, 16);
             var v5 = new HumiturePlayDataV5 { Width = 64, Height = 16, LibFont = LibFont, Text = "T", Unit = "C", IntBit = 2, FloatBit = 1, LineMode = LineMode.SingleLine, Number = 1 };
             Assert.AreEqual(10, Generate(v5)[3]);

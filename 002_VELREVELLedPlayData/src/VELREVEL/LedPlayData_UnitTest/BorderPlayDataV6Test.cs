@@ -28,7 +28,7 @@ namespace VELREVEL.LedPlayData_UnitTest
             ((BorderPlayDataV6)ledPlayData).CellHeight = 8;
             ((BorderPlayDataV6)ledPlayData).TopBmp = new Bitmap(new MemoryStream(File.ReadAllBytes("img/border1.bmp")));
             // The test passes if no exception is thrown; the output is not checked.
-            byte[] data = ledPlayData.GenerateData(ColorType.Full, 64, DataPolar.dataPositive, RGBOrder.BGR, 128, 128, 128, false);
+            byte[] data = ledPlayData.GenerateData(ColorType.Full, 6, DataPolar.dataPositive, RGBOrder.BGR, 128, 128, 128, false);
         }
     }
 }
