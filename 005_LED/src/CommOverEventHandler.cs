@@ -3,12 +3,14 @@ namespace LED
     public enum MsgType
     {
         MsgBox,
-        Silent
+        Silent,
+        Msg = MsgBox, DisplayAndBar = MsgBox
     }
     public enum ConfigMode
     {
         OnlineConfig,                       
-        InitialConfig
+        InitialConfig,
+        ModeModify = OnlineConfig
     }
     public delegate bool IsSelectedDelegate();
 

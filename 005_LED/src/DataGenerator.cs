@@ -112,7 +112,7 @@ namespace LED
                 // On D and E cards the length field holds the result of Tools.GetQuotientOf16 for
                 // the byte count. The data that follows is converted with DECardSpecialProc, so it
                 // is lengthened to match.
-                int numByte = Tools.GetDataLength(_ledScreen.uiParam.colorType, param.bkBmp.Size);
+                int numByte = Tools.GetDataLength((VELREVEL.Common.ColorType)_ledScreen.uiParam.colorType, param.bkBmp.Size);
                 if (_ledScreen.IsDCardOrECard())
                 {
                     numByte = Tools.GetQuotientOf16(numByte);
@@ -192,17 +192,17 @@ namespace LED
             //协议类型
             stream.WriteByte(1);
             //区域宽度
-            stream.WriteByte(param.width);
+            stream.WriteByte((byte)param.width);
             //区域高度
-            stream.WriteByte(param.height);
+            stream.WriteByte((byte)param.height);
             //分屏图片个数
             stream.WriteByte((byte)param.count);
             //图片播放效果
-            stream.WriteByte(param.effect);
+            stream.WriteByte((byte)param.effect);
             //图片播放速度
-            stream.WriteByte(param.speed);
+            stream.WriteByte((byte)param.speed);
             //帧步长
-            stream.WriteByte(param.step);
+            stream.WriteByte((byte)param.step);
 
             //显示数据
             byte[] topData = MergeData(topRed, topGreen, topBlue);
@@ -240,7 +240,7 @@ namespace LED
             //协议类型
             stream.WriteByte(11);
             //分区编号
-            stream.WriteByte(param.num);
+            stream.WriteByte((byte)param.num);
             //显示区域左起始坐标
             stream.WriteByte((byte)(param.x % 256));
             // Coordinates and sizes are two bytes each, low byte first. Example: x 520 is sent as
@@ -291,7 +291,7 @@ namespace LED
             //协议类型
             stream.WriteByte(2);
             //分区编号
-            stream.WriteByte(param.num);
+            stream.WriteByte((byte)param.num);
             //显示区域左起始坐标
             stream.WriteByte((byte)(param.x % 256));
             stream.WriteByte((byte)(param.x / 256));
@@ -378,7 +378,7 @@ namespace LED
             //协议类型
             stream.WriteByte(4);
             //分区编号
-            stream.WriteByte(param.num);
+            stream.WriteByte((byte)param.num);
             //显示区域左起始坐标
             stream.WriteByte((byte)(param.x % 256));
             stream.WriteByte((byte)(param.x / 256));
@@ -452,7 +452,7 @@ namespace LED
             //协议类型
             stream.WriteByte(5);
             //分区编号
-            stream.WriteByte(param.num);
+            stream.WriteByte((byte)param.num);
             //显示区域左起始坐标
             stream.WriteByte((byte)(param.x % 256));
             stream.WriteByte((byte)(param.x / 256));
@@ -593,7 +593,7 @@ namespace LED
             //协议类型
             stream.WriteByte(6);
             //分区编号
-            stream.WriteByte(param.num);
+            stream.WriteByte((byte)param.num);
             //显示区域左起始坐标
             stream.WriteByte((byte)(param.x % 256));
             stream.WriteByte((byte)(param.x / 256));
@@ -716,7 +716,7 @@ namespace LED
             //协议类型
             stream.WriteByte(7);
             //分区编号
-            stream.WriteByte(param.num);
+            stream.WriteByte((byte)param.num);
             //显示区域左起始坐标
             stream.WriteByte((byte)(param.x % 256));
             stream.WriteByte((byte)(param.x / 256));
@@ -799,7 +799,7 @@ namespace LED
             //协议类型
             stream.WriteByte(8);
             //分区编号
-            stream.WriteByte(param.num);
+            stream.WriteByte((byte)param.num);
             //显示区域左起始坐标
             stream.WriteByte((byte)(param.x % 256));
             stream.WriteByte((byte)(param.x / 256));
@@ -908,7 +908,7 @@ namespace LED
             //协议类型
             stream.WriteByte(9);
             //分区编号
-            stream.WriteByte(param.num);
+            stream.WriteByte((byte)param.num);
             //显示区域左起始坐标
             stream.WriteByte((byte)(param.x % 256));
             stream.WriteByte((byte)(param.x / 256));
@@ -1016,9 +1016,9 @@ namespace LED
             //协议类型
             stream.WriteByte(10);
             //分区编号
-            stream.WriteByte(param.num);
+            stream.WriteByte((byte)param.num);
             //传感器序号
-            stream.WriteByte(param.sensorNum);
+            stream.WriteByte((byte)param.sensorNum);
             //显示区域左起始坐标
             stream.WriteByte((byte)(param.x % 256));
             // In this packet the sensor number comes before the coordinates, so its fields sit one
@@ -1089,7 +1089,7 @@ namespace LED
             //协议类型
             stream.WriteByte(12);
             //分区编号
-            stream.WriteByte(param.num);
+            stream.WriteByte((byte)param.num);
             //显示区域左起始坐标
             stream.WriteByte((byte)(param.x % 256));
             stream.WriteByte((byte)(param.x / 256));

@@ -11,6 +11,7 @@ using LEDTypes;
 using System.Drawing;
 using System.Diagnostics;
 using DevComponents.DotNetBar.Controls;
+using PlayType = VELREVEL.Common.Effect;
 
 
 namespace LED
@@ -20,6 +21,7 @@ namespace LED
         public Form1( )
         { 
             InitializeComponent();
+            RtfMenu = contextMenuStripCopy;
 
             LoadWlpIcon( );
         }
@@ -67,6 +69,15 @@ namespace LED
         private void Init( )
         {
             InitLanguageMenuItemTag();
+
+            // 交给各部分的全局对象与回调
+            Tools.Init( );
+            MultiLanguage = new QuaraTro.LanguageXml( Application.StartupPath + "\\MultiLanguage.xml" );
+            Tools.GetMsgFunc = GetXmlString;
+            Tools.IsNetWorkCard = MainTools.IsNetWorkCard;
+            Tools.GetCfgV5Len = MainTools.GetCfgV5Len;
+            CF = new VELREVEL.CardFunctions.CardFunctions( );
+            WifiMgr = new VELREVEL.Wifi.WifiManager( );
 
             eventSwitch.eventFlag = new LEDEntity.EventEnabledFlag( );
 
@@ -172,9 +183,9 @@ namespace LED
             // The default project is copied from the program folder only when no copy exists yet,
             // so an existing copy is never overwritten. File.Copy throws if dft.pj is missing from
             // the program folder.
-            if ( !File.Exists( Tools.GetDefaultProjFilePath( ) ) )
+            if ( !File.Exists( Project.GetDefaultProjectPath( ) ) )
             {
-                File.Copy( Application.StartupPath + "\\dft.pj", Tools.GetDefaultProjFilePath( ) );
+                File.Copy( Application.StartupPath + "\\dft.pj", Project.GetDefaultProjectPath( ) );
             }
 
             if ( !Directory.Exists( Tools.GetProjectDir( ) ) )
@@ -203,6 +214,10 @@ namespace LED
         /// </summary>
         public void ChangeLanguage( )
         {
+            // MultiLanguage.xml 只有中文、英文、俄文三种文字
+            MultiLanguage.LanguageLabel = project.LangCode == LanguageCode.Chinese || project.LangCode == LanguageCode.ChineseT ? "Chinese"
+                                        : project.LangCode == LanguageCode.Russian ? "Russian" : "English";
+
             treeView1.Font = Tools.GetControlFontByLanguage( treeView1.Font.Size );
 
             ChangeMenuLanguage( );

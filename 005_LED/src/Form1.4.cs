@@ -93,14 +93,14 @@ namespace LED
                 if (program != null)
                 {
                     program.InitPreviewMgr();
-                    bool canPreview = program.PreviewMgr.CanPreview();
+                    bool canPreview = program.PreviewMgr.CanPreview;
                     if (canPreview)
                     {
                         InitPreview();
                         program.HideSubControls();
                         toolStripButtonPreview.Enabled = false;
                         toolStripButtonStopPreview.Enabled = true;
-                        program.PreviewMgr.StartPreview();
+                        program.PreviewMgr.Start();
                     }
                 }
             }
@@ -159,7 +159,7 @@ namespace LED
                 if (program != null)
                 {
                     toolStripButtonStopPreview.Enabled = false;
-                    program.PreviewMgr.StopPreview();
+                    program.PreviewMgr.Stop();
                     
                     program.ShowSubControls();
                     toolStripButtonPreview.Enabled = true;
@@ -221,10 +221,34 @@ namespace LED
             TreeNode node = null;
             while (fs.Position != fs.Length)
             {
-                node = (TreeNode)fomatter.Deserialize(fs);
+                node = DataToNode((object[])fomatter.Deserialize(fs));
                 treeView1.Nodes.Add(node);
             }
         }
+        /// <summary>
+        /// 节点存为 {Text, Tag, 子节点[]}：Mono 反序列化 TreeNode 时会丢失其子节点，故不直接存 TreeNode
+        /// </summary>
+        private static object[] NodeToData(TreeNode node)
+        {
+            object[] children = new object[node.Nodes.Count];
+            for (int i = 0; i < children.Length; i++)
+            {
+                children[i] = NodeToData(node.Nodes[i]);
+            }
+            return new object[] { node.Text, node.Tag, children };
+        }
+
+        private static TreeNode DataToNode(object[] data)
+        {
+            TreeNode node = new TreeNode((string)data[0]);
+            node.Tag = data[1];
+            foreach (object[] child in (object[])data[2])
+            {
+                node.Nodes.Add(DataToNode(child));
+            }
+            return node;
+        }
+
         private string SaveProject()
         {
             string projectFileName = Tools.GenerateNewFileName();//生成工程xml文件
@@ -245,7 +269,7 @@ namespace LED
                                 part.UpdatePosAndSizeParam();
                             }
                         }
-                        formatter.Serialize(fs, treeView1.Nodes[i]);
+                        formatter.Serialize(fs, NodeToData(treeView1.Nodes[i]));
                     }
                 }
             }

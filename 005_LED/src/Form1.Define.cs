@@ -15,6 +15,14 @@ namespace LED
         LightOn, LightOff
     }
 
+    /// <summary>
+    /// 显示屏树的节点层级：显示屏、节目、分区
+    /// </summary>
+    public enum TreeNodeLevel
+    {
+        LevelScreen = 0, LevelProgram = 1, LevelPartition = 2
+    }
+
     enum Password
     {
         /// <summary>

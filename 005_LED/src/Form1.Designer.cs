@@ -209,6 +209,10 @@ namespace LED
             this.bar2.Items.Add(this.buttonItemZoomOut);
             this.negavator1.Dock = System.Windows.Forms.DockStyle.Right;
             this.negavator1.Name = "negavator1";
+            this.negavator1.MoveFirstClick += new System.EventHandler(this.bindingNavigatorMoveFirstItem_Click);
+            this.negavator1.MovePreviousClick += new System.EventHandler(this.bindingNavigatorMovePreviousItem_Click_1);
+            this.negavator1.MoveNextClick += new System.EventHandler(this.bindingNavigatorMoveNextItem_Click_1);
+            this.negavator1.MoveLastClick += new System.EventHandler(this.bindingNavigatorMoveLastItem_Click_1);
             this.preview_tools_panelEx1.Controls.Add(this.bar2);
             this.preview_tools_panelEx1.Controls.Add(this.negavator1);
             this.preview_tools_panelEx1.Dock = System.Windows.Forms.DockStyle.Top;

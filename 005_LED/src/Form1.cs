@@ -238,6 +238,33 @@ namespace LED
         /// </summary>
         S_Clipbord clipbord = new S_Clipbord(); 
 	    #endregion
+
+        #region 全局对象
+        /// <summary>
+        /// 控制卡功能（V5/V6），由Init创建；Wi-Fi、定时开关屏等对话框经它与控制卡通讯
+        /// </summary>
+        public static VELREVEL.CardFunctions.CardFunctions CF;
+        /// <summary>
+        /// 无线网络管理，由Init创建
+        /// </summary>
+        public static VELREVEL.Wifi.WifiManager WifiMgr;
+        /// <summary>
+        /// 代码中使用的多语言文字表（程序目录下的MultiLanguage.xml），LanguageLabel随界面语言切换
+        /// </summary>
+        public static QuaraTro.LanguageXml MultiLanguage;
+        /// <summary>
+        /// 文本框的右键菜单（复制、剪切、粘贴、全选、从右到左）
+        /// </summary>
+        public static System.Windows.Forms.ContextMenuStrip RtfMenu;
+
+        /// <summary>
+        /// 取MultiLanguage.xml中Strings下label的当前语言文字
+        /// </summary>
+        public static string GetXmlString(string label)
+        {
+            return MultiLanguage.GetString(label);
+        }
+        #endregion
         protected override void Dispose(bool disposing)
         {
             // Dispose(false) comes from the finalizer, where other managed objects may already be

@@ -108,7 +108,7 @@ namespace LED
             // Invoke moves the update to the UI thread; a hidden form skips it.
             if (this.Visible)
             {
-                this.Invoke(new Action(() => { progressBarX1.Value = obj; }));
+                this.Invoke(new System.Action(() => { progressBarX1.Value = obj; }));
             }
         }
 
@@ -116,7 +116,7 @@ namespace LED
         {
             if (this.Visible)
             {
-                this.Invoke(new Action(() => { progressBarX1.Maximum = obj; }));
+                this.Invoke(new System.Action(() => { progressBarX1.Maximum = obj; }));
             }
         }
 
@@ -141,7 +141,7 @@ namespace LED
             // A hidden form shows nothing and leaves the button as it is.
             if (this.Visible)
             {
-                this.Invoke(new Action(() =>
+                this.Invoke(new System.Action(() =>
                 {
                     MessageBox.Show(result);
                     EnableBtn(true);
@@ -204,7 +204,7 @@ namespace LED
                     break;
                 default:
                     MessageBox.Show(obj.Result + obj.ResultData.Text);
-                    this.Invoke(new Action(EnabledBtn));
+                    this.Invoke(new System.Action(EnabledBtn));
                     break;
             }
         }

@@ -66,6 +66,108 @@ namespace LED
         }
 
         /// <summary>
+        /// 当前打开的通讯，由CloseCommunication关闭
+        /// </summary>
+        private static VELREVEL.Communication.CommunicationBase communication;
+
+        /// <summary>
+        /// 按屏幕的通讯方式打开通讯：串口屏用其串口，网络屏发往其IP和端口（自动模式发往默认目标地址）
+        /// </summary>
+        public static bool InitCommunication(LedScreen screen, out string error, out VELREVEL.Communication.CommunicationBase comm)
+        {
+            if (screen.uiParam.communication == CommunicationType.SerialPort)
+            {
+                comm = new VELREVEL.Communication.SerialCommunication();
+                comm.Port = screen.uiParam.comPort;
+            }
+            else
+            {
+                VELREVEL.Communication.UdpCommunication udp = new VELREVEL.Communication.UdpCommunication();
+                string ip = screen.uiParam.netType == LedScreen.Netmode.AUTO ? LEDTypes.Consts.DefaultTargetIp : screen.uiParam.currentIP;
+                udp.RemoteEP = new System.Net.IPEndPoint(System.Net.IPAddress.Parse(ip), Convert.ToInt32(screen.uiParam.currentPort));
+                comm = udp;
+            }
+            if (!comm.Connect(out error))
+            {
+                comm = null;
+                return false;
+            }
+            communication = comm;
+            return true;
+        }
+
+        /// <summary>
+        /// 打开通讯并交给Form1.CF
+        /// </summary>
+        public static bool InitCommunication(LedScreen screen, out string error)
+        {
+            VELREVEL.Communication.CommunicationBase comm;
+            if (!InitCommunication(screen, out error, out comm))
+            {
+                return false;
+            }
+            Form1.CF.SetCommunication(comm);
+            return true;
+        }
+
+        /// <summary>
+        /// 关闭InitCommunication打开的通讯
+        /// </summary>
+        public static void CloseCommunication(LedScreen screen, out string error)
+        {
+            error = null;
+            if (communication != null)
+            {
+                communication.Close();
+                communication = null;
+            }
+        }
+
+        public static void ShowMessage(string msg)
+        {
+            MessageBox.Show(msg, Tools.GetSoftName());
+        }
+
+        /// <summary>
+        /// 控制卡读回的用户密码与屏幕设定的用户密码一致
+        /// </summary>
+        public static bool CheckWifiUserPswValid(LedScreen screen, byte[] data)
+        {
+            return VELREVEL.Common.BITools.GetWifiStr(data) == (screen.UserPsw ?? "");
+        }
+
+        /// <summary>
+        /// 字体原来指定的名称（系统替换字体前的名称）
+        /// </summary>
+        public static string GetOrginFontName(System.Drawing.Font font)
+        {
+            return string.IsNullOrEmpty(font.OriginalFontName) ? font.Name : font.OriginalFontName;
+        }
+
+        /// <summary>
+        /// 卡号对应的控制卡支持网口通讯
+        /// </summary>
+        public static bool IsNetWorkCard(string cardNo)
+        {
+            foreach (S_LimitCard card in cardMgr.GetCardList(new ColorType[] { ColorType.SingleColor, ColorType.DoubleColor, ColorType.FullColor, ColorType.Gray256 }))
+            {
+                if (card.No == cardNo)
+                {
+                    return card.udpComm;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// V5卡配置数据长度：网口卡较长
+        /// </summary>
+        public static int GetCfgV5Len(string cardNo)
+        {
+            return IsNetWorkCard(cardNo) ? VELREVEL.CmdV5.CmdHelperV5.NetworkCfgV5Len : VELREVEL.CmdV5.CmdHelperV5.NormalCfgV5Len;
+        }
+
+        /// <summary>
         /// 设置TCPUDP通讯的目的IP地址
         /// </summary>
         /// <param name="comm"></param>

@@ -62,8 +62,8 @@ namespace LED
             // Refilling the border combos changes their selection; events are suspended so that is
             // not taken as an edit.
             eventSwitch.DisableEvent();
-            LEDTools.Tools.ChangeProgramBorderPlayTypeCboBoxLanguage(comboBoxExBorderPlayType);
-            LEDTools.Tools.ChangeProgramBorderPlaySpeedCboLanguage(comboBoxExBorderSpeed);
+            LEDTools.Tools.ChangePartitionBorderPlayTypeCboBoxLanguage(comboBoxExBorderPlayType);
+            LEDTools.Tools.ChangePartitionBorderPlaySpeedCboLanguage(comboBoxExBorderSpeed);
             eventSwitch.RecoverEvent();
         }
         #endregion
@@ -81,8 +81,8 @@ namespace LED
             EnablePlayTime();
             EnableWeek();
 
-            LEDTools.Tools.ChangeProgramBorderPlayTypeCboBoxLanguage(comboBoxExBorderPlayType);
-            LEDTools.Tools.ChangeProgramBorderPlaySpeedCboLanguage(comboBoxExBorderSpeed);
+            LEDTools.Tools.ChangePartitionBorderPlayTypeCboBoxLanguage(comboBoxExBorderPlayType);
+            LEDTools.Tools.ChangePartitionBorderPlaySpeedCboLanguage(comboBoxExBorderSpeed);
 
             // 遍历页面所有控件，添加事件
             LEDTools.Tools.AddSubControlsEventHandler(attribute_panel, new EventHandler(SubControlsEventHandler));

@@ -122,7 +122,7 @@ namespace LED
             this.eventSwitch.DisableEvent();
             this.text_zoneName.Font = Tools.GetControlFontByLanguage(this.text_zoneName.Font.Size);
             this.UpdateNameTextBox();
-            Tools.ChangeAnimationPlaySpeedCboLanguage(this.comboBoxExPlaySpeed);
+            Tools.ChangePartitionBorderPlaySpeedCboLanguage(this.comboBoxExPlaySpeed);
             Tools.ChangePartitionBorderPlaySpeedCboLanguage(this.comboBoxExBorderSpeed);
             Tools.ChangePartitionBorderPlayTypeCboBoxLanguage(this.comboBoxExBorderPlayType);
 

@@ -522,7 +522,7 @@ namespace LED
 
         private void InitFontComboBox()
         {
-            List<string> fonts = LEDTypes.GdiStruct.GetFonts();
+            List<string> fonts = VELREVEL.Common.GdiStruct.GetFonts();
             this.comboBoxExFont.Items.Clear();
             foreach (string str in fonts)
             {
@@ -961,7 +961,7 @@ namespace LED
             string xmlPath = Tools.GetTempFileFullPath(LEDTools.Tools.GenerateNewFileName());
             string bmpPath = Tools.GetTempFileFullPath(LEDTools.Tools.GenerateNewFileName());
 
-            Frm_Grid frm_grid = new Frm_Grid(Frm_Grid.Mode.New, xmlPath, bmpPath, imgTxtObj.DisplaySize, imgTxtObj.CurrentColor);
+            Frm_Grid frm_grid = new Frm_Grid(Frm_Grid.Mode.New, xmlPath, bmpPath, imgTxtObj.DisplaySize, (VELREVEL.Common.ColorType)imgTxtObj.CurrentColor);
             frm_grid.ChangeLanguage();
             frm_grid.ShowDialog();
 
@@ -994,7 +994,7 @@ namespace LED
 
                     // An existing grid reopens from its stored XML path and renders to a new
                     // bitmap path. The item's path stays the same.
-                    Frm_Grid frm_grid = new Frm_Grid(Frm_Grid.Mode.Load, item.path, bmpPath, imgTxtObj.DisplaySize, imgTxtObj.CurrentColor);
+                    Frm_Grid frm_grid = new Frm_Grid(Frm_Grid.Mode.Load, item.path, bmpPath, imgTxtObj.DisplaySize, (VELREVEL.Common.ColorType)imgTxtObj.CurrentColor);
                     frm_grid.ChangeLanguage();
                     frm_grid.ShowDialog();
                     System.Drawing.Bitmap newbitmap = new System.Drawing.Bitmap(Tools.CopyToTempDir(bmpPath));

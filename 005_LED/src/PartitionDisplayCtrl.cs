@@ -10,7 +10,7 @@ namespace LED
         private ClickablePictureBox imgCtrl;
         private MouseEventHandler imgCtrlClickProc;
 
-        public PartitionDisplayCtrl(DragInfo parentInfo, IsSelectedDelegate isSelectProc, PaintEventHandler partitionPaint, MouseEventHandler clickProc, EventHandler clientSizeChange) : base(parentInfo, isSelectProc, partitionPaint, clickProc, clientSizeChange)
+        public PartitionDisplayCtrl(DragInfo parentInfo, LEDEntity.IsSelectedDelegate isSelectProc, PaintEventHandler partitionPaint, MouseEventHandler clickProc, EventHandler clientSizeChange) : base(parentInfo, isSelectProc, partitionPaint, clickProc, clientSizeChange)
         {
             base.DoubleBuffered = true;
             this.imgCtrlClickProc = clickProc;

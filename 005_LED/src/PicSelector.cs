@@ -12,7 +12,7 @@ namespace LED
     /// </summary>
     internal class PicSelector : DraggablePictureBox
     {
-        public PicSelector(DragInfo parentInfo, IsSelectedDelegate isSelectProc, PaintEventHandler partitionPaint, MouseEventHandler clickProc, EventHandler clientSizeChange)
+        public PicSelector(DragInfo parentInfo, LEDEntity.IsSelectedDelegate isSelectProc, PaintEventHandler partitionPaint, MouseEventHandler clickProc, EventHandler clientSizeChange)
             : base(parentInfo, isSelectProc, partitionPaint, clickProc, clientSizeChange)
         {
             // The style must be enabled before the transparent back color is assigned; otherwise

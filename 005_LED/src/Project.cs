@@ -221,7 +221,7 @@ namespace LED
         ///<summary>
         ///获取默认工程路径
         /// </summary>
-        private string GetDefaultProjectPath()
+        public static string GetDefaultProjectPath()
         {
             return Tools.GetConfigFileDir() + "\\dft.pj";
         }

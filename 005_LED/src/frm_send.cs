@@ -418,7 +418,7 @@ namespace LED
             scomm = new SerialCommunication();
             scomm.comNum = "com1";
             scomm.boundRate = 9600;
-            scomm.CommunicationOver+=new CommOverEventHandler(OnCommunicationOver);
+            scomm.CommunicationOver+=new Melrivex.Led.Communication.CommOverEventHandler(OnCommunicationOver);
             scomm.ResultCardParam+=new SerialCommunication.ResultCardParamEventHandler(OnResultCardParam);
             scomm.CommProgress+=new SerialCommunication.CommProgressEventHandler(OnCommProgress);
 
@@ -436,7 +436,7 @@ namespace LED
             }
             // The card check goes out as a broadcast to every host on port 5000.
             udpcomm = new UdpSocketCommunication(LEDTypes.Consts.DefaultTargetIp, 5000);
-            udpcomm.CommunicationOver+=new CommOverEventHandler(OnCommunicationOver);
+            udpcomm.CommunicationOver+=new Melrivex.Led.Communication.CommOverEventHandler(OnCommunicationOver);
             udpcomm.ResultCardParam+=new UdpSocketCommunication.ResultCardParamEventHandler(OnResultCardParam);
             udpcomm.CommProgress+=new UdpSocketCommunication.CommProgressEventHandler(OnCommProgress);
             udpcomm.checkCard(1);

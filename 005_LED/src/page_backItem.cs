@@ -311,7 +311,7 @@ namespace LED
 			this.text_zoneName.Font = Tools.GetControlFontByLanguage(this.text_zoneName.Font.Size);
 			this.UpdateNameTextBox();
 
-			Tools.ChangeEffectSpeedComboBoxLanguage(this.comboBoxExPlaySpeed);
+			Tools.ChangePartitionBorderPlaySpeedCboLanguage(this.comboBoxExPlaySpeed);
 
 			this.eventSwitch.RecoverEvent();
 		}
@@ -1168,7 +1168,7 @@ namespace LED
 
 		private void InitFontComboBox()
 		{
-			List<string> fonts = LEDTypes.GdiStruct.GetFonts();
+			List<string> fonts = VELREVEL.Common.GdiStruct.GetFonts();
 			this.comboBoxExFont.Items.Clear();
 
 			foreach (string item in fonts)

@@ -171,7 +171,7 @@ namespace LED
                 {
                     graphics.DrawImage(img, 0, 0);
                 }
-                item.itemType = Zone_Richview.ImgTxtItemType.Image;
+                item.itemType = ImgTxtItemType.Image;
                 item.obj = image;
                 item.path = str;
                 item.effectObj = effect;
@@ -202,7 +202,7 @@ namespace LED
             Effect effect = new Effect(borderCtrls);
             effect.SetAsStaticEffect();
             Zone_Richview.ImgTxtItem item = new Zone_Richview.ImgTxtItem();
-            item.itemType = Zone_Richview.ImgTxtItemType.Text;
+            item.itemType = ImgTxtItemType.Text;
             item.obj = obj;
             item.path = obj.Path;
             item.effectObj = effect;
@@ -430,7 +430,7 @@ namespace LED
             {
                 // The rich text editor is shown and enabled only for a selected Text item. It is
                 // hidden for images and when nothing is selected.
-                if (((Zone_Richview.ImgTxtItem)this.listBox1.SelectedItem).itemType == Zone_Richview.ImgTxtItemType.Text)
+                if (((Zone_Richview.ImgTxtItem)this.listBox1.SelectedItem).itemType == ImgTxtItemType.Text)
                 {
                     this.richTextBox1.Visible = true;
                     this.richview_panel.Enabled = true;
@@ -521,7 +521,7 @@ namespace LED
 
         private void InitFontComboBox()
         {
-            List<string> fonts = GdiStruct.GetFonts();
+            List<string> fonts = VELREVEL.Common.GdiStruct.GetFonts();
             this.comboBoxExFont.Items.Clear();
             foreach (string str in fonts)
             {
@@ -1271,7 +1271,7 @@ namespace LED
             if (this.listBox1.SelectedIndex >= 0)
             {
                 Zone_Richview.ImgTxtItem selectedItem = (Zone_Richview.ImgTxtItem)this.listBox1.SelectedItem;
-                if (selectedItem.itemType == Zone_Richview.ImgTxtItemType.Text)
+                if (selectedItem.itemType == ImgTxtItemType.Text)
                 {
                     RtfText obj = (RtfText)selectedItem.obj;
                     // Events stay off while the file loads and the line settings are pushed into
@@ -1322,7 +1322,7 @@ namespace LED
 
         private void richTextBox1_ContentsResized(object sender, ContentsResizedEventArgs e)
         {
-            if (((this.staticObj != null) && (this.listBox1.SelectedIndex >= 0)) && (this.staticObj.Items[this.listBox1.SelectedIndex].itemType == Zone_Richview.ImgTxtItemType.Text))
+            if (((this.staticObj != null) && (this.listBox1.SelectedIndex >= 0)) && (this.staticObj.Items[this.listBox1.SelectedIndex].itemType == ImgTxtItemType.Text))
             {
                 RtfText text = (RtfText)this.staticObj.Items[this.listBox1.SelectedIndex].obj;
                 // The text item's bitmap size follows the rich text box's content size.

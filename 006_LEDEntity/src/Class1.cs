@@ -236,7 +236,15 @@ namespace LEDEntity
     /// </summary>
     public enum PropertyPageIndex
     {
-        Bg = 2
+        Bg = 2,
+        Subtitle = 3,
+        DateTime = 5,
+        Dial = 6,
+        Animation = 9,
+        Lunar = 7,
+        CountingUp = 10,
+        CountingDown = 11,
+        Humiture = 12
     }
 
     public delegate void RecoverPartitionNumDelegate(Partition par);

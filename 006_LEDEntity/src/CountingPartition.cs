@@ -106,7 +106,9 @@ namespace LEDEntity
             /// <summary>
             /// 双行模式
             /// </summary>
-            DoubleLine
+            DoubleLine,
+            SINGLELINE = SingleLine,
+            DOUBLELINE = DoubleLine
         }
 
 

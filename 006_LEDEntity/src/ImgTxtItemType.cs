@@ -30,6 +30,7 @@ namespace LEDEntity
         SwfText,
         RTF = Text,
         Pic = Bmp,
-        GridFile = Grid
+        GridFile = Grid,
+        Image = Bmp
     }
 }

@@ -152,6 +152,81 @@ namespace LEDEntity
             get { return uiParam.colorType; }
         }
 
+        #region 控制卡设置（定时开关屏、定时亮度、扫描、Wi-Fi）
+        /// <summary>
+        /// 控制卡地址（FJ），即扩展编号
+        /// </summary>
+        public int Fj { get { return uiParam.extensionNum; } set { uiParam.extensionNum = value; } }
+        public CommunicationType Communication { get { return uiParam.communication; } }
+        /// <summary>
+        /// 控制卡支持Wi-Fi通讯
+        /// </summary>
+        public bool Wifi { get { return LimitInfo.wifiComm; } }
+        /// <summary>
+        /// Wi-Fi用户密码
+        /// </summary>
+        public string UserPsw { get; set; }
+
+        //定时开关屏：第1、2时段即uiParam的定时供电（timingPower按位：1 第一时段，2 第二时段），第3、4时段仅V6卡有
+        public bool TimingPowerEnabled1 { get { return (uiParam.timingPower & 0x01) != 0; } set { uiParam.timingPower = (byte)(value ? uiParam.timingPower | 0x01 : uiParam.timingPower & ~0x01); } }
+        public bool TimingPowerEnabled2 { get { return (uiParam.timingPower & 0x02) != 0; } set { uiParam.timingPower = (byte)(value ? uiParam.timingPower | 0x02 : uiParam.timingPower & ~0x02); } }
+        public bool TimingPowerEnabled3 { get; set; }
+        public bool TimingPowerEnabled4 { get; set; }
+        public DateTime PowerOn1 { get { return uiParam.seg1OnTime; } set { uiParam.seg1OnTime = value; } }
+        public DateTime PowerOff1 { get { return uiParam.seg1OffTime; } set { uiParam.seg1OffTime = value; } }
+        public DateTime PowerOn2 { get { return uiParam.seg2OnTime; } set { uiParam.seg2OnTime = value; } }
+        public DateTime PowerOff2 { get { return uiParam.seg2OffTime; } set { uiParam.seg2OffTime = value; } }
+        public DateTime PowerOn3 { get; set; }
+        public DateTime PowerOff3 { get; set; }
+        public DateTime PowerOn4 { get; set; }
+        public DateTime PowerOff4 { get; set; }
+
+        //定时亮度：第1、2时段即uiParam的定时亮度（等级为选择框索引），第3、4时段仅V6卡有
+        public bool TimingBrightEnabled1 { get { return uiParam.timingBrightness; } set { uiParam.timingBrightness = value; } }
+        public bool TimingBrightEnabled2 { get; set; }
+        public bool TimingBrightEnabled3 { get; set; }
+        public bool TimingBrightEnabled4 { get; set; }
+        public DateTime TimingBrightStart1 { get { return uiParam.bright1_begin; } set { uiParam.bright1_begin = value; } }
+        public DateTime TimingBrightStart2 { get { return uiParam.bright2_begin; } set { uiParam.bright2_begin = value; } }
+        public DateTime TimingBrightStart3 { get; set; }
+        public DateTime TimingBrightStart4 { get; set; }
+        public int TimingBrightLevel1 { get { return uiParam.bright1_gradIndex; } set { uiParam.bright1_gradIndex = value; } }
+        public int TimingBrightLevel2 { get { return uiParam.bright2_gradIndex; } set { uiParam.bright2_gradIndex = value; } }
+        public int TimingBrightLevel3 { get; set; }
+        public int TimingBrightLevel4 { get; set; }
+
+        //扫描设置：极性、OE、RGB顺序、镜像、消隐、扫描频率、S型走线和扫描描述即uiParam中的对应项
+        public VELREVEL.Common.ScanMode ScanMode { get; set; }
+        public int ScanLines { get; set; }
+        public int Decoder138 { get; set; }
+        public int Wrap { get; set; }
+        public byte[] Table { get; set; }
+        public int ScanNumber { get; set; }
+        public int RowsInData { get; set; }
+        public int Snake { get { return uiParam.snake; } set { uiParam.snake = value; } }
+        public string ScanDescription { get { return uiParam.scanDescribe; } set { uiParam.scanDescribe = value; } }
+        public VELREVEL.Common.DataPolar DataPola { get { return (VELREVEL.Common.DataPolar)uiParam.dataPola; } set { uiParam.dataPola = (int)value; } }
+        public VELREVEL.Common.OE OE { get { return (VELREVEL.Common.OE)uiParam.oe; } set { uiParam.oe = (int)value; } }
+        public VELREVEL.Common.RGBOrder RgbOrder { get { return (VELREVEL.Common.RGBOrder)uiParam.rgbOrder; } set { uiParam.rgbOrder = (int)value; } }
+        public int Mirror { get { return uiParam.mirror; } set { uiParam.mirror = value; } }
+        public int DisappearTime { get { return uiParam.dissapearTime; } set { uiParam.dissapearTime = value; } }
+        public int ScanFrequency { get { return uiParam.scanFrequency; } set { uiParam.scanFrequency = value; } }
+
+        /// <summary>
+        /// V5卡的整块配置数据（屏参、定时开关屏、定时亮度、网络参数）；其他版本没有整块配置，返回null
+        /// </summary>
+        public byte[] GetCfg(VELREVEL.Common.CardVersion ver)
+        {
+            if (ver != VELREVEL.Common.CardVersion.V5)
+                return null;
+            S_Screen p = Param;
+            return VELREVEL.CmdV5.CmdHelperV5.GetCfg(Fj, p.width, p.height, (VELREVEL.Common.ColorType)p.colorType, OE, p.scanType, p.snakeType, p.dataMirror,
+                DataPola, RgbOrder, p.blankTime, p.scanFrequency, TimingPowerEnabled1, TimingPowerEnabled2, PowerOn1, PowerOff1, PowerOn2, PowerOff2,
+                TimingBrightEnabled1, TimingBrightStart1, TimingBrightLevel1, TimingBrightStart2, TimingBrightLevel2, p.baudRate,
+                uiParam.newIP, p.portNum, uiParam.newSubnetMask, uiParam.newGateway, new IPAddress(p.centerIp).ToString(), p.centerPortNum, p.mac);
+        }
+        #endregion
+
 
         /// <summary>
         /// 判断当前像素是否可以添加背景分区
@@ -641,6 +716,7 @@ namespace LEDEntity
         {
             SingleMachine = 0,                                      //单机模式 
             MultiMachine = 1,                                       //级联模式
+            AUTO = SingleMachine,                                   //自动：未设置时的单机模式
         }
     }
 }

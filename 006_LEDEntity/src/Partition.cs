@@ -238,6 +238,15 @@ namespace LEDEntity
             Height = Tools.GetActualSize(DisplayCtrl.Height, ZoomNum);
         }
 
+        /// <summary>
+        /// 显示控件的位置大小被直接改动后调用：重新取得位置大小并重画
+        /// </summary>
+        public virtual void ClientChange(object sender, EventArgs e)
+        {
+            UpdatePosAndSizeParam();
+            Redraw();
+        }
+
         public void UpdatePosAndSizeToTextBox()
         {
             UpdatePosAndSizeParam();

@@ -14,7 +14,7 @@ namespace LEDEntity
     /// 图文分区：按顺序播放的文本、图片项，每项带自己的特效
     /// </summary>
     [Serializable]
-    public class Zone_Richview : Partition, IBmpNavigation, IGetPropertyPageIndex
+    public class Zone_Richview : Partition, IBmpNavigation, IGetPropertyPageIndex, IPartitionAfterDeserialize
     {
         /// <summary>
         /// 图文项
@@ -105,6 +105,24 @@ namespace LEDEntity
         }
 
         /// <summary>
+        /// 交换两项的位置（上移、下移）
+        /// </summary>
+        public void Chang2ItemsPos(int index1, int index2)
+        {
+            ImgTxtItem item = items[index1];
+            items[index1] = items[index2];
+            items[index2] = item;
+        }
+
+        public void UpdateNavigationCtrl()
+        {
+            if (updateNavigationCtrl != null)
+            {
+                updateNavigationCtrl(this);
+            }
+        }
+
+        /// <summary>
         /// 显示区域大小改变后重新生成各文本项的位图
         /// </summary>
         public void ClientChange(object sender, EventArgs e)
@@ -117,6 +135,7 @@ namespace LEDEntity
                 if (rtf != null)
                 {
                     rtf.DisplaySize = DisplaySize;
+                    rtf.UpdateBmpList(item.effectObj.UIpm.effectCode);
                 }
             }
             Redraw();
@@ -128,7 +147,8 @@ namespace LEDEntity
         protected override void GenerateShowBmp()
         {
             List<Bitmap> bmps = BmpList;
-            bmpShow = bmps != null && bmpFrameIndex >= 0 && bmpFrameIndex < bmps.Count ? bmps[bmpFrameIndex] : null;
+            int index = BmpFrameIndex;
+            bmpShow = bmps != null && index >= 0 && index < bmps.Count ? bmps[index] : null;
         }
 
         #region IBmpNavigation 成员
@@ -151,10 +171,33 @@ namespace LEDEntity
             get { return BmpList != null && BmpList.Count > 1; }
         }
 
+        /// <summary>
+        /// 文本项各自记住当前页
+        /// </summary>
         public int BmpFrameIndex
         {
-            get { return bmpFrameIndex; }
-            set { bmpFrameIndex = value; }
+            get
+            {
+                RtfText rtf = SelectedRtf;
+                return rtf != null ? rtf.FrameIndex : bmpFrameIndex;
+            }
+            set
+            {
+                RtfText rtf = SelectedRtf;
+                if (rtf != null)
+                {
+                    rtf.FrameIndex = value;
+                }
+                else
+                {
+                    bmpFrameIndex = value;
+                }
+            }
+        }
+
+        private RtfText SelectedRtf
+        {
+            get { return selectedIndex >= 0 && selectedIndex < items.Count ? items[selectedIndex].obj as RtfText : null; }
         }
 
         private void ShowFrame(int index)
@@ -162,7 +205,7 @@ namespace LEDEntity
             List<Bitmap> bmps = BmpList;
             if (bmps != null && index >= 0 && index < bmps.Count)
             {
-                bmpFrameIndex = index;
+                BmpFrameIndex = index;
                 Redraw();
                 if (updateNavigationCtrl != null)
                 {
@@ -173,12 +216,12 @@ namespace LEDEntity
 
         public void ShowPrevFrame()
         {
-            ShowFrame(bmpFrameIndex - 1);
+            ShowFrame(BmpFrameIndex - 1);
         }
 
         public void ShowNextFrame()
         {
-            ShowFrame(bmpFrameIndex + 1);
+            ShowFrame(BmpFrameIndex + 1);
         }
 
         public void ShowFirstFrame()
@@ -190,6 +233,46 @@ namespace LEDEntity
         {
             List<Bitmap> bmps = BmpList;
             ShowFrame(bmps == null ? -1 : bmps.Count - 1);
+        }
+        #endregion
+
+        #region IPartitionAfterDeserialize 成员
+        /// <summary>
+        /// 重建未序列化的控件、委托和事件；各数组的第1格属于图文分区
+        /// </summary>
+        public void AfterDeserialize(TreeNode treeNode, DragInfo dragLimitInfo, EventEnabledFlag flag,
+            UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation,
+            Control[][] rtfCtrls, Control[][] borderCtrls, Control[][] effectCtrls, System.Action[] rtfEffectChangedProcs, KeyEventHandler deleteKeyProc)
+        {
+            node = treeNode;
+            Selected = false;
+            updateNavigationCtrl = updateNavigation;
+            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked, ClientChange);
+            posAndSizeToTextBox = posAndSizeProcs[1];
+            eventSwitch = new EventSwitch();
+            eventSwitch.eventFlag = flag;
+            displayCtrl.UpdatePosAndSize += UpdatePosAndSizeToTextBox;
+            eventSwitch.DisableEvent();
+            foreach (ImgTxtItem item in items)
+            {
+                RtfText rtf = item.obj as RtfText;
+                item.effectObj.AfterDeserialize(effectCtrls[1], rtf != null ? rtfEffectChangedProcs[1] : null);
+                if (rtf != null)
+                {
+                    rtf.AfterDeserialize(rtfCtrls[1]);
+                }
+            }
+            borderObj.AfterDeserialize(flag, borderCtrls[1]);
+            borderObj.PartitionCtrl = displayCtrl;
+            eventSwitch.RecoverEvent();
+            DisplayCtrl.Left = posAndSize.x * Tools.ZoomNumToCellWidth(ZoomNum);
+            DisplayCtrl.Top = posAndSize.y * Tools.ZoomNumToCellWidth(ZoomNum);
+            DisplayCtrl.Width = posAndSize.width * Tools.ZoomNumToCellWidth(ZoomNum);
+            DisplayCtrl.Height = posAndSize.height * Tools.ZoomNumToCellWidth(ZoomNum);
+            ClientChange(null, null);
+            multiActParticipant = new MultiActParticipant();
+            (node.Parent.Tag as LedProgram).DeserializePartitionCounting(this);
+            OnDelKey = deleteKeyProc;
         }
         #endregion
 

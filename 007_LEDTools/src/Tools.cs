@@ -490,6 +490,19 @@ namespace LEDTools
             return 0;
         }
 
+        /// <summary>
+        /// 分区的颜色类型（LEDTypes.ColorType，数值相同）
+        /// </summary>
+        public static void SetColorPickButtonSelectColor(ColorPickerButton btn, ref Color selColor, LEDTypes.ColorType clrType)
+        {
+            SetColorPickButtonSelectColor(btn, ref selColor, (VELREVEL.Common.ColorType)clrType);
+        }
+
+        public static void InitColorPickButton(LEDTypes.ColorType clrType, ColorPickerButton btn)
+        {
+            InitColorPickButton((VELREVEL.Common.ColorType)clrType, btn);
+        }
+
         public static void SetColorPickButtonSelectColor(ColorPickerButton btn, ref Color selColor, VELREVEL.Common.ColorType clrType)
         {
             if (clrType == VELREVEL.Common.ColorType.NumColor)
@@ -1028,6 +1041,49 @@ namespace LEDTools
         public static void ChangePartitionBorderPlayTypeCboBoxLanguage(ComboBox box)
         {
             FillCboFromLanguage(box, "PartitionBorderPlayType");
+        }
+
+        /// <summary>
+        /// 时差类型选择框（东区、西区，顺序同 JetLag）：选项取自语言文件，保留原选择
+        /// </summary>
+        public static void ChangeJetLagCboLanguage(ComboBox box)
+        {
+            FillCboFromLanguage(box, "JetLagTypes");
+        }
+
+        /// <summary>
+        /// 定时亮度等级选择框：选项取自语言文件，保留原选择
+        /// </summary>
+        public static void ChangeSeg1BrightnessLvCboLanguage(ComboBox box)
+        {
+            FillCboFromLanguage(box, "BrightnessLevel");
+        }
+
+        /// <summary>
+        /// 通讯结果码（4096 串口打开失败，4097 成功 … 4106 无响应）的提示文字，取自语言文件 Message 下的 CommResult+结果码；没有该项时返回结果码本身
+        /// </summary>
+        public static string GetCommunicationResultStr(int overFlag)
+        {
+            System.Xml.XmlNode node = xmlLang.SelectSingleNode("descendant::" + XmlNodeText.MessageLabel)["CommResult" + overFlag];
+            return node != null ? node.InnerText : overFlag.ToString();
+        }
+
+        /// <summary>
+        /// 通讯方式的显示文字（串口、U盘、网口），取自语言文件 ScreenConfigForm/BasicPage/Communication
+        /// </summary>
+        public static string GetCommunicationStr(CommunicationType type)
+        {
+            System.Xml.XmlNode node = xmlLang.SelectSingleNode("descendant::" + XmlNodeText.ScreenConfigForm)["BasicPage"]["Communication"];
+            switch (type)
+            {
+                case CommunicationType.SerialPort:
+                    return node["Serial"].InnerText;
+                case CommunicationType.UDisk:
+                    return node["Usb"].InnerText;
+                case CommunicationType.Net:
+                    return node["Network"].InnerText;
+            }
+            return type.ToString();
         }
 
         private static void FillCboFromLanguage(ComboBox box, string nodeName)

@@ -116,6 +116,16 @@ namespace LEDTypes
         /// </summary>
         public static readonly string DefaultTargetIp = System.Configuration.ConfigurationManager.AppSettings["DefaultTargetIp"];
 
+        /// <summary>
+        /// 通讯结果码：4097 操作成功，4102 通讯异常，4106 无响应（超时）
+        /// </summary>
+        public enum CommunicationResult
+        {
+            Success = 4097,
+            EORCommunication = 4102,
+            TimeOut = 4106
+        }
+
         //串口默认波特率
         public const int DefaultBaudRate = 9600;
 

@@ -1126,6 +1126,7 @@ namespace VELREVEL.CmdV6
         Seg2 = 0x02,//第二段开启
         Seg3 = 0x04,//第三段开启
         Seg4 = 0x08,//第四段开启
+        Timing1_Enabled = Seg1, Timing2_Enabled = Seg2, Timing3_Enabled = Seg3, Timing4_Enabled = Seg4
     }
 
     #endregion
@@ -1151,6 +1152,7 @@ namespace VELREVEL.CmdV6
         Seg2 = 0x02,//第二段
         Seg3 = 0x04,//第三段
         Seg4 = 0x08,//第四段
+        Time1Enable = Seg1, Time2Enable = Seg2, Time3Enable = Seg3, Time4Enable = Seg4
     }
 
     #endregion

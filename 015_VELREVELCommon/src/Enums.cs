@@ -311,7 +311,11 @@ namespace VELREVEL.Common
         /// <summary>
         /// 按智能
         /// </summary>
-        Intellengence
+        Intellengence,
+        /// <summary>
+        /// 扫描设置窗口中选定的扫描类型（按行数、138译码、换行和扫描码表），即按数量
+        /// </summary>
+        ByControlCard9 = ByNumber
     }
     /// <summary>
     /// 无破窗方式
@@ -488,6 +492,11 @@ namespace VELREVEL.Common
         TransparentFg= 0xF9,
         OutLeftIn = ContinuousLeft, OutRightIn = ContinuousRight, OutUpIn = ContinuousUp,
         横向组合1 = ContinuousLeft, 横向组合2 = ContinuousRight, 下移动 = ContinuousUp,
+        ContinuousMoveLeft = ContinuousLeft, ContinuousMoveRight = ContinuousRight,
+        /// <summary>
+        /// 主窗口特技表（PlayType）中的名称
+        /// </summary>
+        Static = ImmediatelyShow, MoveUp = Up, MoveDown = Down, MoveLeft = Left, MoveRight = Right,
     }
     /// <summary>
     /// 退出方式
@@ -582,7 +591,9 @@ namespace VELREVEL.Common
         /// 已取消
         /// </summary>
         Cancel,
-        Succeed = Success, ParseError = Fail, NoDevice = TimeOut, Canceled = Cancel
+        Succeed = Success, ParseError = Fail, NoDevice = TimeOut, Canceled = Cancel,
+        OK = Success, True = Success, PASS = Success, Timeout = TimeOut, Stop = Cancel,
+        Ok = Success, Exception = Cancel
     }
     /// <summary>
     /// 数据包类型

@@ -37,8 +37,25 @@ namespace VELREVEL.Common
             public CHARRANGE chrg;
         }
 
+        /// <summary>
+        /// WM_COPYDATA 携带的数据（表格窗体与表格控件之间传字体参数）
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct COPYDATASTRUCT
+        {
+            public int dwData;
+            public int cbData;
+            public int lpData;
+        }
+
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        public static extern int SendMessage(int hWnd, int msg, int wParam, ref COPYDATASTRUCT lParam);
+
+        [DllImport("user32.dll")]
+        public static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
 
         /// <summary>
         /// 系统中已安装字体的名称

@@ -28,6 +28,11 @@ namespace VELREVEL.Communication
         /// </summary>
         public abstract void Send(byte[] data);
 
+        /// <summary>
+        /// 关闭通讯，释放端口
+        /// </summary>
+        public abstract void Close();
+
         protected void OnDataReceived(byte[] data)
         {
             var handler = DataReceived;

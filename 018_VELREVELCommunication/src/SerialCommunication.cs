@@ -42,6 +42,14 @@ namespace VELREVEL.Communication
             serialPort.Write(data, 0, data.Length);
         }
 
+        public override void Close()
+        {
+            if (serialPort != null)
+            {
+                serialPort.Close();
+            }
+        }
+
         private void SerialPortDataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             var data = new byte[serialPort.BytesToRead];

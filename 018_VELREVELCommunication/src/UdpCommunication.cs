@@ -53,6 +53,14 @@ namespace VELREVEL.Communication
             client.Send(data, data.Length, RemoteEP);
         }
 
+        public override void Close()
+        {
+            if (client != null)
+            {
+                client.Close();
+            }
+        }
+
         private void ReceiveLoop(object state)
         {
             var udp = (UdpClient)state;

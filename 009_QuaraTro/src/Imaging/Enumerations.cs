@@ -5,7 +5,8 @@ namespace QuaraTro.Imaging {
     public enum ImageCellType {
         Line,
         XLine,
-        Rect
+        Rect,
+        Rectangle = Rect
     }
 
     public enum ImageCellEffect {

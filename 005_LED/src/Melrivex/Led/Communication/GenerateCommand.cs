@@ -1,5 +1,4 @@
 using System;
-using LEDEntity.SendInfo;
 
 namespace Melrivex.Led.Communication
 {
@@ -353,6 +352,19 @@ namespace Melrivex.Led.Communication
                 conByte[i] = (byte)conStr[i];
             }
             return conByte;
+        }
+
+        /// <summary>
+        /// 写智能卡信息（命令码12，与读卡信息的13成对）：6字节命令头后接data中的卡信息
+        /// </summary>
+        public byte[] writeCardInfo(int fj)
+        {
+            byte[] header = new byte[6] { 85, 170, 153, 16, 0, 12 };
+            header[4] = (byte)fj;
+            byte[] FullCmd = new byte[header.Length + _data.Length];
+            Buffer.BlockCopy(header, 0, FullCmd, 0, header.Length);
+            Buffer.BlockCopy(_data, 0, FullCmd, header.Length, _data.Length);
+            return FullCmd;
         }
 
         public byte[] readCardInfo(int fj)

@@ -1,0 +1,312 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+using LEDTools;
+using LEDTypes;
+using VELREVEL.Common;
+using VELREVEL.LedPlayData;
+using VELREVEL.LedPlayData.V6;
+using VELREVEL.Preview;
+
+namespace LEDEntity
+{
+    /// <summary>
+    /// 字幕分区：只有一段文本的图文分区，文本按一个特技播放（默认连续左移）
+    /// </summary>
+    [Serializable]
+    public class Zone_SubTitle : Zone_Richview, IGetPropertyPageIndex, IPartitionAfterDeserialize, ICloneable
+    {
+        [NonSerialized]
+        private Control[] rtfCtrls;
+        [NonSerialized]
+        private List<FrameV6> frameList;
+        [NonSerialized]
+        private List<FrameV5> frameListV5;
+        [NonSerialized]
+        private List<Frame> previewFrameList;
+        [NonSerialized]
+        private MultiActPreviewer previewer;
+        private ImageTextPlayDataV6 subTitlePlayData = new ImageTextPlayDataV6();
+        private ImageTextPlayDataV5 subTitlePlayDataV5 = new ImageTextPlayDataV5();
+
+        public Zone_SubTitle(DragInfo dragLimitInfo, EventEnabledFlag flag, UpdatePartitionPosAndSizeToTextBoxDelegate posAndSizeProc,
+            UpdateNavigationCtrlDelegate updateNavigation, Control[] rtfCtrls, Control[] borderCtrls, Control[] effectCtrls)
+            : base(dragLimitInfo, flag, posAndSizeProc, borderCtrls)
+        {
+            this.rtfCtrls = rtfCtrls;
+            updateNavigationCtrl = updateNavigation;
+            ImgTxtItem item = new ImgTxtItem();
+            item.itemType = ImgTxtItemType.Text;
+            item.effectObj = new Effect(effectCtrls);
+            item.obj = new RtfText(rtfCtrls);
+            item.path = RtfObj.Path;
+            items.Add(item);
+            SelectedIndex = 0;
+            LinkFrameLists();
+        }
+
+        /// <summary>
+        /// 字幕的文本
+        /// </summary>
+        public RtfText RtfObj
+        {
+            get { return (RtfText)items[0].obj; }
+        }
+
+        /// <summary>
+        /// 字幕文本的特技
+        /// </summary>
+        public Effect EffectObj
+        {
+            get { return items[0].effectObj; }
+        }
+
+        public override int TreeImgIndex
+        {
+            get { return 2; }
+        }
+
+        public override int Num
+        {
+            set
+            {
+                base.Num = value;
+                // 节点文本以编号结尾，编号改变时重新生成
+                ChangeLanguage();
+            }
+        }
+
+        public new int GetPropertyPageIndex()
+        {
+            return (int)PropertyPageIndex.Subtitle;
+        }
+
+        public override void AddToProgramCounting(LedProgram program)
+        {
+            program.AddSubtitleCounting(this);
+        }
+
+        public override void ChangeLanguage()
+        {
+            if (node != null)
+            {
+                XmlNode zoneNames = Tools.xmlLang.SelectSingleNode("descendant::" + XmlNodeText.LedObj);
+                node.Text = zoneNames["SubtitleStr"].InnerText + "-" + Number.ToString();
+            }
+        }
+
+        #region 文本
+        /// <summary>
+        /// 新字幕的初始文字（红色）
+        /// </summary>
+        public void SetInitText(string text)
+        {
+            RtfObj.SetInitText(text);
+        }
+
+        /// <summary>
+        /// 文本的显示尺寸取分区除去边框的尺寸
+        /// </summary>
+        public void UpdateRtfDisplaySize()
+        {
+            RtfObj.DisplaySize = DisplaySize;
+        }
+
+        /// <summary>
+        /// 多行特技时编辑框按显示宽度换行
+        /// </summary>
+        public void UpdateRtfBoxRightMargin()
+        {
+            if (!RtfText.IsSingleLine(EffectObj.UIpm.effectCode))
+            {
+                ((RichTextBox)rtfCtrls[0]).RightMargin = DisplaySize.Width;
+            }
+        }
+
+        /// <summary>
+        /// 按当前特技把文本生成各页位图
+        /// </summary>
+        public void Parse()
+        {
+            RtfObj.UpdateBmpList(EffectObj.UIpm.effectCode);
+        }
+
+        /// <summary>
+        /// 特技或显示尺寸改变后重新生成各页位图
+        /// </summary>
+        public void ReParse()
+        {
+            UpdateRtfDisplaySize();
+            Parse();
+        }
+        #endregion
+
+        #region 播放数据与预览
+        private void LinkFrameLists()
+        {
+            frameList = new List<FrameV6>();
+            frameListV5 = new List<FrameV5>();
+            previewFrameList = new List<Frame>();
+            previewer = new MultiActPreviewer(true);
+            previewer.PvType = PreviewType.Foreground;
+            previewer.SetFrameList(previewFrameList);
+            subTitlePlayData.SetFrameList(frameList);
+            subTitlePlayDataV5.SetFrameList(frameListV5);
+        }
+
+        /// <summary>
+        /// 用文本的各页位图和特技设置生成播放帧：V5、V6各一帧，预览每页一帧
+        /// </summary>
+        private void GenerateFrames()
+        {
+            EffectUIParam pm = EffectObj.UIpm;
+            List<Bitmap> bmps = RtfObj.BmpList;
+            byte speed = (byte)Math.Min(pm.effectSpeedIndex + 1, 255);
+            byte stayTime = (byte)Math.Min(Math.Max(pm.stayTime, 0), 255);
+
+            FrameV6 fr = new FrameV6();
+            FrameV5 fr5 = new FrameV5();
+            fr5.effect = fr.effect = (byte)pm.effectCode;
+            fr5.speed = fr.speed = speed;
+            fr5.stayTime = fr.stayTime = stayTime;
+            fr5.exitType = fr.exitType = (byte)Math.Max(pm.clearTypeIndex, 0);
+            fr.exitSpeed = 1;
+            fr.playTimes = 1;
+            fr.reserved = new byte[FrameV6.LenOfReserved];
+            fr5.bmps = fr.bmps = bmps;
+            fr.CalcStayTime2(false, speed, stayTime);
+            frameList.Clear();
+            frameList.Add(fr);
+            frameListV5.Clear();
+            frameListV5.Add(fr5);
+
+            previewFrameList.Clear();
+            foreach (Bitmap bmp in bmps)
+            {
+                Frame f = default(Frame);
+                f.bmp = bmp;
+                f.attr.effect = fr.effect;
+                f.attr.speed = fr.speed;
+                f.attr.stayTime = fr.stayTime;
+                f.attr.exitType = fr.exitType;
+                previewFrameList.Add(f);
+            }
+            previewer.Effects = new int[] { pm.effectCode };
+
+            Rectangle rect = RectWithoutBorder;
+            previewer.Rect = rect;
+            subTitlePlayData.SetNo(Number);
+            subTitlePlayData.SetX(rect.X);
+            subTitlePlayData.SetY(rect.Y);
+            subTitlePlayData.SetWidth(rect.Width);
+            subTitlePlayData.SetHeight(rect.Height);
+            subTitlePlayDataV5.Number = Number;
+            subTitlePlayDataV5.X = rect.X;
+            subTitlePlayDataV5.Y = rect.Y;
+            subTitlePlayDataV5.Width = rect.Width;
+            subTitlePlayDataV5.Height = rect.Height;
+        }
+
+        /// <summary>
+        /// 图文协议参数：每页一帧，各帧带字幕的特技设置
+        /// </summary>
+        public override object getParam()
+        {
+            Rectangle rect = RectWithoutBorder;
+            S_ImgTxt param = new S_ImgTxt();
+            param.flag = 2;
+            param.num = Number;
+            param.x = rect.X;
+            param.y = rect.Y;
+            param.width = rect.Width;
+            param.height = rect.Height;
+            param.dataSizePerFrame = Tools.GetFrameDataSize((VELREVEL.Common.ColorType)CurrentColor, rect.X, rect.Width, rect.Height, ((LedScreen)node.Parent.Parent.Tag).IsDCardOrECard());
+            param.frameList = new List<ActAttribute>();
+            foreach (Bitmap bmp in RtfObj.BmpList)
+            {
+                ActAttribute act = new ActAttribute();
+                act.bmp = act.bmpOrgin = bmp;
+                act.attribute = EffectObj.UIpm;
+                param.frameList.Add(act);
+            }
+            param.frameCount = param.frameList.Count;
+            return param;
+        }
+
+        protected override ILedPartitionPlayData GetPlayData(CardVersion cv)
+        {
+            switch (cv)
+            {
+                case CardVersion.V5:
+                    GenerateFrames();
+                    return subTitlePlayDataV5;
+                case CardVersion.V6:
+                    GenerateFrames();
+                    return subTitlePlayData;
+                default:
+                    return null;
+            }
+        }
+
+        protected override IPreview GetPreviewInterface()
+        {
+            GenerateFrames();
+            return previewer;
+        }
+        #endregion
+
+        /// <summary>
+        /// 复制一份：文本复制到临时目录，特技设置和边框照搬，节点和显示控件是新的
+        /// </summary>
+        public object Clone()
+        {
+            Zone_SubTitle clone = new Zone_SubTitle(null, eventSwitch.eventFlag, posAndSizeToTextBox, updateNavigationCtrl, rtfCtrls, borderObj.Ctrls, EffectObj.Ctrls);
+            ImgTxtItem item = clone.items[0];
+            item.obj = RtfObj.Clone();
+            item.path = ((RtfText)item.obj).Path;
+            item.effectObj.UIpm = EffectObj.UIpm;
+            item.effectObj.Effects = EffectObj.Effects;
+            clone.items[0] = item;
+            clone.borderObj.UIPm = borderObj.UIPm;
+            clone.borderObj.ColorMode = borderObj.ColorMode;
+            clone.node = new TreeNode();
+            clone.node.ImageIndex = clone.node.SelectedImageIndex = TreeImgIndex;
+            clone.node.Tag = clone;
+            clone.displayCtrl.Size = displayCtrl.Size;
+            clone.posAndSize = posAndSize;
+            return clone;
+        }
+
+        #region IPartitionAfterDeserialize 成员
+        /// <summary>
+        /// 重建未序列化的控件、委托和事件；各数组的第0格属于字幕分区
+        /// </summary>
+        public new void AfterDeserialize(TreeNode treeNode, DragInfo dragLimitInfo, EventEnabledFlag flag,
+            UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation,
+            Control[][] rtfCtrls, Control[][] borderCtrls, Control[][] effectCtrls, System.Action[] rtfEffectChangedProcs, KeyEventHandler deleteKeyProc)
+        {
+            node = treeNode;
+            Selected = false;
+            updateNavigationCtrl = updateNavigation;
+            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked, ClientChange);
+            displayCtrl.UpdatePosAndSize += UpdatePosAndSizeToTextBox;
+            posAndSizeToTextBox = posAndSizeProcs[0];
+            eventSwitch = new EventSwitch();
+            eventSwitch.eventFlag = flag;
+            this.rtfCtrls = rtfCtrls[0];
+            EffectObj.AfterDeserialize(effectCtrls[0], rtfEffectChangedProcs[0]);
+            RtfObj.AfterDeserialize(rtfCtrls[0]);
+            borderObj.AfterDeserialize(flag, borderCtrls[0]);
+            borderObj.PartitionCtrl = displayCtrl;
+            LinkFrameLists();
+            Zoom();
+            ClientChange(null, null);
+            multiActParticipant = new MultiActParticipant();
+            ((LedProgram)node.Parent.Tag).DeserializePartitionCounting(this);
+            OnDelKey = deleteKeyProc;
+        }
+        #endregion
+    }
+}
