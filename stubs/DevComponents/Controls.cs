@@ -105,6 +105,7 @@ namespace DevComponents.DotNetBar.Controls
         {
             AutoSize = false;
             TickStyle = TickStyle.None;
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
