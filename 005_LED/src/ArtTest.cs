@@ -8,7 +8,7 @@ namespace LED
     [TestFixture]
     class ArtTest
     {
-        [Test]
+        [Test, Explicit("Opens the window and waits for it to be closed by hand")]
         public void Test()
         {
             // Application.Run blocks until the form is closed by hand.

@@ -21,7 +21,7 @@ namespace LED
         /// Windows Forms controls need a single-threaded apartment.
         /// </summary>
         [STAThread]
-        [Test]
+        [Test, Explicit("Opens the editor window and waits for it to be closed by hand")]
         public void Test()
         {
             Form1.SwfMovieMgr = new AnimationEffect.SwfMovieManager();
@@ -48,7 +48,7 @@ namespace LED
         /// texts plus a Value holding its old text. Each run rewraps the current text, so run it
         /// once per file.
         /// </summary>
-        [Test]
+        [Test, Explicit("Rewrites a file on drive E:")]
         public void TestModifyBgXml()
         {
             XmlDocument doc = new XmlDocument();

@@ -256,6 +256,10 @@ namespace LED
         /// 文本框的右键菜单（复制、剪切、粘贴、全选、从右到左）
         /// </summary>
         public static System.Windows.Forms.ContextMenuStrip RtfMenu;
+        /// <summary>
+        /// 动画特效目录（背景特效编辑用）
+        /// </summary>
+        public static AnimationEffect.SwfMovieManager SwfMovieMgr;
 
         /// <summary>
         /// 取MultiLanguage.xml中Strings下label的当前语言文字

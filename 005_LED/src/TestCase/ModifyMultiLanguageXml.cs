@@ -8,7 +8,7 @@ namespace LED.TestCase
     /// Fixtures that rewrite the language resource file in place. Each run appends again, so
     /// running a test twice leaves two Russian entries per node.
     /// </summary>
-    [TestFixture]
+    [TestFixture, Explicit("Rewrites the language resource file of a source tree in place")]
     class ModifyMultiLanguageXml
     {
         private string file = @"E:\jdoe\code\16.3.21.22.41\P1333\branches\V6\LED\MultiLanguage.xml";

@@ -6,7 +6,7 @@ namespace LED.TestCase
     [TestFixture]
     class TanChangeTest
     {
-        [Test]
+        [Test, Explicit("Opens the main window and waits for it to be closed by hand")]
         public void Test()
         {
             // Blocks until the form is closed, so this is checked by hand.
