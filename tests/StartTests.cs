@@ -22,7 +22,17 @@ namespace LED.Tests
         [Test]
         public void MainWindowStartsWithAScreenAProgramAndThePages()
         {
-            ProcessStartInfo info = new ProcessStartInfo("mono", "LED.Tests.exe")
+            RunCheck("");
+        }
+
+        /// <summary>
+        /// Runs this assembly's Main with the arguments in a process of its own, from the output
+        /// folder, and returns what it printed. The verdict is the check's last line: Mono may still
+        /// fail while tearing the windows down after it.
+        /// </summary>
+        internal static string RunCheck(string arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("mono", "LED.Tests.exe " + arguments)
             {
                 WorkingDirectory = TestContext.CurrentContext.TestDirectory,
                 UseShellExecute = false,
@@ -31,15 +41,29 @@ namespace LED.Tests
             using (Process check = Process.Start(info))
             {
                 string output = check.StandardOutput.ReadToEnd();
-                Assert.IsTrue(check.WaitForExit(120000));
-                Assert.AreEqual(0, check.ExitCode, output);
+                Assert.IsTrue(check.WaitForExit(180000));
+                StringAssert.Contains(Passed, output);
+                return output;
             }
         }
+
+        private const string Passed = "CHECK PASSED";
 
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         [STAThread]
-        public static int Main()
+        public static int Main(string[] args)
+        {
+            int result = args.Length == 2 && args[0] == "CardJobs" ? CardJobsTests.Check(args[1])
+                : args.Length == 2 && args[0] == "Wifi" ? WifiUpdateGridTests.Check(args[1])
+                : args.Length == 2 && args[0] == "MainWindow" ? MainWindowJobsTests.Check(args[1])
+                : CheckStart();
+            Console.WriteLine(result == 0 ? Passed : "CHECK FAILED");
+            Console.Out.Flush();
+            return result;
+        }
+
+        private static int CheckStart()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             Form1 form = new Form1();

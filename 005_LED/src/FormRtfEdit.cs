@@ -45,7 +45,7 @@ namespace LED
             uiSyncContext = System.Threading.SynchronizationContext.Current;
             this.path = path;
             EnterPressed = false;
-            richTextBox1.LoadFile(path);
+            richTextBox1.LoadFile(path, RichTextBoxStreamType.RichText);
             richTextBox1.ContextMenuStrip = Form1.RtfMenu;
             int borderLen = 4;
             // RightMargin 0 makes lines wrap at the control's edge. For example, with a
@@ -92,7 +92,7 @@ namespace LED
             {
                 try
                 {
-                    richTextBox1.SaveFile(path);
+                    richTextBox1.SaveFile(path, RichTextBoxStreamType.RichText);
                 }
                 catch (System.IO.IOException)
                 {

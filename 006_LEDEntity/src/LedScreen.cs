@@ -277,6 +277,8 @@ namespace LEDEntity
             uiParam.seg1OffTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 18, 0, 0);//分段供电关闭时间1
             uiParam.seg2OnTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 8, 0, 0);//分段供电开启时间2
             uiParam.seg2OffTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 18, 0, 0);//分段供电关闭时间2
+            // V6 卡的第3、4时段同样以今天为日期
+            PowerOn3 = PowerOff3 = PowerOn4 = PowerOff4 = TimingBrightStart3 = TimingBrightStart4 = uiParam.seg1OnTime;
             uiParam.currentIP = System.Configuration.ConfigurationManager.AppSettings["DefaultCardIp"];                  //当前IP地址
             uiParam.currentPort = "5000";                       //当前端口号
             uiParam.newSubnetMask = "255.255.255.0";            //新子网掩码

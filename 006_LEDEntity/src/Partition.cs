@@ -14,8 +14,17 @@ namespace LEDEntity
     /// 分区基类：节目中的一个区域，位置和大小以显示屏像素计，显示控件按缩放放大
     /// </summary>
     [Serializable]
-    public abstract class Partition : IPartition, IIntersectsWith, IZoomObserver, IPackFile, IChangeName, Interface_GenerateZoneData, IUIParamToControls, IGetColorType, ILanguage, ISelect, ICounting, IDisposable
+    public abstract class Partition : IPartition, IIntersectsWith, IZoomObserver, IPackFile, IChangeName, Interface_GenerateZoneData, IUIParamToControls, IGetColorType, ILanguage, ISelect, ICounting, IDisposable, IBmpNavigation
     {
+        #region IBmpNavigation：分区（有帧的分区自己实现）没有可导航的帧，只是为了实现接口定义
+        bool IBmpNavigation.Navigationable { get { return false; } }
+        System.Collections.Generic.List<Bitmap> IBmpNavigation.BmpList { get { return null; } }
+        int IBmpNavigation.BmpFrameIndex { get { return -1; } set { } }
+        void IBmpNavigation.ShowPrevFrame() { }
+        void IBmpNavigation.ShowNextFrame() { }
+        void IBmpNavigation.ShowFirstFrame() { }
+        void IBmpNavigation.ShowLastFrame() { }
+        #endregion
         public S_PosAndSize posAndSize;
         private int number;
         private bool selected;

@@ -95,18 +95,18 @@ namespace LEDEntity
                 box.Text = text;
                 box.SelectAll();
                 box.SelectionColor = Color.Red;
-                box.SaveFile(path);
+                box.SaveFile(path, RichTextBoxStreamType.RichText);
             }
         }
 
         public void LoadFile()
         {
-            Box.LoadFile(path);
+            Box.LoadFile(path, RichTextBoxStreamType.RichText);
         }
 
         public void SaveFile()
         {
-            Box.SaveFile(path);
+            Box.SaveFile(path, RichTextBoxStreamType.RichText);
         }
 
         public void GetLineSpace(ref int lineSpace)
@@ -180,7 +180,9 @@ namespace LEDEntity
             }
             using (RichTextBox box = new RichTextBox())
             {
-                box.LoadFile(path);
+                // 先建窗口句柄：Mono在建句柄时重置全文的字体和颜色，须在载入RTF之前
+                box.CreateControl();
+                box.LoadFile(path, RichTextBoxStreamType.RichText);
                 if (IsSingleLine(effectCode))
                 {
                     Tools.RtfBoxClearNewLineChar(box);

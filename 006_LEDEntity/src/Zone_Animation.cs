@@ -130,7 +130,7 @@ namespace LEDEntity
         /// <summary>
         /// 分区大小改变后重新换算位置大小并重画
         /// </summary>
-        public void ClientChange(object sender, EventArgs e)
+        public override void ClientChange(object sender, EventArgs e)
         {
             UpdatePosAndSizeParam();
             borderObj.ZoomNum = ZoomNum;

@@ -209,7 +209,7 @@ namespace LEDEntity
         /// <summary>
         /// 显示区域大小改变后：平铺GIF按新尺寸重新平铺，文本按新尺寸分页，刷新截取框
         /// </summary>
-        public void ClientChange(object sender, EventArgs e)
+        public override void ClientChange(object sender, EventArgs e)
         {
             UpdatePosAndSizeParam();
             for (int i = 0; i < items.Count; i++)

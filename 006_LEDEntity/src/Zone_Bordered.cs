@@ -113,7 +113,7 @@ namespace LEDEntity
         /// <summary>
         /// 显示区域大小改变后重新取得位置大小并重画
         /// </summary>
-        public void ClientChange(object sender, EventArgs e)
+        public override void ClientChange(object sender, EventArgs e)
         {
             UpdatePosAndSizeParam();
             borderObj.ZoomNum = ZoomNum;

@@ -30,7 +30,7 @@ namespace LEDEntity
 
         protected List<ImgTxtItem> items = new List<ImgTxtItem>();
         protected PartitionBorder borderObj;
-        private int selectedIndex;
+        private int selectedIndex = -1;
         private int bmpFrameIndex;
         [NonSerialized]
         protected DraggablePictureBox displayCtrl;
@@ -125,7 +125,7 @@ namespace LEDEntity
         /// <summary>
         /// 显示区域大小改变后重新生成各文本项的位图
         /// </summary>
-        public void ClientChange(object sender, EventArgs e)
+        public override void ClientChange(object sender, EventArgs e)
         {
             UpdatePosAndSizeParam();
             borderObj.ZoomNum = ZoomNum;

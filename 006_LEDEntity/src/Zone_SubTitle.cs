@@ -41,7 +41,7 @@ namespace LEDEntity
             item.itemType = ImgTxtItemType.Text;
             item.effectObj = new Effect(effectCtrls);
             item.obj = new RtfText(rtfCtrls);
-            item.path = RtfObj.Path;
+            item.path = ((RtfText)item.obj).Path;
             items.Add(item);
             SelectedIndex = 0;
             LinkFrameLists();

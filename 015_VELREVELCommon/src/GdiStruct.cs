@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace VELREVEL.Common
 {
@@ -48,8 +49,130 @@ namespace VELREVEL.Common
             public int lpData;
         }
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
+        [DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "SendMessage")]
+        private static extern int SendMessageW32(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
+
+        /// <summary>
+        /// EM_FORMATRANGE（WM_USER+57）的消息号
+        /// </summary>
+        private const int EM_FORMATRANGE = 0x439;
+
+        /// <summary>
+        /// 发送窗口消息；不在Windows上时没有RichEdit控件应答EM_FORMATRANGE，由FormatRange自己绘制
+        /// </summary>
+        public static int SendMessage(IntPtr hWnd, int msg, int wParam, IntPtr lParam)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT && msg == EM_FORMATRANGE)
+            {
+                return lParam == IntPtr.Zero ? 0 : FormatRange(hWnd, wParam != 0, (FORMATRANGE)Marshal.PtrToStructure(lParam, typeof(FORMATRANGE)));
+            }
+            return SendMessageW32(hWnd, msg, wParam, lParam);
+        }
+
+        /// <summary>
+        /// 把RichTextBox中chrg范围内的字符按各自的字体和颜色排进rc（单位twip），draw为真时画到hdc上；
+        /// 返回最后一个排进去的字符之后的位置
+        /// </summary>
+        private static int FormatRange(IntPtr hWnd, bool draw, FORMATRANGE fr)
+        {
+            RichTextBox box = Control.FromHandle(hWnd) as RichTextBox;
+            if (box == null)
+            {
+                return 0;
+            }
+            int end = (fr.chrg.cpMax < 0 || fr.chrg.cpMax > box.TextLength) ? box.TextLength : fr.chrg.cpMax;
+            int selStart = box.SelectionStart, selLength = box.SelectionLength;
+            string text = box.Text;
+            int done = fr.chrg.cpMin;
+            using (Graphics g = Graphics.FromHdc(fr.hdc))
+            using (StringFormat format = (StringFormat)StringFormat.GenericTypographic.Clone())
+            {
+                format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
+                // libgdiplus的新位图分辨率为0，调用方按分辨率换算出的twip值就等于像素值：不超出目标时按像素取
+                RectangleF clip = g.VisibleClipBounds;
+                bool pixels = fr.rc.Right <= clip.Right && fr.rc.Bottom <= clip.Bottom;
+                float sx = pixels ? 1 : g.DpiX / 1440f, sy = pixels ? 1 : g.DpiY / 1440f;
+                float left = fr.rc.Left * sx, top = fr.rc.Top * sy, right = fr.rc.Right * sx, bottom = fr.rc.Bottom * sy;
+                List<int> line = new List<int>();
+                List<Font> fonts = new List<Font>();
+                List<Color> colors = new List<Color>();
+                List<float> widths = new List<float>();
+                HorizontalAlignment align = HorizontalAlignment.Left;
+                float y = top, width = 0;
+                int i = fr.chrg.cpMin;
+                while (i <= end)
+                {
+                    bool newLine = i < end && text[i] == '\n';
+                    if (i < end && !newLine)
+                    {
+                        box.Select(i, 1);
+                        if (line.Count == 0 && (i == 0 || text[i - 1] == '\n'))
+                        {
+                            align = box.SelectionAlignment;
+                        }
+                        Font font = box.SelectionFont ?? box.Font;
+                        float w = g.MeasureString(text[i].ToString(), font, PointF.Empty, format).Width;
+                        if (!box.WordWrap || width + w <= right - left || line.Count == 0)
+                        {
+                            line.Add(i);
+                            fonts.Add(font);
+                            colors.Add(box.SelectionColor);
+                            widths.Add(w);
+                            width += w;
+                            i++;
+                            continue;
+                        }
+                        // 超出宽度：在行中最后一个空格之后断行
+                        int space = line.FindLastIndex(k => text[k] == ' ');
+                        if (space >= 0 && space < line.Count - 1)
+                        {
+                            i = line[space + 1];
+                            line.RemoveRange(space + 1, line.Count - space - 1);
+                            fonts.RemoveRange(space + 1, fonts.Count - space - 1);
+                            colors.RemoveRange(space + 1, colors.Count - space - 1);
+                            widths.RemoveRange(space + 1, widths.Count - space - 1);
+                            width = 0;
+                            widths.ForEach(v => width += v);
+                        }
+                    }
+                    // 一行排完：放不下时停在本行第一个字符
+                    float height = box.Font.GetHeight(g);
+                    fonts.ForEach(f => height = Math.Max(height, f.GetHeight(g)));
+                    if (y + height > bottom && y > top)
+                    {
+                        break;
+                    }
+                    if (draw)
+                    {
+                        bool rtl = box.RightToLeft == RightToLeft.Yes;
+                        float x = align == HorizontalAlignment.Center ? left + (right - left - width) / 2
+                                : (align == HorizontalAlignment.Right) != rtl ? right - width : left;
+                        for (int k = 0; k < line.Count; k++)
+                        {
+                            using (Brush brush = new SolidBrush(colors[k]))
+                            {
+                                int n = rtl ? line.Count - 1 - k : k;
+                                g.DrawString(text[line[n]].ToString(), fonts[n], brush, x, y + height - fonts[n].GetHeight(g), format);
+                                x += widths[n];
+                            }
+                        }
+                    }
+                    y += height;
+                    done = (newLine || i == end) ? i + (i < end ? 1 : 0) : i;
+                    if (newLine || i == end)
+                    {
+                        i++;
+                    }
+                    line.Clear();
+                    fonts.Clear();
+                    colors.Clear();
+                    widths.Clear();
+                    width = 0;
+                }
+            }
+            box.Select(selStart, selLength);
+            return done;
+        }
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern int SendMessage(int hWnd, int msg, int wParam, ref COPYDATASTRUCT lParam);

@@ -53,6 +53,12 @@ namespace CardSim
         /// </summary>
         public string Version { get; set; }
 
+        /// <summary>
+        /// The card's model number (8 ASCII characters), which a V5 card puts into its
+        /// configuration and hardware-information replies.
+        /// </summary>
+        public string CardNo { get; set; }
+
         public void Start()
         {
             var thread = new Thread(Run);
@@ -146,11 +152,21 @@ namespace CardSim
                     Keep("cfg", data);
                     reply = new[] { Ok };
                     break;
-                case 0x0D: // 读硬件信息
+                case 0x0D: // 读硬件信息：2 + 卡号8 + 3 + 5 + 5
                     reply = Get("hardware", new byte[23]);
+                    Buffer.BlockCopy(CardNoBytes(), 0, reply, 2, 8);
                     break;
                 case 0x13: // 设置MAC
                     Keep("mac", data);
+                    reply = new[] { (byte)fj, Ok };
+                    break;
+                case 0x0F: // 定时开关屏：配置的第15字节起
+                case 0x10: // 定时亮度：配置的第24字节起
+                    var cfg = (byte[])Get("cfg", new byte[32]).Clone();
+                    int at = cmd == 0x0F ? 15 : 24;
+                    if (cfg.Length < at + data.Length) Array.Resize(ref cfg, at + data.Length);
+                    Buffer.BlockCopy(data, 0, cfg, at, data.Length);
+                    Keep("cfg", cfg);
                     reply = new[] { (byte)fj, Ok };
                     break;
                 case 0x28: // 恢复出厂
@@ -166,12 +182,17 @@ namespace CardSim
         }
 
         /// <summary>
-        /// The config last written (0x55, fj, ...), with the MAC last set in its last 6 bytes
-        /// when it is a network card's 66-byte config.
+        /// The config last written (0x55, fj, ...) with the card's number at offset 32 before
+        /// the network part, and the MAC last set in its last 6 bytes when it is a network
+        /// card's 66-byte config.
         /// </summary>
         private byte[] ReadV5Cfg(int fj)
         {
-            var cfg = (byte[])Get("cfg", new byte[40]).Clone();
+            var written = Get("cfg", new byte[32]);
+            var cfg = new byte[Math.Max(written.Length, 32) + 8];
+            Buffer.BlockCopy(written, 0, cfg, 0, Math.Min(32, written.Length));
+            Buffer.BlockCopy(CardNoBytes(), 0, cfg, 32, 8);
+            if (written.Length > 32) Buffer.BlockCopy(written, 32, cfg, 40, written.Length - 32);
             cfg[0] = 0x55;
             cfg[1] = (byte)(fj == 255 ? cardFj : fj);
             byte[] mac;
@@ -180,6 +201,33 @@ namespace CardSim
                 Buffer.BlockCopy(mac, 0, cfg, 60, Math.Min(6, mac.Length));
             }
             return cfg;
+        }
+
+        /// <summary>
+        /// A V5 program package is run-length packed: 0x66, count, value stands for count times
+        /// value (a count of 0 for a whole package of 256); every other byte for itself.
+        /// </summary>
+        private static byte[] Expand(byte[] packed)
+        {
+            var data = new List<byte>();
+            for (int i = 0; i < packed.Length; i++)
+            {
+                if (packed[i] == 0x66 && i + 2 < packed.Length)
+                {
+                    for (int k = 0; k < (packed[i + 1] == 0 ? 256 : packed[i + 1]); k++) data.Add(packed[i + 2]);
+                    i += 2;
+                }
+                else
+                {
+                    data.Add(packed[i]);
+                }
+            }
+            return data.ToArray();
+        }
+
+        private byte[] CardNoBytes()
+        {
+            return System.Text.Encoding.ASCII.GetBytes((CardNo ?? "").PadRight(8).Substring(0, 8));
         }
 
         private byte[] HandleV5Package(byte[] frame)
@@ -194,7 +242,8 @@ namespace CardSim
             bool ok = frame.Length == 10 + len && sum == 0;
             if (ok)
             {
-                AddPackage(num, Slice(frame, 9, len));
+                var data = Slice(frame, 9, len);
+                AddPackage(num, transferName == "program_V5.dat" ? Expand(data) : data);
             }
             var reply = new[] { (byte)(num >> 8), (byte)num, ok ? Ok : Fail };
             Log("V5 package {0}/{1} len={2} -> {3}", num, transferCount, len, BitConverter.ToString(reply));

@@ -8,7 +8,7 @@ namespace CardSim
     public static class Program
     {
         /// <summary>
-        /// CardSim [--port 5000] [--fj 1] [--version V5|V6] [--dir folder]
+        /// CardSim [--port 5000] [--fj 1] [--version V5|V6] [--dir folder] [--cardno number]
         /// </summary>
         public static void Main(string[] args)
         {
@@ -16,6 +16,7 @@ namespace CardSim
             int fj = 1;
             string dir = Path.Combine(Path.GetTempPath(), "CardSim");
             string version = null;
+            string cardNo = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -24,9 +25,10 @@ namespace CardSim
                     case "--fj": fj = int.Parse(args[i + 1]); break;
                     case "--dir": dir = args[i + 1]; break;
                     case "--version": version = args[i + 1]; break;
+                    case "--cardno": cardNo = args[i + 1]; break;
                 }
             }
-            var card = new Card(port, dir, fj, Console.Out) { Version = version };
+            var card = new Card(port, dir, fj, Console.Out) { Version = version, CardNo = cardNo };
             card.Start();
             Console.WriteLine("CardSim: {0} card fj {1} on 127.0.0.1:{2} (UDP), received data saved in {3}", version ?? "V5/V6", fj, card.Port, dir);
             Console.WriteLine("Press Enter to stop.");

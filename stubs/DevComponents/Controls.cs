@@ -114,6 +114,12 @@ namespace DevComponents.DotNetBar.Controls
 
     public class ProgressBarX : ProgressBar
     {
+        public ProgressBarX()
+        {
+            // 设计器把背景设为透明（固件升级窗口）
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public new eDotNetBarStyle Style { get; set; }
     }

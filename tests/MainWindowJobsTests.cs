@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NUnit.Framework;
+using LEDEntity;
+
+namespace LED.Tests
+{
+    /// <summary>
+    /// Main-window jobs: screens, programs, every zone kind, editing and preview. Each runs in a
+    /// process of its own from the output folder (the program's data files through
+    /// Application.StartupPath), where Form1's handlers are called as its toolbar and menu items
+    /// call them; message boxes are read and closed.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class MainWindowJobsTests
+    {
+        private static void Run(string job)
+        {
+            StartTests.RunCheck("MainWindow " + job);
+        }
+
+        [Test] public void EveryZoneKindFromTheToolbarDrawsInThePreview() { Run("zones"); }
+        [Test] public void NoZoneWithoutAProgramAndOneBackgroundPerProgram() { Run("limits"); }
+
+        // ---- the child process ----
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        private static Form1 main;
+        private static readonly List<string> messages = new List<string>();
+
+        public static int Check(string job)
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            main = new Form1();
+            try
+            {
+                // Form1_Load shows the splash while Init runs, as at the program's start.
+                main.Show();
+                Application.DoEvents();
+                var timer = new System.Windows.Forms.Timer { Interval = 150 };
+                timer.Tick += Tick;
+                timer.Start();
+                typeof(MainWindowJobsTests).GetMethod(job, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                return 0;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine((e is TargetInvocationException ? e.InnerException : e).ToString());
+                return 1;
+            }
+            finally
+            {
+                Console.WriteLine("messages: " + string.Join(" | ", messages));
+            }
+        }
+
+        private static void Tick(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                FieldInfo text = form.GetType().GetField("msgbox_text", Private);
+                if (form != main && form.Visible && text != null)
+                {
+                    messages.Add((string)text.GetValue(form));
+                    form.DialogResult = DialogResult.OK;
+                }
+            }
+        }
+
+        private static TreeView Tree
+        {
+            get { return (TreeView)typeof(Form1).GetField("treeView1", Private).GetValue(main); }
+        }
+
+        private static void Click(string handler)
+        {
+            typeof(Form1).GetMethod(handler, Private).Invoke(main, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        private static void Expect(bool condition, string what)
+        {
+            if (!condition) throw new Exception("expected " + what);
+        }
+
+        /// <summary>Pixels of the control's picture that are not black.</summary>
+        private static int Lit(Control control)
+        {
+            using (Bitmap bmp = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+                int lit = 0;
+                for (int x = 0; x < bmp.Width; x++)
+                    for (int y = 0; y < bmp.Height; y++)
+                        if ((bmp.GetPixel(x, y).ToArgb() & 0xFFFFFF) != 0) lit++;
+                return lit;
+            }
+        }
+
+        private static readonly string[] ToolbarAdds = { "Btn_AddSubtitle_Click", "buttonItem5_Click",
+            "buttonItem6_Click", "buttonItem7_Click", "buttonItemAddLunar_Click", "buttonItemAddStaticText_Click",
+            "buttonItemAddAnimation_Click", "buttonItemAddCountingUp_Click", "buttonItem4_Click", "buttonItemAddHumiture_Click" };
+
+        /// <summary>Form1.4 / Form1_Methods: each kind added under a program as its toolbar button adds it.</summary>
+        private static void zones()
+        {
+            Tree.SelectedNode = Tree.Nodes[0];
+            Click("buttonItemAddProgram_Click");
+            TreeNode program = Tree.SelectedNode;
+            foreach (string add in ToolbarAdds)
+            {
+                if (program.Nodes.Count == 7)
+                {
+                    Click("buttonItemAddProgram_Click");
+                    program = Tree.SelectedNode;
+                }
+                Tree.SelectedNode = program;
+                int before = program.Nodes.Count;
+                Click(add);
+                Expect(program.Nodes.Count == before + 1 && Tree.SelectedNode.Tag is Partition, add + " adds a zone");
+                Expect(Lit(((Partition)Tree.SelectedNode.Tag).DisplayCtrl) > 0, add + " draws the zone");
+            }
+        }
+
+        /// <summary>The checks the handlers make: no program selected adds nothing; the default
+        /// 256x128 screen is over the card's background limit (LedScreen.CanAddBackground).</summary>
+        private static void limits()
+        {
+            Tree.SelectedNode = Tree.Nodes[0];
+            int zones = Tree.Nodes[0].Nodes[0].Nodes.Count;
+            Click("Btn_AddSubtitle_Click");
+            Expect(Tree.Nodes[0].Nodes[0].Nodes.Count == zones, "no zone without a program");
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("buttonItemAddBkImage_Click");
+            Expect(Tree.Nodes[0].Nodes[0].Nodes.Count == zones && messages.Count == 1, "the background refused");
+        }
+    }
+}

@@ -1,0 +1,275 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using NPOI.SS.UserModel;
+using NPOI.SS.Util;
+using NPOI.XSSF.UserModel;
+using NUnit.Framework;
+using LEDEntity;
+using QuaraTro;
+using QuaraTro.Office;
+using VELREVEL.Wifi;
+
+namespace LED.Tests
+{
+    /// <summary>
+    /// Issue 12. Wi-Fi: the card's network found and joined through Form1.WifiMgr, then FormWifiCfg
+    /// (which nothing in the program opens) sets the card's Wi-Fi name and user password on CardSim;
+    /// it needs the program's data files, so it runs in a process of its own (StartTests' Main).
+    /// Update: Update.exe run as its README start command says, from a folder inside the app folder,
+    /// downloading from a loopback HttpListener at App.config's ServerAppUri. Grid: the Excel import
+    /// of Frm_Grid (ExcelHelper, FormSelectExcelSheet); the grid editor itself is the native Grid.dll.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class WifiUpdateGridTests
+    {
+        private string root;
+
+        [SetUp]
+        public void MakeRoot()
+        {
+            root = Path.Combine(Path.GetTempPath(), "WifiUpdateGrid" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            requests.Clear();
+        }
+
+        [TearDown]
+        public void Stop()
+        {
+            if (update != null && !update.HasExited) update.Kill();
+            if (server != null) server.Close();
+            update = null; server = null;
+            Directory.Delete(root, true);
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 300 && !condition(); i++) Thread.Sleep(100);
+            return condition();
+        }
+
+        // ---- Wi-Fi ----
+        [Test] public void WifiNameAndUserPasswordSetOnTheCard() { Run("wifi"); }
+        [Test] public void WifiChangesRefusedOnBadNameOrWrongPassword() { Run("wifiChecks"); }
+
+        private static void Run(string job)
+        {
+            StartTests.RunCheck("Wifi " + job);
+        }
+
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        private static CardSim.Card card;
+        private static readonly List<string> messages = new List<string>();
+
+        /// <summary>The child process: Form1 started, CardSim on the card port, message boxes read and closed.</summary>
+        public static int Check(string job)
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            card = new CardSim.Card(int.Parse(ConfigurationManager.AppSettings["CardPortV6"]), Path.GetTempPath(), 1, TextWriter.Null);
+            card.Start();
+            // The card's user password from before (the card answers a read with no data when it has none).
+            byte[] psw = Encoding.UTF7.GetBytes("pw0");
+            card.Handle(VELREVEL.CmdV6.CmdHelperV6.GenerateCmd(1, psw, 0, psw.Length, VELREVEL.Cmd.LedCmdFlag.ChangeWifiUserPsw));
+            Form1 main = new Form1();
+            try
+            {
+                IntPtr handle = main.Handle;
+                main.Invoke((Action)Delegate.CreateDelegate(typeof(Action), main, typeof(Form1).GetMethod("Init", Private)));
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().GetField("msgbox_text", Private) != null).ToList())
+                    {
+                        messages.Add(Field<string>(box, "msgbox_text"));
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                TreeView tree = (TreeView)typeof(Form1).GetField("treeView1", Private).GetValue(main);
+                typeof(WifiUpdateGridTests).GetMethod(job, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { tree.Nodes[0].Tag });
+                return 0;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.GetBaseException() + "\nmessages: " + string.Join(" | ", messages));
+                return 1;
+            }
+            finally { card.Stop(); }
+        }
+        private static T Field<T>(Form form, string name) { return (T)form.GetType().GetField(name, Private).GetValue(form); }
+
+        /// <summary>What the card keeps from a write command (CardSim's "v6-" + command).</summary>
+        private static byte[] Stored(string key)
+        {
+            byte[] value;
+            return ((Dictionary<string, byte[]>)typeof(CardSim.Card).GetField("stored", Private).GetValue(card)).TryGetValue(key, out value) ? value : null;
+        }
+
+        /// <summary>Clicks a dialog button and lets the card round trip end (one message box more).</summary>
+        private static void Press(Form dialog, string button)
+        {
+            int count = messages.Count;
+            Button press = Field<Button>(dialog, button);
+            ((TabControl)press.Parent.Parent).SelectedTab = (TabPage)press.Parent;
+            press.PerformClick();
+            for (int i = 0; i < 200 && !(dialog.Enabled && messages.Count > count); i++, Thread.Sleep(50)) Application.DoEvents();
+            Expect(messages.Count > count, "a message after " + button);
+        }
+        private static void Expect(bool condition, string what) { if (!condition) throw new Exception("expected " + what); }
+
+        private static void wifi(LedScreen screen)
+        {
+            string error;
+            Expect(Form1.WifiMgr.Start(out error), "the Wi-Fi manager started: " + error);
+            Expect(WaitFor(() => Form1.WifiMgr.GetWifiDescription().Any()), "the card's network found");
+            WifiDescribe net = Form1.WifiMgr.GetWifiDescription().First();
+            Expect(Form1.WifiMgr.ConnectToSSID(net.hotSpotName, net.adapterName, out error), "joined: " + error);
+            Expect(WaitFor(() => Form1.WifiMgr.Connected), "connected");
+            var dialog = new FormWifiCfg(screen) { Visible = true };
+            Expect(Field<TextBox>(dialog, "textBox1").Text == net.hotSpotName, "the joined network shown");
+            Field<TextBox>(dialog, "textBox4").Text = "pw0";
+            Field<TextBox>(dialog, "textBox3").Text = "pw9";
+            Press(dialog, "button2");
+            Expect(Field<TextBox>(dialog, "textBox4").Text == "pw9", "the new password made current");
+            Expect(Encoding.UTF7.GetString(Stored("v6-30")) == "pw9", "the password at the card");
+            Field<TextBox>(dialog, "textBox2").Text = "A1b";
+            Press(dialog, "button1");
+            Expect(Stored("v6-28").SequenceEqual(VELREVEL.Common.BITools.GetWifiName("A1b", "LED")), "the name at the card");
+        }
+
+        private static void wifiChecks(LedScreen screen)
+        {
+            var dialog = new FormWifiCfg(screen) { Visible = true };
+            TextBox name = Field<TextBox>(dialog, "textBox2");
+            name.Text = "AB";
+            Expect(!Field<Button>(dialog, "button1").Enabled && Field<Label>(dialog, "label5").Text == Form1.GetXmlString("WifiNameError1"), "a short name refused");
+            name.Text = "A-1";
+            Expect(!Field<Button>(dialog, "button1").Enabled && Field<Label>(dialog, "label5").Text == Form1.GetXmlString("WifiNameError2"), "a name with a sign refused");
+            name.Text = "A12";
+            Field<TextBox>(dialog, "textBox4").Text = "wrong";
+            Press(dialog, "button1");
+            Expect(messages.Last() == Form1.GetXmlString("InvalidUserPsw") && Stored("v6-28") == null, "the change refused on a wrong password");
+            Press(dialog, "button3");
+            Expect(Field<TextBox>(dialog, "textBox4").Text == "pw0" && screen.UserPsw == "pw0", "the card's password found");
+        }
+
+        // ---- Software update ----
+        private Process update;
+        private HttpListener server;
+        private readonly List<string> requests = new List<string>();
+
+        /// <summary>
+        /// The update list made by AutoUpdate.CreateFileMD5Xml from the new files, the files served
+        /// under ServerAppUri with ".txt" added (AutoUpdate.ChangeFileExt), and Update.exe started.
+        /// </summary>
+        private string StartUpdate(bool changeOnServer)
+        {
+            Uri uri = new Uri(ConfigurationManager.AppSettings["ServerAppUri"]);
+            string pub = Path.Combine(root, "pub"), files = Path.Combine(pub, uri.AbsolutePath.Trim('/'));
+            string app = Path.Combine(root, "app"), cwd = Directory.CreateDirectory(Path.Combine(app, "Update")).FullName;
+            Directory.CreateDirectory(Path.Combine(files, "Language"));
+            File.WriteAllText(Path.Combine(files, "readme.txt"), "new readme");
+            File.WriteAllText(Path.Combine(files, "Language", "New.xml"), "<New/>");
+            string dir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = root;
+            File.Move(Path.Combine(root, AutoUpdate.CreateFileMD5Xml(files)), Path.Combine(cwd, "download.xml"));
+            Environment.CurrentDirectory = dir;
+            AutoUpdate.ChangeFileExt(files, ".txt");
+            if (changeOnServer) File.WriteAllText(Path.Combine(files, "readme.txt.txt"), "changed on the server");
+            File.Copy(Path.Combine(TestContext.CurrentContext.TestDirectory, "MultiLanguage.xml"), Path.Combine(cwd, "MultiLanguage.xml"));
+            server = new HttpListener();
+            server.Prefixes.Add(uri.GetLeftPart(UriPartial.Authority) + "/");
+            server.Start();
+            new Thread(() =>
+            {
+                for (HttpListenerContext context; server.IsListening && (context = server.GetContext()) != null; context.Response.Close())
+                {
+                    string path = Path.Combine(pub, context.Request.Url.AbsolutePath.TrimStart('/'));
+                    lock (requests) requests.Add(context.Request.Url.AbsolutePath);
+                    byte[] body = File.Exists(path) ? File.ReadAllBytes(path) : new byte[0];
+                    context.Response.StatusCode = File.Exists(path) ? 200 : 404;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                }
+            }) { IsBackground = true }.Start();
+
+            DirectoryInfo output = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
+            string exe = Path.Combine(output.Parent.Parent.Parent.Parent.FullName, "bin", output.Parent.Name, output.Name, "Update.exe");
+            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" English download.xml \"{1}\"", exe, Path.Combine(app, "LED.exe"))) { WorkingDirectory = cwd, UseShellExecute = false };
+            info.EnvironmentVariables["TEMP"] = Path.Combine(root, "tmp");
+            update = Process.Start(info);
+            return app;
+        }
+
+        [Test]
+        public void UpdateCopiesTheCheckedFilesIntoTheAppFolder()
+        {
+            string app = StartUpdate(false);
+            Assert.IsTrue(WaitFor(() => File.Exists(Path.Combine(app, "Language", "New.xml"))), "downloaded: " + string.Join(", ", requests));
+            Assert.AreEqual("new readme", File.ReadAllText(Path.Combine(app, "readme.txt")));
+            Assert.AreEqual("<New/>", File.ReadAllText(Path.Combine(app, "Language", "New.xml")));
+        }
+
+        [Test]
+        public void UpdateWithAFileChangedOnTheServerCopiesNothing()
+        {
+            string app = StartUpdate(true);
+            // The file fails its MD5 check, is tried three times more, and the update ends there.
+            Assert.IsTrue(WaitFor(() => { lock (requests) return requests.Count(r => r.EndsWith("readme.txt.txt")) == 4; }), string.Join(", ", requests));
+            Thread.Sleep(2000);
+            Assert.IsFalse(File.Exists(Path.Combine(app, "readme.txt")));
+            Assert.IsFalse(requests.Any(r => r.EndsWith("New.xml.txt")));
+        }
+
+        // ---- Grid: Excel import ----
+        private string WriteWorkbook()
+        {
+            string path = Path.Combine(root, "grid.xlsx");
+            IWorkbook book = new XSSFWorkbook();
+            book.CreateSheet("Empty");
+            ISheet sheet = book.CreateSheet("Grid");
+            sheet.CreateRow(0).CreateCell(0).SetCellValue("Name");
+            sheet.GetRow(0).CreateCell(1).SetCellValue("Score");
+            sheet.CreateRow(1).CreateCell(0).SetCellValue("A");
+            sheet.GetRow(1).CreateCell(1).SetCellValue(12);
+            sheet.CreateRow(2).CreateCell(0).SetCellValue("Total");
+            sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
+            using (FileStream stream = File.Create(path)) book.Write(stream);
+            return path;
+        }
+
+        [Test]
+        public void ExcelSheetChosenInTheDialogIsRead()
+        {
+            string error;
+            Assert.IsTrue(ExcelHelper.OpenExcel(WriteWorkbook(), out error), error);
+            using (var select = new FormSelectExcelSheet(ExcelHelper.GetSheetNames()))
+            {
+                select.Shown += (s, e) => { ((ListBox)select.Controls["listBoxSheets"]).SelectedItem = "Grid"; ((Button)select.Controls["buttonOK"]).PerformClick(); };
+                Assert.AreEqual(DialogResult.OK, select.ShowDialog());
+                Assert.AreEqual("Grid", select.SheetName);
+            }
+            Assert.AreEqual("Name\tScore\r\nA\t12\r\nTotal\r\n", ExcelHelper.GetSheetStringContent("Grid"));
+            CellRangeAddress merged = ExcelHelper.GetSheet("Grid").GetMergedRegion(0);
+            Assert.AreEqual(new[] { 0, 2, 1, 2 }, new[] { merged.FirstColumn, merged.FirstRow, merged.LastColumn, merged.LastRow });
+        }
+
+        [Test]
+        public void ExcelImportReportsAMissingFileAndAnEmptySheet()
+        {
+            string error;
+            Assert.IsFalse(ExcelHelper.OpenExcel(Path.Combine(root, "none.xlsx"), out error));
+            StringAssert.Contains("none.xlsx", error);
+            Assert.IsTrue(ExcelHelper.OpenExcel(WriteWorkbook(), out error), error);
+            Assert.AreEqual("", ExcelHelper.GetSheetStringContent("Empty"));
+        }
+    }
+}
