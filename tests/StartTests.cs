@@ -40,10 +40,13 @@ namespace LED.Tests
             };
             using (Process check = Process.Start(info))
             {
-                string output = check.StandardOutput.ReadToEnd();
-                Assert.IsTrue(check.WaitForExit(180000));
-                StringAssert.Contains(Passed, output);
-                return output;
+                var output = check.StandardOutput.ReadToEndAsync();
+                if (!check.WaitForExit(180000))
+                {
+                    check.Kill();
+                }
+                StringAssert.Contains(Passed, output.Result);
+                return output.Result;
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Xml;
 using LEDTools;
 using LEDTypes;
 using VELREVEL.Common;
@@ -17,7 +16,7 @@ namespace LEDEntity
     /// 动画分区：播放一个GIF文件的各帧，帧按分区大小缩放并按阈值过滤到显示屏的颜色
     /// </summary>
     [Serializable]
-    public class Zone_Animation : Partition, IGetPropertyPageIndex, IPartitionAfterDeserialize, ICloneable
+    public class Zone_Animation : Zone_Bordered
     {
         [Serializable]
         public struct UIParam
@@ -31,7 +30,6 @@ namespace LEDEntity
         }
 
         public UIParam uiParam;
-        private PartitionBorder borderObj;
         private Bitmap[] gifBmps = new Bitmap[0];       //GIF原始各帧
         private S_Animation param;
         private AnimationPlayDataV5 playDataV5 = new AnimationPlayDataV5();
@@ -42,41 +40,13 @@ namespace LEDEntity
         private List<Frame> previewFrameList = new List<Frame>();
         [NonSerialized]
         private MultiActPreviewer previewer = new MultiActPreviewer(true);
-        [NonSerialized]
-        private DraggablePictureBox displayCtrl;
-        [NonSerialized]
-        private EventEnabledFlag eventFlag;
 
         public Zone_Animation(DragInfo dragLimitInfo, EventEnabledFlag flag, UpdatePartitionPosAndSizeToTextBoxDelegate posAndSizeProc, Control[] borderCtrls)
+            : base(dragLimitInfo, flag, posAndSizeProc, borderCtrls)
         {
-            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked, ClientChange);
-            displayCtrl.UpdatePosAndSize += UpdatePosAndSizeToTextBox;
-            posAndSizeToTextBox = posAndSizeProc;
-            borderObj = new PartitionBorder(displayCtrl, flag, borderCtrls);
-            eventFlag = flag;
             uiParam.path = "";
             uiParam.rThreshold = uiParam.gThreshold = uiParam.bThreshold = 100;
             LinkFrameLists();
-        }
-
-        public override Border BorderObj
-        {
-            get { return borderObj; }
-        }
-
-        public override PictureBox DisplayCtrl
-        {
-            get { return displayCtrl; }
-        }
-
-        public override PaintEventHandler paintHandler
-        {
-            get { return PicturePaint; }
-        }
-
-        public override Layer ShowLayer
-        {
-            get { return Layer.Foreground; }
         }
 
         public override int TreeImgIndex
@@ -84,33 +54,27 @@ namespace LEDEntity
             get { return 8; }
         }
 
-        public override int Num
-        {
-            set
-            {
-                base.Num = value;
-                // 节点文本以编号结尾，编号改变时重新生成
-                ChangeLanguage();
-            }
-        }
-
-        public int GetPropertyPageIndex()
+        public override int GetPropertyPageIndex()
         {
             return (int)PropertyPageIndex.Animation;
+        }
+
+        protected override string NameKey
+        {
+            get { return "AnimationStr"; }
+        }
+
+        /// <summary>
+        /// 第6项属于动画分区
+        /// </summary>
+        protected override int CtrlsIndex
+        {
+            get { return 6; }
         }
 
         public override void AddToProgramCounting(LedProgram program)
         {
             program.AddAnimationCounting(this);
-        }
-
-        public override void ChangeLanguage()
-        {
-            if (node != null)
-            {
-                XmlNode zoneNames = Tools.xmlLang.SelectSingleNode("descendant::" + XmlNodeText.LedObj);
-                node.Text = zoneNames["AnimationStr"].InnerText + "-" + Number.ToString();
-            }
         }
 
         /// <summary>
@@ -124,16 +88,6 @@ namespace LEDEntity
             }
             uiParam.path = path;
             uiParam.totalFrameCount = gifBmps.Length;
-            Redraw();
-        }
-
-        /// <summary>
-        /// 分区大小改变后重新换算位置大小并重画
-        /// </summary>
-        public override void ClientChange(object sender, EventArgs e)
-        {
-            UpdatePosAndSizeParam();
-            borderObj.ZoomNum = ZoomNum;
             Redraw();
         }
 
@@ -153,6 +107,21 @@ namespace LEDEntity
         protected override void GenerateShowBmp()
         {
             bmpShow = gifBmps.Length > 0 && DisplaySize.Width > 0 && DisplaySize.Height > 0 ? GetDisplayBmp(gifBmps[0]) : null;
+        }
+
+        /// <summary>
+        /// 动画各帧由控制卡播放，显示图和预览另按帧生成，这里不画
+        /// </summary>
+        protected override void PaintContent(Graphics g, bool paintNumbers)
+        {
+        }
+
+        /// <summary>
+        /// 节目背景上只画边框
+        /// </summary>
+        public override void DrawToItemBmp(Graphics g)
+        {
+            borderObj.DrawToItemBmp(g);
         }
 
         /// <summary>
@@ -255,7 +224,7 @@ namespace LEDEntity
         /// <summary>
         /// 复制：新的显示控件和树节点，GIF各帧共用
         /// </summary>
-        public object Clone()
+        public override object Clone()
         {
             Zone_Animation clone = new Zone_Animation(null, eventFlag, posAndSizeToTextBox, borderObj.Ctrls);
             clone.uiParam = uiParam;
@@ -271,22 +240,14 @@ namespace LEDEntity
             return clone;
         }
 
-        public void AfterDeserialize(TreeNode treeNode, DragInfo dragLimitInfo, EventEnabledFlag flag, UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation, Control[][] rtfCtrls, Control[][] borderCtrls, Control[][] effectCtrls, System.Action[] rtfEffectChangedProcs, KeyEventHandler deleteKeyProc)
+        /// <summary>
+        /// 反序列化后重新连接不随工程保存的帧列表，按大小重画，并占用原编号
+        /// </summary>
+        protected override void RestoreAfterDeserialize(LedProgram program)
         {
-            node = treeNode;
-            Selected = false;
-            eventFlag = flag;
-            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked, ClientChange);
-            displayCtrl.UpdatePosAndSize += UpdatePosAndSizeToTextBox;
-            // 第6项属于动画分区
-            posAndSizeToTextBox = posAndSizeProcs[6];
-            borderObj.AfterDeserialize(flag, borderCtrls[6]);
-            borderObj.PartitionCtrl = displayCtrl;
             LinkFrameLists();
-            Zoom();
             ClientChange(null, null);
-            ((LedProgram)node.Parent.Tag).DeserializePartitionCounting(this);
-            OnDelKey = deleteKeyProc;
+            program.DeserializePartitionCounting(this);
         }
     }
 }

@@ -200,9 +200,16 @@ namespace LEDEntity
             borderObj.PartitionCtrl = displayCtrl;
             borderObj.ZoomNum = ZoomNum;
             Zoom();
-            // 编号随节目保存，只重新挂上收回编号的处理
-            recoverNumProc = ((LedProgram)node.Parent.Tag).RecoverPartitionNum;
+            RestoreAfterDeserialize((LedProgram)node.Parent.Tag);
             OnDelKey = deleteKeyProc;
+        }
+
+        /// <summary>
+        /// 反序列化的最后一步：编号随节目保存，缺省只重新挂上收回编号的处理
+        /// </summary>
+        protected virtual void RestoreAfterDeserialize(LedProgram program)
+        {
+            recoverNumProc = program.RecoverPartitionNum;
         }
 
         /// <summary>

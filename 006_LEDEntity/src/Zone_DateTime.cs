@@ -1,13 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Xml;
 using LEDTools;
 using LEDTypes;
 using VELREVEL.Common;
 using VELREVEL.LedPlayData;
 using VELREVEL.LedPlayData.V6;
-using VELREVEL.Preview;
 
 namespace LEDEntity
 {
@@ -15,7 +13,7 @@ namespace LEDEntity
     /// 日期时间分区：按所选格式显示日期、时间、星期，单行、双行或三行排列；数字由控制卡按时钟刷新
     /// </summary>
     [Serializable]
-    public class Zone_DateTime : Partition, IGetPropertyPageIndex, IPartitionAfterDeserialize, ICloneable
+    public class Zone_DateTime : Zone_Bordered
     {
         /// <summary>
         /// 行模式，值同 VELREVEL.Common.LineMode
@@ -73,21 +71,12 @@ namespace LEDEntity
         }
 
         public UIParam uiParam;
-        private PartitionBorder borderObj;
         private DateTimePlayDataV5 playDataV5 = new DateTimePlayDataV5();
         private DateTimePlayDataV6 playData = new DateTimePlayDataV6();
-        [NonSerialized]
-        private DraggablePictureBox displayCtrl;
-        [NonSerialized]
-        private EventEnabledFlag eventFlag;
 
         public Zone_DateTime(DragInfo dragLimitInfo, EventEnabledFlag flag, UpdatePartitionPosAndSizeToTextBoxDelegate posAndSizeProc, Control[] borderCtrls)
+            : base(dragLimitInfo, flag, posAndSizeProc, borderCtrls)
         {
-            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked, ClientChange);
-            displayCtrl.UpdatePosAndSize += UpdatePosAndSizeToTextBox;
-            posAndSizeToTextBox = posAndSizeProc;
-            borderObj = new PartitionBorder(displayCtrl, flag, borderCtrls);
-            eventFlag = flag;
             uiParam.showDate = uiParam.showTime = true;
             uiParam.dateFormat = "yyyy-MM-dd";
             uiParam.timeFormat = "HH:mm:ss";
@@ -99,68 +88,32 @@ namespace LEDEntity
             uiParam.align = AlignMode.alignCenter;
         }
 
-        public override Border BorderObj
-        {
-            get { return borderObj; }
-        }
-
-        public override PictureBox DisplayCtrl
-        {
-            get { return displayCtrl; }
-        }
-
-        public override PaintEventHandler paintHandler
-        {
-            get { return PicturePaint; }
-        }
-
-        public override Layer ShowLayer
-        {
-            get { return Layer.Foreground; }
-        }
-
         public override int TreeImgIndex
         {
             get { return 4; }
         }
 
-        public override int Num
-        {
-            set
-            {
-                base.Num = value;
-                // 节点文本以编号结尾，编号改变时重新生成
-                ChangeLanguage();
-            }
-        }
-
-        public int GetPropertyPageIndex()
+        public override int GetPropertyPageIndex()
         {
             return (int)PropertyPageIndex.DateTime;
+        }
+
+        protected override string NameKey
+        {
+            get { return "DateTimeStr"; }
+        }
+
+        /// <summary>
+        /// 第3项属于日期时间分区
+        /// </summary>
+        protected override int CtrlsIndex
+        {
+            get { return 2; }
         }
 
         public override void AddToProgramCounting(LedProgram program)
         {
             program.AddDatetimeCounting(this);
-        }
-
-        public override void ChangeLanguage()
-        {
-            if (node != null)
-            {
-                XmlNode zoneNames = Tools.xmlLang.SelectSingleNode("descendant::" + XmlNodeText.LedObj);
-                node.Text = zoneNames["DateTimeStr"].InnerText + "-" + Number.ToString();
-            }
-        }
-
-        /// <summary>
-        /// 分区大小改变后重新换算位置大小并重画
-        /// </summary>
-        public override void ClientChange(object sender, EventArgs e)
-        {
-            UpdatePosAndSizeParam();
-            borderObj.ZoomNum = ZoomNum;
-            Redraw();
         }
 
         #region 格式
@@ -240,19 +193,26 @@ namespace LEDEntity
             }
         }
 
-        protected override IPreview GetPreviewInterface()
+        /// <summary>
+        /// 预览时按当前时间画出日期时间；数字全由控制卡显示，节目背景上不画
+        /// </summary>
+        protected override void PaintContent(Graphics g, bool paintNumbers)
         {
-            TimingFreshPreviewer previewer = new TimingFreshPreviewer();
-            previewer.PvType = VELREVEL.Common.PreviewType.Foreground;
-            previewer.Rect = RectWithoutBorder;
-            previewer.PaintProc = g =>
+            if (paintNumbers)
             {
                 using (Bitmap bmp = GetDateTimeBmp(new Rectangle(Point.Empty, DisplaySize)))
                 {
                     g.DrawImage(bmp, 0, 0);
                 }
-            };
-            return previewer;
+            }
+        }
+
+        /// <summary>
+        /// 节目背景上只画边框
+        /// </summary>
+        public override void DrawToItemBmp(Graphics g)
+        {
+            borderObj.DrawToItemBmp(g);
         }
         #endregion
 
@@ -364,7 +324,7 @@ namespace LEDEntity
         }
         #endregion
 
-        public object Clone()
+        public override object Clone()
         {
             Zone_DateTime clone = new Zone_DateTime(null, eventFlag, posAndSizeToTextBox, borderObj.Ctrls);
             clone.uiParam = uiParam;
@@ -378,21 +338,13 @@ namespace LEDEntity
             return clone;
         }
 
-        public void AfterDeserialize(TreeNode treeNode, DragInfo dragLimitInfo, EventEnabledFlag flag, UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation, Control[][] rtfCtrls, Control[][] borderCtrls, Control[][] effectCtrls, System.Action[] rtfEffectChangedProcs, KeyEventHandler deleteKeyProc)
+        /// <summary>
+        /// 反序列化后按大小重画，并占用原编号
+        /// </summary>
+        protected override void RestoreAfterDeserialize(LedProgram program)
         {
-            node = treeNode;
-            Selected = false;
-            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked, ClientChange);
-            displayCtrl.UpdatePosAndSize += UpdatePosAndSizeToTextBox;
-            // 第3项属于日期时间分区
-            posAndSizeToTextBox = posAndSizeProcs[2];
-            eventFlag = flag;
-            borderObj.AfterDeserialize(flag, borderCtrls[2]);
-            borderObj.PartitionCtrl = displayCtrl;
-            Zoom();
             ClientChange(null, null);
-            ((LedProgram)node.Parent.Tag).DeserializePartitionCounting(this);
-            OnDelKey = deleteKeyProc;
+            program.DeserializePartitionCounting(this);
         }
     }
 }

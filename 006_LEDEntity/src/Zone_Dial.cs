@@ -1,14 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Xml;
 using LEDTools;
 using LEDTypes;
 using VELREVEL.Common;
 using VELREVEL.LedPlayData;
 using VELREVEL.LedPlayData.V5;
 using VELREVEL.LedPlayData.V6;
-using VELREVEL.Preview;
 
 namespace LEDEntity
 {
@@ -16,7 +14,7 @@ namespace LEDEntity
     /// 指针钟分区：表盘刻度、文字、日期和星期的位置；指针和日期数字由控制卡按时钟刷新
     /// </summary>
     [Serializable]
-    public class Zone_Dial : Partition, IGetPropertyPageIndex, IPartitionAfterDeserialize, ICloneable
+    public class Zone_Dial : Zone_Bordered
     {
         [Serializable]
         public struct UIParam
@@ -56,21 +54,12 @@ namespace LEDEntity
         }
 
         public UIParam uiParam;
-        private PartitionBorder borderObj;
         private DialPlayDataV5 playDataV5 = new DialPlayDataV5();
         private DialPlayDataV6 playData = new DialPlayDataV6();
-        [NonSerialized]
-        private DraggablePictureBox displayCtrl;
-        [NonSerialized]
-        private EventEnabledFlag eventFlag;
 
         public Zone_Dial(DragInfo dragLimitInfo, EventEnabledFlag flag, UpdatePartitionPosAndSizeToTextBoxDelegate posAndSizeProc, Control[] borderCtrls)
+            : base(dragLimitInfo, flag, posAndSizeProc, borderCtrls)
         {
-            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked, ClientChange);
-            displayCtrl.UpdatePosAndSize += UpdatePosAndSizeToTextBox;
-            posAndSizeToTextBox = posAndSizeProc;
-            borderObj = new PartitionBorder(displayCtrl, flag, borderCtrls);
-            eventFlag = flag;
             // 与属性页初始选择一致：指针宽度取第1项"1"，刻度大小取第2项"1"
             uiParam.hourWidth = uiParam.minuteWidth = uiParam.secondWidth = 1;
             uiParam.hourPointSize = uiParam.minutePointSize = uiParam.point369Size = 1;
@@ -84,68 +73,32 @@ namespace LEDEntity
             uiParam.txtFont = new Font(uiParam.fontName, uiParam.fontSize);
         }
 
-        public override Border BorderObj
-        {
-            get { return borderObj; }
-        }
-
-        public override PictureBox DisplayCtrl
-        {
-            get { return displayCtrl; }
-        }
-
-        public override PaintEventHandler paintHandler
-        {
-            get { return PicturePaint; }
-        }
-
-        public override Layer ShowLayer
-        {
-            get { return Layer.Foreground; }
-        }
-
         public override int TreeImgIndex
         {
             get { return 5; }
         }
 
-        public override int Num
-        {
-            set
-            {
-                base.Num = value;
-                // 节点文本以编号结尾，编号改变时重新生成
-                ChangeLanguage();
-            }
-        }
-
-        public int GetPropertyPageIndex()
+        public override int GetPropertyPageIndex()
         {
             return (int)PropertyPageIndex.Dial;
+        }
+
+        protected override string NameKey
+        {
+            get { return "DialStr"; }
+        }
+
+        /// <summary>
+        /// 第4项属于指针钟分区
+        /// </summary>
+        protected override int CtrlsIndex
+        {
+            get { return 3; }
         }
 
         public override void AddToProgramCounting(LedProgram program)
         {
             program.AddDialCounting(this);
-        }
-
-        public override void ChangeLanguage()
-        {
-            if (node != null)
-            {
-                XmlNode zoneNames = Tools.xmlLang.SelectSingleNode("descendant::" + XmlNodeText.LedObj);
-                node.Text = zoneNames["DialStr"].InnerText + "-" + Number.ToString();
-            }
-        }
-
-        /// <summary>
-        /// 分区大小改变后重新换算位置大小并重画
-        /// </summary>
-        public override void ClientChange(object sender, EventArgs e)
-        {
-            UpdatePosAndSizeParam();
-            borderObj.ZoomNum = ZoomNum;
-            Redraw();
         }
 
         #region 显示
@@ -183,19 +136,26 @@ namespace LEDEntity
             }
         }
 
-        protected override IPreview GetPreviewInterface()
+        /// <summary>
+        /// 预览时画出带指针的表盘；表盘作为播放数据的背景图交给控制卡，节目背景上不画
+        /// </summary>
+        protected override void PaintContent(Graphics g, bool paintNumbers)
         {
-            TimingFreshPreviewer previewer = new TimingFreshPreviewer();
-            previewer.PvType = VELREVEL.Common.PreviewType.Foreground;
-            previewer.Rect = RectWithoutBorder;
-            previewer.PaintProc = g =>
+            if (paintNumbers)
             {
                 using (Bitmap bmp = GetDialBmp(new Rectangle(Point.Empty, DisplaySize), true))
                 {
                     g.DrawImage(bmp, 0, 0);
                 }
-            };
-            return previewer;
+            }
+        }
+
+        /// <summary>
+        /// 节目背景上只画边框
+        /// </summary>
+        public override void DrawToItemBmp(Graphics g)
+        {
+            borderObj.DrawToItemBmp(g);
         }
         #endregion
 
@@ -307,7 +267,7 @@ namespace LEDEntity
         }
         #endregion
 
-        public object Clone()
+        public override object Clone()
         {
             Zone_Dial clone = new Zone_Dial(null, eventFlag, posAndSizeToTextBox, borderObj.Ctrls);
             clone.uiParam = uiParam;
@@ -321,21 +281,13 @@ namespace LEDEntity
             return clone;
         }
 
-        public void AfterDeserialize(TreeNode treeNode, DragInfo dragLimitInfo, EventEnabledFlag flag, UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation, Control[][] rtfCtrls, Control[][] borderCtrls, Control[][] effectCtrls, System.Action[] rtfEffectChangedProcs, KeyEventHandler deleteKeyProc)
+        /// <summary>
+        /// 反序列化后按大小重画，并占用原编号
+        /// </summary>
+        protected override void RestoreAfterDeserialize(LedProgram program)
         {
-            node = treeNode;
-            Selected = false;
-            displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked, ClientChange);
-            displayCtrl.UpdatePosAndSize += UpdatePosAndSizeToTextBox;
-            // 第4项属于指针钟分区
-            posAndSizeToTextBox = posAndSizeProcs[3];
-            eventFlag = flag;
-            borderObj.AfterDeserialize(flag, borderCtrls[3]);
-            borderObj.PartitionCtrl = displayCtrl;
-            Zoom();
             ClientChange(null, null);
-            ((LedProgram)node.Parent.Tag).DeserializePartitionCounting(this);
-            OnDelKey = deleteKeyProc;
+            program.DeserializePartitionCounting(this);
         }
     }
 }
