@@ -40,12 +40,12 @@ namespace LED.Tests
             main = new Form1();
             try
             {
-                // Form1_Load shows the splash while Init runs, as at the program's start.
-                main.Show();
-                Application.DoEvents();
                 var timer = new System.Windows.Forms.Timer { Interval = 150 };
                 timer.Tick += Tick;
                 timer.Start();
+                // Form1_Load shows the splash while Init runs, as at the program's start.
+                main.Show();
+                Application.DoEvents();
                 typeof(MainWindowJobsTests).GetMethod(job, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
                 return 0;
             }
