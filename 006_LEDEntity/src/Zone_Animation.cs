@@ -229,14 +229,7 @@ namespace LEDEntity
             Zone_Animation clone = new Zone_Animation(null, eventFlag, posAndSizeToTextBox, borderObj.Ctrls);
             clone.uiParam = uiParam;
             clone.gifBmps = gifBmps;
-            clone.borderObj.UIPm = borderObj.UIPm;
-            clone.node = new TreeNode();
-            clone.node.ImageIndex = TreeImgIndex;
-            clone.node.SelectedImageIndex = TreeImgIndex;
-            clone.node.Tag = clone;
-            clone.displayCtrl.Width = displayCtrl.Width;
-            clone.displayCtrl.Height = displayCtrl.Height;
-            clone.posAndSize = posAndSize;
+            CopyFrameTo(clone);
             return clone;
         }
 
@@ -246,8 +239,7 @@ namespace LEDEntity
         protected override void RestoreAfterDeserialize(LedProgram program)
         {
             LinkFrameLists();
-            ClientChange(null, null);
-            program.DeserializePartitionCounting(this);
+            RedrawAndTakeNumber(program);
         }
     }
 }

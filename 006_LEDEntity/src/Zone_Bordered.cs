@@ -213,6 +213,28 @@ namespace LEDEntity
         }
 
         /// <summary>
+        /// 按大小重画，并占用原编号（日期时间、表盘、动画分区的反序列化最后一步）
+        /// </summary>
+        protected void RedrawAndTakeNumber(LedProgram program)
+        {
+            ClientChange(null, null);
+            program.DeserializePartitionCounting(this);
+        }
+
+        /// <summary>
+        /// 新建的副本取得本分区的边框设置、树节点、大小和位置
+        /// </summary>
+        protected void CopyFrameTo(Zone_Bordered clone)
+        {
+            clone.borderObj.UIPm = borderObj.UIPm;
+            clone.node = new TreeNode();
+            clone.node.ImageIndex = clone.node.SelectedImageIndex = TreeImgIndex;
+            clone.node.Tag = clone;
+            clone.displayCtrl.Size = displayCtrl.Size;
+            clone.posAndSize = posAndSize;
+        }
+
+        /// <summary>
         /// 复制分区：设置一并复制，显示控件、边框和树节点另建；粘贴时再给编号和拖动范围
         /// </summary>
         public virtual object Clone()

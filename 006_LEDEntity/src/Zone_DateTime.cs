@@ -328,13 +328,8 @@ namespace LEDEntity
         {
             Zone_DateTime clone = new Zone_DateTime(null, eventFlag, posAndSizeToTextBox, borderObj.Ctrls);
             clone.uiParam = uiParam;
-            clone.borderObj.UIPm = borderObj.UIPm;
+            CopyFrameTo(clone);
             clone.borderObj.ColorMode = borderObj.ColorMode;
-            clone.node = new TreeNode();
-            clone.node.ImageIndex = clone.node.SelectedImageIndex = TreeImgIndex;
-            clone.node.Tag = clone;
-            clone.displayCtrl.Size = displayCtrl.Size;
-            clone.posAndSize = posAndSize;
             return clone;
         }
 
@@ -343,8 +338,7 @@ namespace LEDEntity
         /// </summary>
         protected override void RestoreAfterDeserialize(LedProgram program)
         {
-            ClientChange(null, null);
-            program.DeserializePartitionCounting(this);
+            RedrawAndTakeNumber(program);
         }
     }
 }
