@@ -28,6 +28,8 @@ namespace LED.Tests
 
         [Test] public void EveryZoneKindFromTheToolbarDrawsInThePreview() { Run("zones"); }
         [Test] public void NoZoneWithoutAProgramAndOneBackgroundPerProgram() { Run("limits"); }
+        [Test] public void ProjectWithEveryZoneKindSavedAsNewAndOpenedAgain() { Run("project"); }
+        [Test] public void LanguageMenuChangesTheMenuTexts() { Run("language"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -43,7 +45,9 @@ namespace LED.Tests
                 var timer = new System.Windows.Forms.Timer { Interval = 150 };
                 timer.Tick += Tick;
                 timer.Start();
-                // Form1_Load shows the splash while Init runs, as at the program's start.
+                // Form1_Load shows the splash while Init runs, as at the program's start (Program.Main
+                // makes the window's handle first).
+                IntPtr handle = main.Handle;
                 main.Show();
                 Application.DoEvents();
                 typeof(MainWindowJobsTests).GetMethod(job, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
@@ -70,8 +74,21 @@ namespace LED.Tests
                     messages.Add((string)text.GetValue(form));
                     form.DialogResult = DialogResult.OK;
                 }
+                // The open and save dialogs: once its folder is listed (Mono's file view makes
+                // thumbnails on a thread of its own), the file name is typed and the button clicked.
+                FieldInfo owner = form.GetType().GetField("owner", Private);
+                if (form.Visible && owner != null && owner.GetValue(form) is FileDialog && ++dialogTicks > 4)
+                {
+                    dialogTicks = 0;
+                    FileDialog dialog = (FileDialog)owner.GetValue(form);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = fileName;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+                }
             }
         }
+
+        private static string fileName;
+        private static int dialogTicks;
 
         private static TreeView Tree
         {
@@ -126,6 +143,48 @@ namespace LED.Tests
                 Expect(program.Nodes.Count == before + 1 && Tree.SelectedNode.Tag is Partition, add + " adds a zone");
                 Expect(Lit(((Partition)Tree.SelectedNode.Tag).DisplayCtrl) > 0, add + " draws the zone");
             }
+            // The send (frm_send) turns the screen with all of them into the card's play data.
+            Expect(new CreateSingleData_50().generate_CreateScreenDataToString(Tree.Nodes[0]).Length > 0, "the play data");
+        }
+
+        /// <summary>The tree's texts and the kinds of its objects, one line per node.</summary>
+        private static string Shape(TreeNodeCollection nodes)
+        {
+            return string.Concat(nodes.Cast<TreeNode>().Select(n => n.Text + ":" + n.Tag.GetType().Name + "(" + Shape(n.Nodes) + ")"));
+        }
+
+        /// <summary>File menu: a project holding every zone kind saved as a file, a new project,
+        /// then the file opened again (after the temp folder is emptied as at a start) gives the
+        /// same tree, every zone drawn.</summary>
+        private static void project()
+        {
+            zones();
+            string shape = Shape(Tree.Nodes);
+            fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LED-check-" + Guid.NewGuid().ToString("N") + ".proj");
+            Click("ToolStripMenuItemSaveAs_Click");
+            Expect(System.IO.File.Exists(fileName), "the project file written");
+            Click("ToolStripMenuItemNewProj_Click");
+            Expect(Tree.Nodes.Count == 1 && Tree.Nodes[0].Nodes.Count == 1 && Tree.Nodes[0].Nodes[0].Nodes.Count == 0, "a new project with one empty program");
+            // The next start empties the temp folder the zones' text files were in (Form1.InitDirs).
+            typeof(Form1).GetMethod("InitDirs", Private).Invoke(main, null);
+            Click("ToolStripMenuItemOpenProj_Click");
+            Expect(Shape(Tree.Nodes) == shape, "the same tree opened again: " + Shape(Tree.Nodes) + " was " + shape);
+            foreach (TreeNode zone in Tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(p => p.Nodes.Cast<TreeNode>()))
+            {
+                Expect(Lit(((Partition)zone.Tag).DisplayCtrl) > 0, zone.Text + " drawn again");
+            }
+            System.IO.File.Delete(fileName);
+        }
+
+        /// <summary>Language menu: German, then English, change the File menu's caption.</summary>
+        private static void language()
+        {
+            var items = (DevComponents.DotNetBar.ButtonItem)typeof(Form1).GetField("ToolStripMenuItemLanguage", Private).GetValue(main);
+            var file = (DevComponents.DotNetBar.ButtonItem)typeof(Form1).GetField("ToolStripMenuItemFile", Private).GetValue(main);
+            typeof(Form1).GetMethod("englishToolStripMenuItem_Click", Private).Invoke(main, new object[] { items.SubItems[5], EventArgs.Empty });
+            Expect(file.Text == "Datei", "the German caption, not " + file.Text);
+            typeof(Form1).GetMethod("englishToolStripMenuItem_Click", Private).Invoke(main, new object[] { items.SubItems[1], EventArgs.Empty });
+            Expect(file.Text == "File", "the English caption, not " + file.Text);
         }
 
         /// <summary>The checks the handlers make: no program selected adds nothing; the default

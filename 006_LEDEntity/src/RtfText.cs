@@ -12,7 +12,7 @@ namespace LEDEntity
     /// 图文项中的一段RTF文本：保存RTF文件路径及按显示尺寸生成的各页位图
     /// </summary>
     [Serializable]
-    public class RtfText
+    public class RtfText : IPackFile
     {
         private string path;
         private Size displaySize;
@@ -246,6 +246,21 @@ namespace LEDEntity
                 clone.bmpList.Add(new Bitmap(bmp));
             }
             return clone;
+        }
+
+        /// <summary>
+        /// RTF文件随工程保存：打包时写入工程文件，打开工程时取出到新的临时文件
+        /// </summary>
+        public void PackFile(System.IO.Stream destStream)
+        {
+            new PackFileObj(path).PackFile(destStream);
+        }
+
+        public void UnPackFile(System.IO.Stream sourceStream)
+        {
+            PackFileObj file = new PackFileObj(null);
+            file.UnPackFile(sourceStream);
+            path = file.Path;
         }
 
         /// <summary>

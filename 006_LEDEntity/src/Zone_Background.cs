@@ -552,6 +552,33 @@ namespace LEDEntity
         }
         #endregion
 
+        #region IPackFile 成员：文本项的RTF文件依次打进工程文件
+        public override void PackFile(Stream destStream)
+        {
+            foreach (S_BackgroundItem item in items)
+            {
+                if (item.itemType == BackgroundItemType.Rtf)
+                {
+                    item.rtfText.PackFile(destStream);
+                }
+            }
+        }
+
+        public override void UnPackFile(Stream sourceStream)
+        {
+            for (int i = 0; i < items.Count; i++)
+            {
+                if (items[i].itemType == BackgroundItemType.Rtf)
+                {
+                    S_BackgroundItem item = items[i];
+                    item.rtfText.UnPackFile(sourceStream);
+                    item.path = item.rtfText.Path;
+                    items[i] = item;
+                }
+            }
+        }
+        #endregion
+
         #region IPartitionAfterDeserialize 成员
         public void AfterDeserialize(TreeNode treeNode, DragInfo dragLimitInfo, EventEnabledFlag flag, UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation, Control[][] rtfCtrls, Control[][] borderCtrls, Control[][] effectCtrls, System.Action[] rtfEffectChangedProcs, KeyEventHandler deleteKeyProc)
         {

@@ -14,7 +14,7 @@ namespace LEDEntity
     /// 图文分区：按顺序播放的文本、图片项，每项带自己的特效
     /// </summary>
     [Serializable]
-    public class Zone_Richview : Partition, IBmpNavigation, IGetPropertyPageIndex, IPartitionAfterDeserialize
+    public class Zone_Richview : Partition, IBmpNavigation, IGetPropertyPageIndex, IPartitionAfterDeserialize, ICloneable
     {
         /// <summary>
         /// 图文项
@@ -236,6 +236,68 @@ namespace LEDEntity
         }
         #endregion
 
+        /// <summary>
+        /// 复制：文本项的RTF文件和图片各自复制一份，特技设置和边框照搬，节点和显示控件是新的
+        /// </summary>
+        public object Clone()
+        {
+            Zone_Richview clone = new Zone_Richview(null, eventSwitch.eventFlag, posAndSizeToTextBox, borderObj.Ctrls);
+            foreach (ImgTxtItem source in items)
+            {
+                ImgTxtItem item = source;
+                item.effectObj = new Effect(source.effectObj.Ctrls) { UIpm = source.effectObj.UIpm, Effects = source.effectObj.Effects };
+                item.effectObj.changeRtfPropertyDelegate = source.effectObj.changeRtfPropertyDelegate;
+                if (source.obj is RtfText)
+                {
+                    item.obj = ((RtfText)source.obj).Clone();
+                    item.path = ((RtfText)item.obj).Path;
+                }
+                else if (source.obj is Bitmap)
+                {
+                    item.obj = new Bitmap((Bitmap)source.obj);
+                }
+                clone.items.Add(item);
+            }
+            clone.selectedIndex = selectedIndex;
+            clone.updateNavigationCtrl = updateNavigationCtrl;
+            clone.borderObj.UIPm = borderObj.UIPm;
+            clone.node = new TreeNode();
+            clone.node.ImageIndex = clone.node.SelectedImageIndex = TreeImgIndex;
+            clone.node.Tag = clone;
+            clone.displayCtrl.Size = displayCtrl.Size;
+            clone.posAndSize = posAndSize;
+            return clone;
+        }
+
+        #region IPackFile 成员：文本项的RTF文件依次打进工程文件
+        public override void PackFile(System.IO.Stream destStream)
+        {
+            foreach (ImgTxtItem item in items)
+            {
+                RtfText rtf = item.obj as RtfText;
+                if (rtf != null)
+                {
+                    rtf.PackFile(destStream);
+                }
+            }
+        }
+
+        public override void UnPackFile(System.IO.Stream sourceStream)
+        {
+            for (int i = 0; i < items.Count; i++)
+            {
+                RtfText rtf = items[i].obj as RtfText;
+                if (rtf != null)
+                {
+                    rtf.UnPackFile(sourceStream);
+                    ImgTxtItem item = items[i];
+                    item.path = rtf.Path;
+                    items[i] = item;
+                }
+            }
+        }
+        #endregion
+
         #region IPartitionAfterDeserialize 成员
         /// <summary>
         /// 重建未序列化的控件、委托和事件；各数组的第1格属于图文分区
@@ -275,6 +337,37 @@ namespace LEDEntity
             OnDelKey = deleteKeyProc;
         }
         #endregion
+
+        /// <summary>
+        /// 图文协议参数：各项依次成帧，文本每页一帧、图片居中一帧，各帧带本项的特技设置
+        /// </summary>
+        public override object getParam()
+        {
+            Rectangle rect = RectWithoutBorder;
+            S_ImgTxt param = new S_ImgTxt();
+            param.flag = 2;
+            param.num = Number;
+            param.x = rect.X;
+            param.y = rect.Y;
+            param.width = rect.Width;
+            param.height = rect.Height;
+            param.dataSizePerFrame = Tools.GetFrameDataSize((VELREVEL.Common.ColorType)CurrentColor, rect.X, rect.Width, rect.Height, ((LedScreen)node.Parent.Parent.Tag).IsDCardOrECard());
+            param.frameList = new List<ActAttribute>();
+            foreach (ImgTxtItem item in items)
+            {
+                RtfText rtf = item.obj as RtfText;
+                List<Bitmap> bmps = rtf != null ? rtf.BmpList : new List<Bitmap> { BmpTools.ShowCenterBmp((Bitmap)item.obj, DisplaySize) };
+                foreach (Bitmap bmp in bmps)
+                {
+                    ActAttribute act = new ActAttribute();
+                    act.bmp = act.bmpOrgin = bmp;
+                    act.attribute = item.effectObj.UIpm;
+                    param.frameList.Add(act);
+                }
+            }
+            param.frameCount = param.frameList.Count;
+            return param;
+        }
 
         protected override ILedPartitionPlayData GetPlayData(CardVersion cv)
         {
