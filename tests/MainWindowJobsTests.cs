@@ -30,6 +30,8 @@ namespace LED.Tests
         [Test] public void NoZoneWithoutAProgramAndOneBackgroundPerProgram() { Run("limits"); }
         [Test] public void ProjectWithEveryZoneKindSavedAsNewAndOpenedAgain() { Run("project"); }
         [Test] public void LanguageMenuChangesTheMenuTexts() { Run("language"); }
+        [Test] public void CopyPasteCutDeleteAlignSizeDragAndZoom() { Run("edit"); }
+        [Test] public void PreviewPlaysTheProgramAndStops() { Run("preview"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -72,7 +74,7 @@ namespace LED.Tests
                 if (form != main && form.Visible && text != null)
                 {
                     messages.Add((string)text.GetValue(form));
-                    form.DialogResult = DialogResult.OK;
+                    form.DialogResult = answer;
                 }
                 // The open and save dialogs: once its folder is listed (Mono's file view makes
                 // thumbnails on a thread of its own), the file name is typed and the button clicked.
@@ -88,6 +90,7 @@ namespace LED.Tests
         }
 
         private static string fileName;
+        private static DialogResult answer = DialogResult.OK;
         private static int dialogTicks;
 
         private static TreeView Tree
@@ -185,6 +188,83 @@ namespace LED.Tests
             Expect(file.Text == "Datei", "the German caption, not " + file.Text);
             typeof(Form1).GetMethod("englishToolStripMenuItem_Click", Private).Invoke(main, new object[] { items.SubItems[1], EventArgs.Empty });
             Expect(file.Text == "File", "the English caption, not " + file.Text);
+        }
+
+        private static void Mouse(Control control, string handler, MouseButtons button, int x, int y)
+        {
+            typeof(DraggablePictureBox).GetMethod(handler, Private).Invoke(control, new object[] { control, new MouseEventArgs(button, 1, x, y, 0) });
+        }
+
+        /// <summary>Edit menu, toolbar and context menus on a subtitle: a paste with nothing copied,
+        /// copy and paste, align right, same height, a drag on the preview, cut and paste, delete,
+        /// and zoom in and out.</summary>
+        private static void edit()
+        {
+            TreeNode program = Tree.Nodes[0].Nodes[0];
+            LedProgram led = (LedProgram)program.Tag;
+            Tree.SelectedNode = program;
+            Click("ToolStripMenuItemPaste_Click");
+            Expect(program.Nodes.Count == 0, "nothing pasted from an empty clipboard");
+            Click("Btn_AddSubtitle_Click");
+            Partition first = (Partition)Tree.SelectedNode.Tag;
+            Click("ToolStripMenuItemCopy_Click");
+            Tree.SelectedNode = program;
+            Click("ToolStripMenuItemPaste_Click");
+            Partition copy = (Partition)program.Nodes[1].Tag;
+            Expect(program.Nodes.Count == 2 && copy != first && copy.GetType() == first.GetType() && Lit(copy.DisplayCtrl) > 0, "the pasted copy");
+
+            Tree.SelectedNode = program.Nodes[1];
+            Control box = copy.DisplayCtrl;
+            Click("toolStripButtonAlignRight_Click");
+            Expect(box.Right == led.DisplayCtrl.Width, "aligned right: " + box.Bounds);
+            Click("toolStripButtonMaxHeight_Click");
+            Expect(box.Top == 0 && box.Height == led.DisplayCtrl.Height, "the program's height: " + box.Bounds);
+
+            int left = box.Left;
+            Mouse(box, "pictureBox1_MouseMove", MouseButtons.None, box.Width / 2, box.Height / 2);
+            Mouse(box, "pictureBox1_MouseDown", MouseButtons.Left, box.Width / 2, box.Height / 2);
+            Mouse(box, "pictureBox1_MouseMove", MouseButtons.Left, box.Width / 2 - 20, box.Height / 2);
+            Mouse(box, "pictureBox1_MouseUp", MouseButtons.Left, box.Width / 2 - 20, box.Height / 2);
+            Expect(box.Left == left - 20, "dragged 20 to the left: " + box.Bounds);
+
+            Click("ToolStripMenuItemCut_Click");
+            Expect(program.Nodes.Count == 1, "cut");
+            Tree.SelectedNode = program;
+            Click("ToolStripMenuItemPaste_Click");
+            Expect(program.Nodes.Count == 2, "pasted after the cut");
+            Tree.SelectedNode = program.Nodes[1];
+            answer = DialogResult.Yes;
+            Click("buttonItemDelete_Click");
+            Expect(program.Nodes.Count == 1 && program.Nodes[0].Tag == first, "deleted");
+
+            LedScreen screen = (LedScreen)Tree.Nodes[0].Tag;
+            int zoom = screen.ZoomNum, width = first.DisplayCtrl.Width;
+            Click("buttonItemZoomIn_Click");
+            Expect(screen.ZoomNum == zoom + 1 && first.DisplayCtrl.Width > width, "zoomed in");
+            Click("buttonItemZoomOut_Click");
+            Expect(screen.ZoomNum == zoom && first.DisplayCtrl.Width == width, "zoomed out");
+        }
+
+        /// <summary>Preview: the program's zones give way to the played picture, then come back.</summary>
+        private static void preview()
+        {
+            TreeNode program = Tree.Nodes[0].Nodes[0];
+            Tree.SelectedNode = program;
+            Click("buttonItem6_Click");
+            Partition clock = (Partition)Tree.SelectedNode.Tag;
+            // A subtitle plays in front of the clock: the two pictures are merged.
+            Tree.SelectedNode = program;
+            Click("Btn_AddSubtitle_Click");
+            Click("toolStripButtonPreview_Click");
+            PictureBox picture = ((LedProgram)program.Tag).DisplayCtrl;
+            for (int i = 0; i < 50 && picture.Image == null; i++)
+            {
+                Thread.Sleep(20);
+                Application.DoEvents();
+            }
+            Expect(!clock.DisplayCtrl.Visible && picture.Image != null && Lit(picture) > 0, "the played picture");
+            Click("toolStripButton1_Click");
+            Expect(clock.DisplayCtrl.Visible && picture.Image == null, "the zones back after the stop");
         }
 
         /// <summary>The checks the handlers make: no program selected adds nothing; the default

@@ -373,8 +373,20 @@ namespace LEDEntity
             }
             if (node != null)
             {
-                node.Remove();
+                RemoveNode(node);
             }
+        }
+
+        /// <summary>
+        /// 移除树节点；移除的是选中节点时，像 Windows 的树控件那样先选中相邻节点或父节点（Mono 只把选中置空）
+        /// </summary>
+        internal static void RemoveNode(TreeNode node)
+        {
+            if (node.TreeView != null && node.TreeView.SelectedNode == node)
+            {
+                node.TreeView.SelectedNode = node.NextNode ?? node.PrevNode ?? node.Parent;
+            }
+            node.Remove();
         }
     }
 }

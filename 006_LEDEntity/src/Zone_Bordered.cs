@@ -176,6 +176,8 @@ namespace LEDEntity
         protected override IPreview GetPreviewInterface()
         {
             TimingFreshPreviewer previewer = new TimingFreshPreviewer();
+            // 每帧重画，不带特技，画在后景上
+            previewer.PvType = VELREVEL.Common.PreviewType.Background;
             previewer.Rect = RectWithoutBorder;
             previewer.PaintProc = g => PaintContent(g, true);
             return previewer;

@@ -102,13 +102,12 @@ namespace VELREVEL.Preview
             Bitmap img = null;
             foreach (var item in previewers)
             {
-                // A BackGround worker sets createFore and any other type sets createBG, so the
-                // flags are crossed against the worker types; each canvas is allocated from the
-                // flag as set here.
+                // A BackGround worker sets createBG and any other type sets createFore, so each
+                // worker finds the canvas of its own type allocated.
                 if (item.PvType == PreviewType.Background)
-                    createFore = true;
-                else
                     createBG = true;
+                else
+                    createFore = true;
             }
             if (createFore)
             {
