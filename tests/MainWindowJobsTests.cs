@@ -32,6 +32,7 @@ namespace LED.Tests
         [Test] public void LanguageMenuChangesTheMenuTexts() { Run("language"); }
         [Test] public void CopyPasteCutDeleteAlignSizeDragAndZoom() { Run("edit"); }
         [Test] public void PreviewPlaysTheProgramAndStops() { Run("preview"); }
+        [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -265,6 +266,28 @@ namespace LED.Tests
             Expect(!clock.DisplayCtrl.Visible && picture.Image != null && Lit(picture) > 0, "the played picture");
             Click("toolStripButton1_Click");
             Expect(clock.DisplayCtrl.Visible && picture.Image == null, "the zones back after the stop");
+        }
+
+        /// <summary>Page_Item: a play count chosen on the program's page, then a border switched on
+        /// draws round the program.</summary>
+        private static void programPage()
+        {
+            TreeNode program = Tree.Nodes[0].Nodes[0];
+            Tree.SelectedNode = program;
+            LedProgram led = (LedProgram)program.Tag;
+            Page_Item page = (Page_Item)typeof(Form1).GetField("page_Item1", Private).GetValue(main);
+            Field<CheckBox>(page, "checkBoxXPlayByCount").Checked = true;
+            Field<ComboBox>(page, "comboBoxExPlayCount").SelectedIndex = 4;
+            Expect(led.uiParam.playCountMode == PLayCountMode.PlayCount && led.uiParam.playCount == 5, "five plays");
+            int lit = Lit(led.DisplayCtrl);
+            page.ChkBoxBorderEnabled.Checked = true;
+            Application.DoEvents();
+            Expect(led.BorderObj.Enabled && Lit(led.DisplayCtrl) > lit, "the border drawn");
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
         }
 
         /// <summary>The checks the handlers make: no program selected adds nothing; the default

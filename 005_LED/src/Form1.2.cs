@@ -387,7 +387,8 @@ namespace LED
                     List<Bitmap> bmpList = new List<Bitmap>( );
                     foreach ( string strBmpFile in bmpFileNames )
                     {
-                        Bitmap bmp = new Bitmap( strBmpFile );
+                        // 完整路径：Mono 的 GDI+ 按原样打开文件名，认不得 .\bmp\ 这样的相对路径
+                        Bitmap bmp = new Bitmap( Path.GetFullPath( strBmpFile ) );
                         bmpList.Add( bmp );
                     }
 
