@@ -36,6 +36,7 @@ namespace LED.Tests
         [Test] public void TimingBrightnessWrittenIsReadBack() { Run("timingBright"); }
         [Test] public void TimingPowerAndBrightnessOnAV6Card() { Run("timingV6"); }
         [Test] public void CardSettingsAreReadBack() { Run("cardVersion"); }
+        [Test] public void ScreenSettingsWrittenAndReadBack() { Run("screenConfig"); }
         [Test] public void FactoryRecovery() { Run("recovery"); }
         [Test] public void FirmwareUpgradeArrivesWhole() { Run("upgrade"); }
         [Test] public void NoCardEndsInTimeOut() { Run("timeout"); }
@@ -261,6 +262,31 @@ namespace LED.Tests
         }
 
         /// <summary>Behind the password: the dialog the handler opens after OK.</summary>
+        /// <summary>Frm_MoreCardConfig (the Config menu's dialog after the password): the screen's
+        /// settings written to the card, then a card set to 128 dots wide read back into the dialog.</summary>
+        private static void screenConfig()
+        {
+            Configured();
+            int width = Screen.uiParam.width;
+            Frm_MoreCardConfig config = new Frm_MoreCardConfig((Project)typeof(Form1).GetField("project", Private).GetValue(main),
+                Tree.Nodes, 0, ConfigMode.ModeModify);
+            drive = form =>
+            {
+                if (Once(form, "write"))
+                {
+                    Call(form, "buttonXConfigCard_Click");
+                    Screen.uiParam.width = 128;
+                    card.Handle(new Melrivex.Led.Communication.GenerateCommand().iniConfig(Screen.Param));
+                    Screen.uiParam.width = width;
+                    Call(form, "buttonXReadInfoBack_Click");
+                    form.Close();
+                }
+            };
+            Show(config);
+            Expect(Received("cmd=0x") && messages.Contains("The settings have been read back."), "the settings read back: " + string.Join(" | ", messages));
+            Expect(config.ModifiedScreenList.Count == 1 && config.ModifiedScreenList[0].newUIparam.width == 128, "the card's width in the dialog");
+        }
+
         private static void timingPower()
         {
             Configured();

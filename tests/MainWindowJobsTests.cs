@@ -30,6 +30,7 @@ namespace LED.Tests
         [Test] public void NoZoneWithoutAProgramAndOneBackgroundPerProgram() { Run("limits"); }
         [Test] public void ProjectWithEveryZoneKindSavedAsNewAndOpenedAgain() { Run("project"); }
         [Test] public void LanguageMenuChangesTheMenuTexts() { Run("language"); }
+        [Test] public void HelpAboutOpens() { Run("about"); }
         [Test] public void CopyPasteCutDeleteAlignSizeDragAndZoom() { Run("edit"); }
         [Test] public void PreviewPlaysTheProgramAndStops() { Run("preview"); }
         [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
@@ -76,6 +77,11 @@ namespace LED.Tests
                 {
                     messages.Add((string)text.GetValue(form));
                     form.DialogResult = answer;
+                }
+                if (form is Frm_About && form.Visible)
+                {
+                    messages.Add(form.Text);
+                    form.Close();
                 }
                 // The open and save dialogs: once its folder is listed (Mono's file view makes
                 // thumbnails on a thread of its own), the file name is typed and the button clicked.
@@ -194,6 +200,13 @@ namespace LED.Tests
         private static void Mouse(Control control, string handler, MouseButtons button, int x, int y)
         {
             typeof(DraggablePictureBox).GetMethod(handler, Private).Invoke(control, new object[] { control, new MouseEventArgs(button, 1, x, y, 0) });
+        }
+
+        /// <summary>Help, About: the about dialog opens with its caption in the window's language.</summary>
+        private static void about()
+        {
+            Click("关于ToolStripMenuItem1_Click");
+            Expect(messages.Count == 1 && messages[0] == "About", "the about dialog in English, not " + string.Join(" | ", messages));
         }
 
         /// <summary>Edit menu, toolbar and context menus on a subtitle: a paste with nothing copied,

@@ -552,6 +552,34 @@ namespace LED
                 this.buttonXReadInfoBack.Enabled = true;
             }
         }
+        /// <summary>
+        /// 回读：按界面上的通讯设置读出控制卡的配置，由 ReadCardInfoProc 填回对应的显示屏
+        /// </summary>
+        private void buttonXReadInfoBack_Click(object sender, EventArgs e)
+        {
+            if (this.treeView1.SelectedNode != null)
+            {
+                LedScreen screen = null;
+                LedScreen.UIParam uiParam = GetScreenAndNewUIParam(ref screen);
+                NewCommunication newCommunication = new NewCommunication();
+                newCommunication.ReadCardInfoProc = ReadCardInfoProc;
+                newCommunication.Type = uiParam.communication;
+                newCommunication.comNum = uiParam.comPort;
+                newCommunication.boundRate = 9600;
+                newCommunication.Parent = this;
+                MainTools.SetCommunicationIpInfo(newCommunication, uiParam);
+                buttonXConfigCard.Enabled = false;
+                this.buttonXReadInfoBack.Enabled = false;
+                newCommunication.readCardConfig(mode == ConfigMode.ModeModify ? screen.uiParam.extensionNum : 0xFF);
+                while (!newCommunication.Empty)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                }
+                buttonXConfigCard.Enabled = true;
+                this.buttonXReadInfoBack.Enabled = true;
+            }
+        }
+
         private void ReadCardInfoProc(byte[] info)
         {
             try

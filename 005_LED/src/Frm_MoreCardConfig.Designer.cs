@@ -231,6 +231,7 @@ namespace LED
             Place(this.panelEx7, this.buttonXReadInfoBack, "buttonXReadInfoBack", "回读", 410, 8, 100);
             Place(this.panelEx7, this.labelX30 = new DevComponents.DotNetBar.LabelX(), "labelX30", "U盘方式请将数据保存到U盘", 10, 10, 280);
             this.buttonXConfigCard.Click += new System.EventHandler(this.buttonXConfigCard_Click);
+            this.buttonXReadInfoBack.Click += new System.EventHandler(this.buttonXReadInfoBack_Click);
             this.labelX30.Visible = false;
             this.panelEx7.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelEx7.Name = "panelEx7";
