@@ -271,9 +271,10 @@ namespace LED.Tests
             Click("Btn_AddSubtitle_Click");
             Click("toolStripButtonPreview_Click");
             PictureBox picture = ((LedProgram)program.Tag).DisplayCtrl;
-            for (int i = 0; i < 50 && picture.Image == null; i++)
+            // The first frames are a "starting" note and a black one, then the played pictures.
+            for (int i = 0; i < 50 && (picture.Image == null || Lit(picture) == 0); i++)
             {
-                Thread.Sleep(20);
+                Thread.Sleep(100);
                 Application.DoEvents();
             }
             Expect(!clock.DisplayCtrl.Visible && picture.Image != null && Lit(picture) > 0, "the played picture");

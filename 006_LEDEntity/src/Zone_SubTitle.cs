@@ -209,32 +209,6 @@ namespace LEDEntity
             subTitlePlayDataV5.Height = rect.Height;
         }
 
-        /// <summary>
-        /// 图文协议参数：每页一帧，各帧带字幕的特技设置
-        /// </summary>
-        public override object getParam()
-        {
-            Rectangle rect = RectWithoutBorder;
-            S_ImgTxt param = new S_ImgTxt();
-            param.flag = 2;
-            param.num = Number;
-            param.x = rect.X;
-            param.y = rect.Y;
-            param.width = rect.Width;
-            param.height = rect.Height;
-            param.dataSizePerFrame = Tools.GetFrameDataSize((VELREVEL.Common.ColorType)CurrentColor, rect.X, rect.Width, rect.Height, ((LedScreen)node.Parent.Parent.Tag).IsDCardOrECard());
-            param.frameList = new List<ActAttribute>();
-            foreach (Bitmap bmp in RtfObj.BmpList)
-            {
-                ActAttribute act = new ActAttribute();
-                act.bmp = act.bmpOrgin = bmp;
-                act.attribute = EffectObj.UIpm;
-                param.frameList.Add(act);
-            }
-            param.frameCount = param.frameList.Count;
-            return param;
-        }
-
         protected override ILedPartitionPlayData GetPlayData(CardVersion cv)
         {
             switch (cv)
