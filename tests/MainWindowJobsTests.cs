@@ -33,6 +33,7 @@ namespace LED.Tests
         [Test] public void HelpAboutOpens() { Run("about"); }
         [Test] public void CopyPasteCutDeleteAlignSizeDragAndZoom() { Run("edit"); }
         [Test] public void PreviewPlaysTheProgramAndStops() { Run("preview"); }
+        [Test] public void TextMenuTurnsTheTextRightToLeft() { Run("rightToLeft"); }
         [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
 
         // ---- the child process ----
@@ -257,6 +258,24 @@ namespace LED.Tests
             Expect(screen.ZoomNum == zoom + 1 && first.DisplayCtrl.Width > width, "zoomed in");
             Click("buttonItemZoomOut_Click");
             Expect(screen.ZoomNum == zoom && first.DisplayCtrl.Width == width, "zoomed out");
+        }
+
+        /// <summary>The text box's context menu on a subtitle's page: right to left, and back.</summary>
+        private static void rightToLeft()
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("Btn_AddSubtitle_Click");
+            Page_SubTitle page = (Page_SubTitle)typeof(Form1).GetField("page_SubTitle", Private).GetValue(main);
+            RichTextBox box = (RichTextBox)page.GetRtfCtrls()[0];
+            ContextMenuStrip menu = (ContextMenuStrip)typeof(Form1).GetField("contextMenuStripCopy", Private).GetValue(main);
+            // A right click on the box (WM_CONTEXTMENU) opens its menu.
+            typeof(Control).GetMethod("WmContextMenu", Private).Invoke(box, new object[] { Message.Create(box.Handle, 0x7B, box.Handle, new IntPtr(-1)) });
+            Expect(menu.SourceControl == box, "the text menu on the box");
+            Click("从右到左ToolStripMenuItem_Click");
+            Expect(box.RightToLeft == RightToLeft.Yes, "right to left");
+            Click("从右到左ToolStripMenuItem_Click");
+            menu.Close();
+            Expect(box.RightToLeft == RightToLeft.No, "left to right again");
         }
 
         /// <summary>Preview: the program's zones give way to the played picture, then come back.</summary>
