@@ -713,9 +713,9 @@ namespace LED
                 frm.ChangeLanguage();
                 if (DialogResult.OK == frm.ShowDialog())
                 {
-                    Frm_TimingPower frmPower =
-                        new Frm_TimingPower(screen);
-                    frmPower.ChangeLanguage();
+                    // 设置 CardVersion 为 V6 时打开 V6 卡的定时开关屏对话框
+                    Form frmPower = CF.Version == VELREVEL.Common.CardVersion.V6 ? (Form)new FormTimingPowerV6(screen) : new Frm_TimingPower(screen);
+                    ((ILanguage)frmPower).ChangeLanguage();
                     frmPower.ShowDialog();
                 }
             }
@@ -732,9 +732,9 @@ namespace LED
                 frm.ChangeLanguage();
                 if (DialogResult.OK == frm.ShowDialog())
                 {
-                    Frm_TimingBrightnessCtrl frmBrightness =
-                        new Frm_TimingBrightnessCtrl(screen);
-                    frmBrightness.ChangeLanguage();
+                    // 设置 CardVersion 为 V6 时打开 V6 卡的定时亮度对话框
+                    Form frmBrightness = CF.Version == VELREVEL.Common.CardVersion.V6 ? (Form)new FormTimingBrightV6(screen) : new Frm_TimingBrightnessCtrl(screen);
+                    ((ILanguage)frmBrightness).ChangeLanguage();
                     frmBrightness.ShowDialog();
                 }
             }
