@@ -28,6 +28,8 @@ namespace LED.Tests
         }
 
         [Test] public void SendDeliversThePlayData() { Run("send"); }
+        [Test] public void SendOnAProgramSetForV5CardsDeliversTheV5Data() { Run("sendV5"); }
+        [Test] public void SendToACardAnsweringAsV5DeliversTheV5Data() { Run("sendToV5"); }
         [Test] public void SaveToUsbDiskThenEject() { Run("udisk"); }
         [Test] public void LightOnLightOffAndAdjustTime() { Run("advance"); }
         [Test] public void LightSwitchSetsTheBrightness() { Run("brightness"); }
@@ -176,8 +178,59 @@ namespace LED.Tests
             card.Handle(new Melrivex.Led.Communication.GenerateCommand().iniConfig(Screen.Param));
         }
 
+        /// <summary>Send on the program as App.config sets it (V6 cards): the card's version is read,
+        /// then the screen's V6 play data (frm_send.GetScreenDataV6) arrives whole.</summary>
         private static void send()
         {
+            // A V6 card holding the screen's size and colour (CmdHelperV6.ParseCfg's layout).
+            card.Version = "V6";
+            byte[] cfg = new byte[39];
+            cfg[1] = 1;
+            cfg[2] = (byte)(Screen.uiParam.width >> 8);
+            cfg[3] = (byte)Screen.uiParam.width;
+            cfg[4] = (byte)(Screen.uiParam.height >> 8);
+            cfg[5] = (byte)Screen.uiParam.height;
+            cfg[6] = (byte)Screen.uiParam.colorType;
+            card.Handle(VELREVEL.CmdV6.CmdHelperV6.GenerateCmd(1, cfg, 0, cfg.Length, VELREVEL.Cmd.LedCmdFlag.WriteCfgInfo));
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("Btn_AddSubtitle_Click");
+            Tree.SelectedNode = Tree.Nodes[0];
+            drive = form =>
+            {
+                if (Field<Control>(form, "buttonXSend").Enabled && Field<ListView>(form, "listViewEx1").Items[0].SubItems[3].Text != "Ready")
+                {
+                    Close(form, Field<ListView>(form, "listViewEx1").Items[0].SubItems[3].Text);
+                }
+            };
+            Click("ToolStripMenuItemSend_Click_1");
+            byte[] data = Frm_send.GetScreenDataV6(Tree.Nodes[0]);
+            byte[] received = File.ReadAllBytes(Path.Combine(cardDir, "program_V6.dat"));
+            Expect(received.Take(data.Length).SequenceEqual(data), "the program's V6 play data at the card");
+            Expect(messages.Contains("Sending finished."), "the finish message");
+        }
+
+        /// <summary>A card that answers as a V5 card: CommonSendProgram sends it the V5 data.</summary>
+        private static void sendToV5()
+        {
+            card.Version = "V5";
+            Configured();
+            drive = form =>
+            {
+                if (Field<Control>(form, "buttonXSend").Enabled && Field<ListView>(form, "listViewEx1").Items[0].SubItems[3].Text != "Ready")
+                {
+                    Close(form, Field<ListView>(form, "listViewEx1").Items[0].SubItems[3].Text);
+                }
+            };
+            Click("ToolStripMenuItemSend_Click_1");
+            byte[] data = new CreateSingleData_50().generate_CreateScreenDataToString(Tree.Nodes[0]);
+            Expect(data.SequenceEqual(File.ReadAllBytes(Path.Combine(cardDir, "program_V5.dat"))), "the V5 play data at the card");
+        }
+
+        /// <summary>The same on a program set for V5 cards (CardFunctions.Version): the card's
+        /// settings are read and compared, the clock set and CreateSingleData_50's data sent.</summary>
+        private static void sendV5()
+        {
+            typeof(VELREVEL.CardFunctions.CardFunctions).GetProperty("Version").SetValue(Form1.CF, VELREVEL.Common.CardVersion.V5);
             Configured();
             drive = form =>
             {

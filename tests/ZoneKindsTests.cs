@@ -242,11 +242,12 @@ namespace LED.Tests
         {
             Zone_CountingUp part = Add(new Zone_CountingUp(program.DragLimitInfo, flag, null, null), program.AddCountingUpCounting);
             part.UpdateDisplayRect();
-            Bitmap before = Preview(part);
-            // page_countTime.CountingEventProc: the whole parameter set replaced, day unchecked
+            // page_countTime.CountingEventProc: the whole parameter set replaced, then day unchecked
             CountingPartition.UIParam p = part.UIPm;
-            p.showDay = false;
             p.time = new DateTime(2019, 3, 4, 5, 6, 7);
+            part.UIPm = p;
+            Bitmap before = Preview(part);
+            p.showDay = false;
             part.UIPm = p;
             S_Counting s = (S_Counting)part.getParam();
             Assert.AreEqual(new[] { 1, 0, 2019, 3 }, new[] { s.dayEnable, s.hourEnable, s.yearStart, s.monthStart });

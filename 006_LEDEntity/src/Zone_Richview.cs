@@ -369,6 +369,29 @@ namespace LEDEntity
             return param;
         }
 
+        /// <summary>
+        /// 一项的播放帧：V5、V6各一帧，带这一项的各页位图和特技设置
+        /// </summary>
+        protected static void ItemFrames(EffectUIParam pm, List<Bitmap> bmps, out VELREVEL.LedPlayData.V6.FrameV6 fr, out FrameV5 fr5)
+        {
+            byte speed = (byte)Math.Min(pm.effectSpeedIndex + 1, 255);
+            byte stayTime = (byte)Math.Min(Math.Max(pm.stayTime, 0), 255);
+            fr = new VELREVEL.LedPlayData.V6.FrameV6();
+            fr5 = new FrameV5();
+            fr5.effect = fr.effect = (byte)pm.effectCode;
+            fr5.speed = fr.speed = speed;
+            fr5.stayTime = fr.stayTime = stayTime;
+            fr5.exitType = fr.exitType = (byte)Math.Max(pm.clearTypeIndex, 0);
+            fr.exitSpeed = 1;
+            fr.playTimes = 1;
+            fr.reserved = new byte[VELREVEL.LedPlayData.V6.FrameV6.LenOfReserved];
+            fr5.bmps = fr.bmps = bmps;
+            fr.CalcStayTime2(false, speed, stayTime);
+        }
+
+        /// <summary>
+        /// V6 播放数据：各项依次一帧，文本为各页、图片居中
+        /// </summary>
         protected override ILedPartitionPlayData GetPlayData(CardVersion cv)
         {
             switch (cv)
@@ -376,6 +399,22 @@ namespace LEDEntity
                 case CardVersion.V5:
                     return playDataV5;
                 case CardVersion.V6:
+                    List<VELREVEL.LedPlayData.V6.FrameV6> frames = new List<VELREVEL.LedPlayData.V6.FrameV6>();
+                    foreach (ImgTxtItem item in items)
+                    {
+                        RtfText rtf = item.obj as RtfText;
+                        VELREVEL.LedPlayData.V6.FrameV6 fr;
+                        FrameV5 fr5;
+                        ItemFrames(item.effectObj.UIpm, rtf != null ? rtf.BmpList : new List<Bitmap> { BmpTools.ShowCenterBmp((Bitmap)item.obj, DisplaySize) }, out fr, out fr5);
+                        frames.Add(fr);
+                    }
+                    Rectangle rect = RectWithoutBorder;
+                    playData.SetFrameList(frames);
+                    playData.SetNo(Number);
+                    playData.SetX(rect.X);
+                    playData.SetY(rect.Y);
+                    playData.SetWidth(rect.Width);
+                    playData.SetHeight(rect.Height);
                     return playData;
                 default:
                     return null;

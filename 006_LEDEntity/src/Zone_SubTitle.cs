@@ -163,20 +163,9 @@ namespace LEDEntity
         {
             EffectUIParam pm = EffectObj.UIpm;
             List<Bitmap> bmps = RtfObj.BmpList;
-            byte speed = (byte)Math.Min(pm.effectSpeedIndex + 1, 255);
-            byte stayTime = (byte)Math.Min(Math.Max(pm.stayTime, 0), 255);
-
-            FrameV6 fr = new FrameV6();
-            FrameV5 fr5 = new FrameV5();
-            fr5.effect = fr.effect = (byte)pm.effectCode;
-            fr5.speed = fr.speed = speed;
-            fr5.stayTime = fr.stayTime = stayTime;
-            fr5.exitType = fr.exitType = (byte)Math.Max(pm.clearTypeIndex, 0);
-            fr.exitSpeed = 1;
-            fr.playTimes = 1;
-            fr.reserved = new byte[FrameV6.LenOfReserved];
-            fr5.bmps = fr.bmps = bmps;
-            fr.CalcStayTime2(false, speed, stayTime);
+            FrameV6 fr;
+            FrameV5 fr5;
+            ItemFrames(pm, bmps, out fr, out fr5);
             frameList.Clear();
             frameList.Add(fr);
             frameListV5.Clear();

@@ -177,12 +177,16 @@ namespace VELREVEL.Common
         /// <summary>
         /// 其他版本中的名称：高字节在前
         /// </summary>
-        JV = BigEndian, DSZ = BigEndian, SmallEnd_LargeFirst = BigEndian, HighFirst = BigEndian, 高字节低字节 = BigEndian,
+        DSZ = BigEndian, SmallEnd_LargeFirst = BigEndian, HighFirst = BigEndian, 高字节低字节 = BigEndian,
         UpDown = BigEndian, Bit = BigEndian, Byte = BigEndian, DataW = BigEndian, Hex = BigEndian, T0 = BigEndian, Low = BigEndian,
         /// <summary>
         /// 其他版本中的名称：低字节在前
         /// </summary>
-        Little = LittleEndian, UInt16 = LittleEndian
+        Little = LittleEndian, UInt16 = LittleEndian,
+        /// <summary>
+        /// V5 配置中的宽、高、端口：低字节在前（与主程序读写的 V5 配置一致）
+        /// </summary>
+        JV = LittleEndian
     }
     /// <summary>
     /// 颜色类型
