@@ -398,11 +398,8 @@ namespace LED.Tests
                 else if (messages.Count % 2 == 1 && Once(form, "read")) Call(form, "ReadClick");
                 else if (messages.Count % 2 == 0 && !Field<bool>(form, "sending") && !Once(form, "read")) form.Close();
             };
-            // A screen as the program makes one (the default project's holds no times for the
-            // V6-only periods 3 and 4).
-            LedScreen screen = new LedScreen(new TreeNode()) { LimitInfo = Screen.LimitInfo };
-            screen.uiParam.communication = Screen.uiParam.communication;
-            screen.uiParam.extensionNum = Screen.uiParam.extensionNum;
+            // The default project's screen, as the Advanced menu hands it to the V6 dialogs.
+            LedScreen screen = Screen;
             Show(new FormTimingPowerV6(screen));
             Expect(Received("cmd=0x0F") && Received("cmd=0x1A"), "the V6 timing power written and read");
             Expect(screen.TimingPowerEnabled1 && screen.PowerOn1.ToString("HH:mm") == "06:30" && screen.PowerOff1.ToString("HH:mm") == "22:15", "the timing read back");
