@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -31,6 +34,7 @@ namespace LED.Tests
         [Test] public void ProjectWithEveryZoneKindSavedAsNewAndOpenedAgain() { Run("project"); }
         [Test] public void LanguageMenuChangesTheMenuTexts() { Run("language"); }
         [Test] public void HelpAboutOpens() { Run("about"); }
+        [Test] public void UpdateProgramsExitRequestIsAnswered() { Run("update"); }
         [Test] public void CopyPasteCutDeleteAlignSizeDragAndZoom() { Run("edit"); }
         [Test] public void PreviewPlaysTheProgramAndStops() { Run("preview"); }
         [Test] public void TextMenuTurnsTheTextRightToLeft() { Run("rightToLeft"); }
@@ -208,6 +212,25 @@ namespace LED.Tests
         {
             Click("关于ToolStripMenuItem1_Click");
             Expect(messages.Count == 1 && messages[0] == "About", "the about dialog in English, not " + string.Join(" | ", messages));
+        }
+
+        /// <summary>Update.exe's request (FormAsyncUpdate.CloseAppThenUpdate): EXIT on the program's
+        /// LocalPort is answered OK, and the window asks whether to quit (answered no here).</summary>
+        private static void update()
+        {
+            using (var updater = new System.Net.Sockets.UdpClient(new IPEndPoint(IPAddress.Loopback, int.Parse(ConfigurationManager.AppSettings["RemotePort"]))))
+            {
+                updater.Client.ReceiveTimeout = 5000;
+                updater.Send(Encoding.ASCII.GetBytes("EXIT"), 4, new IPEndPoint(IPAddress.Loopback, int.Parse(ConfigurationManager.AppSettings["LocalPort"])));
+                IPEndPoint from = null;
+                Expect(Encoding.ASCII.GetString(updater.Receive(ref from)) == "OK", "the OK answer");
+            }
+            for (int i = 0; i < 50 && messages.Count == 0; i++)
+            {
+                Thread.Sleep(100);
+                Application.DoEvents();
+            }
+            Expect(messages.Count == 1 && messages[0] == LEDTools.Tools.xmlLang.SelectSingleNode("descendant::Message")["QuitQuery"].InnerText && main.Visible, "the quit question: " + string.Join(" | ", messages));
         }
 
         /// <summary>Edit menu, toolbar and context menus on a subtitle: a paste with nothing copied,

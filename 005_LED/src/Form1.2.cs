@@ -78,6 +78,7 @@ namespace LED
             Tools.GetCfgV5Len = MainTools.GetCfgV5Len;
             CF = new VELREVEL.CardFunctions.CardFunctions( );
             WifiMgr = new VELREVEL.Wifi.WifiManager( );
+            ListenForUpdate( );
 
             eventSwitch.eventFlag = new LEDEntity.EventEnabledFlag( );
 
