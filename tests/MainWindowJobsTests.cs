@@ -39,6 +39,8 @@ namespace LED.Tests
         [Test] public void PreviewPlaysTheProgramAndStops() { Run("preview"); }
         [Test] public void TextMenuTurnsTheTextRightToLeft() { Run("rightToLeft"); }
         [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
+        [Test] public void ZonePageChangeRedrawsTheZone() { Run("zonePage"); }
+        [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -339,6 +341,38 @@ namespace LED.Tests
             page.ChkBoxBorderEnabled.Checked = true;
             Application.DoEvents();
             Expect(led.BorderObj.Enabled && Lit(led.DisplayCtrl) > lit, "the border drawn");
+        }
+
+        /// <summary>Page_DateTime: the time left out of a date-time zone added from the toolbar,
+        /// and the preview draws less.</summary>
+        private static void zonePage()
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("buttonItem6_Click");
+            Zone_DateTime zone = (Zone_DateTime)Tree.SelectedNode.Tag;
+            Page_DateTime page = (Page_DateTime)typeof(Form1).GetField("page_DateTime1", Private).GetValue(main);
+            int lit = Lit(zone.DisplayCtrl);
+            Field<CheckBox>(page, "checkBoxXTime").Checked = false;
+            Application.DoEvents();
+            Expect(!zone.uiParam.showTime && Lit(zone.DisplayCtrl) < lit, "the zone without the time");
+        }
+
+        /// <summary>Frm_MoreCardConfig, as the Config menu opens it after the password: a screen
+        /// added there is listed as new, with the selected card model and a number of its own.</summary>
+        private static void screenAdd()
+        {
+            Frm_MoreCardConfig config = new Frm_MoreCardConfig((Project)typeof(Form1).GetField("project", Private).GetValue(main),
+                Tree.Nodes, 0, ConfigMode.ModeModify);
+            config.ChangeLanguage();
+            config.Shown += (sender, e) =>
+            {
+                typeof(Frm_MoreCardConfig).GetMethod("buttonX3_Click", Private).Invoke(config, new object[] { null, EventArgs.Empty });
+                config.Close();
+            };
+            config.ShowDialog();
+            LedScreen screen = ((Frm_MoreCardConfig.S_Tag)config.NewScreenList.Single().configFormNode.Tag).newScreen;
+            Expect(screen.LimitInfo.wlpName == ((LedScreen)Tree.Nodes[0].Tag).LimitInfo.wlpName
+                && config.NewScreenList[0].newUIparam.extensionNum != ((LedScreen)Tree.Nodes[0].Tag).uiParam.extensionNum, "the new screen");
         }
 
         private static T Field<T>(object owner, string name)
