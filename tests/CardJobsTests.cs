@@ -178,6 +178,21 @@ namespace LED.Tests
             card.Handle(new Melrivex.Led.Communication.GenerateCommand().iniConfig(Screen.Param));
         }
 
+        /// <summary>Advanced > Send; frm_send sends on its own once shown and is closed when the
+        /// screen's state is no longer "Ready".</summary>
+        private static void Send()
+        {
+            drive = form =>
+            {
+                var list = Field<ListView>(form, "listViewEx1");
+                if (Field<Control>(form, "buttonXSend").Enabled && list.Items[0].SubItems[3].Text != "Ready")
+                {
+                    Close(form, list.Items[0].SubItems[3].Text);
+                }
+            };
+            Click("ToolStripMenuItemSend_Click_1");
+        }
+
         /// <summary>Send on the program as App.config sets it (V6 cards): the card's version is read,
         /// then the screen's V6 play data (frm_send.GetScreenDataV6) arrives whole.</summary>
         private static void send()
@@ -195,14 +210,7 @@ namespace LED.Tests
             Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
             Click("Btn_AddSubtitle_Click");
             Tree.SelectedNode = Tree.Nodes[0];
-            drive = form =>
-            {
-                if (Field<Control>(form, "buttonXSend").Enabled && Field<ListView>(form, "listViewEx1").Items[0].SubItems[3].Text != "Ready")
-                {
-                    Close(form, Field<ListView>(form, "listViewEx1").Items[0].SubItems[3].Text);
-                }
-            };
-            Click("ToolStripMenuItemSend_Click_1");
+            Send();
             byte[] data = Frm_send.GetScreenDataV6(Tree.Nodes[0]);
             byte[] received = File.ReadAllBytes(Path.Combine(cardDir, "program_V6.dat"));
             Expect(received.Take(data.Length).SequenceEqual(data), "the program's V6 play data at the card");
@@ -214,14 +222,7 @@ namespace LED.Tests
         {
             card.Version = "V5";
             Configured();
-            drive = form =>
-            {
-                if (Field<Control>(form, "buttonXSend").Enabled && Field<ListView>(form, "listViewEx1").Items[0].SubItems[3].Text != "Ready")
-                {
-                    Close(form, Field<ListView>(form, "listViewEx1").Items[0].SubItems[3].Text);
-                }
-            };
-            Click("ToolStripMenuItemSend_Click_1");
+            Send();
             byte[] data = new CreateSingleData_50().generate_CreateScreenDataToString(Tree.Nodes[0]);
             Expect(data.SequenceEqual(File.ReadAllBytes(Path.Combine(cardDir, "program_V5.dat"))), "the V5 play data at the card");
         }
@@ -232,16 +233,7 @@ namespace LED.Tests
         {
             typeof(VELREVEL.CardFunctions.CardFunctions).GetProperty("Version").SetValue(Form1.CF, VELREVEL.Common.CardVersion.V5);
             Configured();
-            drive = form =>
-            {
-                var list = Field<ListView>(form, "listViewEx1");
-                if (Field<Control>(form, "buttonXSend").Enabled && list.Items[0].SubItems[3].Text != "Ready")
-                {
-                    Console.WriteLine("state: " + list.Items[0].SubItems[3].Text);
-                    form.Close();
-                }
-            };
-            Click("ToolStripMenuItemSend_Click_1");
+            Send();
             byte[] data = new CreateSingleData_50().generate_CreateScreenDataToString(Tree.Nodes[0]);
             Expect(data.SequenceEqual(File.ReadAllBytes(Path.Combine(cardDir, "program_V5.dat"))), "the program's play data at the card");
             Expect(messages.Contains("Sending finished."), "the finish message");

@@ -355,9 +355,7 @@ namespace LEDEntity
             param.frameList = new List<ActAttribute>();
             foreach (ImgTxtItem item in items)
             {
-                RtfText rtf = item.obj as RtfText;
-                List<Bitmap> bmps = rtf != null ? rtf.BmpList : new List<Bitmap> { BmpTools.ShowCenterBmp((Bitmap)item.obj, DisplaySize) };
-                foreach (Bitmap bmp in bmps)
+                foreach (Bitmap bmp in SentBmps(item))
                 {
                     ActAttribute act = new ActAttribute();
                     act.bmp = act.bmpOrgin = bmp;
@@ -367,6 +365,15 @@ namespace LEDEntity
             }
             param.frameCount = param.frameList.Count;
             return param;
+        }
+
+        /// <summary>
+        /// 一项发给控制卡的位图：文本的各页，图片居中成显示区域大小
+        /// </summary>
+        private List<Bitmap> SentBmps(ImgTxtItem item)
+        {
+            RtfText rtf = item.obj as RtfText;
+            return rtf != null ? rtf.BmpList : new List<Bitmap> { BmpTools.ShowCenterBmp((Bitmap)item.obj, DisplaySize) };
         }
 
         /// <summary>
@@ -402,10 +409,9 @@ namespace LEDEntity
                     List<VELREVEL.LedPlayData.V6.FrameV6> frames = new List<VELREVEL.LedPlayData.V6.FrameV6>();
                     foreach (ImgTxtItem item in items)
                     {
-                        RtfText rtf = item.obj as RtfText;
                         VELREVEL.LedPlayData.V6.FrameV6 fr;
                         FrameV5 fr5;
-                        ItemFrames(item.effectObj.UIpm, rtf != null ? rtf.BmpList : new List<Bitmap> { BmpTools.ShowCenterBmp((Bitmap)item.obj, DisplaySize) }, out fr, out fr5);
+                        ItemFrames(item.effectObj.UIpm, SentBmps(item), out fr, out fr5);
                         frames.Add(fr);
                     }
                     Rectangle rect = RectWithoutBorder;
