@@ -41,6 +41,8 @@ namespace LED.Tests
         [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
         [Test] public void ZonePageChangeRedrawsTheZone() { Run("zonePage"); }
         [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
+        [Test] public void FullPreviewShowsTheFramesAZoneSends() { Run("fullPreview"); }
+        [Test] public void ScanSettingsChangeTheScreen() { Run("scanSettings"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -79,6 +81,10 @@ namespace LED.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
+                if (form != main && form.Visible && dialogs(form))
+                {
+                    continue;
+                }
                 FieldInfo text = form.GetType().GetField("msgbox_text", Private);
                 if (form != main && form.Visible && text != null)
                 {
@@ -105,6 +111,8 @@ namespace LED.Tests
 
         private static string fileName;
         private static DialogResult answer = DialogResult.OK;
+        /// <summary>The dialogs a check answers itself: true when the form was one of them.</summary>
+        private static Func<Form, bool> dialogs = form => false;
         private static int dialogTicks;
 
         private static TreeView Tree
@@ -357,22 +365,66 @@ namespace LED.Tests
             Expect(!zone.uiParam.showTime && Lit(zone.DisplayCtrl) < lit, "the zone without the time");
         }
 
-        /// <summary>Frm_MoreCardConfig, as the Config menu opens it after the password: a screen
-        /// added there is listed as new, with the selected card model and a number of its own.</summary>
+        /// <summary>Config menu: the check begins behind the password (its dialog closes as if the
+        /// password were right); a screen added in Frm_MoreCardConfig comes into the tree with the
+        /// selected card model, a number of its own and a program.</summary>
         private static void screenAdd()
         {
-            Frm_MoreCardConfig config = new Frm_MoreCardConfig((Project)typeof(Form1).GetField("project", Private).GetValue(main),
-                Tree.Nodes, 0, ConfigMode.ModeModify);
-            config.ChangeLanguage();
-            config.Shown += (sender, e) =>
+            dialogs = form =>
             {
-                typeof(Frm_MoreCardConfig).GetMethod("buttonX3_Click", Private).Invoke(config, new object[] { null, EventArgs.Empty });
-                config.Close();
+                if (form is Frm_PasswordInput)
+                {
+                    form.DialogResult = DialogResult.OK;
+                    return true;
+                }
+                if (!(form is Frm_MoreCardConfig)) return false;
+                typeof(Frm_MoreCardConfig).GetMethod("buttonX3_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+                form.Close();
+                return true;
             };
-            config.ShowDialog();
-            LedScreen screen = ((Frm_MoreCardConfig.S_Tag)config.NewScreenList.Single().configFormNode.Tag).newScreen;
-            Expect(screen.LimitInfo.wlpName == ((LedScreen)Tree.Nodes[0].Tag).LimitInfo.wlpName
-                && config.NewScreenList[0].newUIparam.extensionNum != ((LedScreen)Tree.Nodes[0].Tag).uiParam.extensionNum, "the new screen");
+            Click("多屏设置ToolStripMenuItem_Click");
+            LedScreen first = (LedScreen)Tree.Nodes[0].Tag;
+            LedScreen added = Tree.Nodes.Count == 2 ? (LedScreen)Tree.Nodes[1].Tag : null;
+            Expect(added != null && added.LimitInfo.wlpName == first.LimitInfo.wlpName && added.uiParam.extensionNum != first.uiParam.extensionNum
+                && Tree.Nodes[1].Nodes.Count == 1 && Tree.Nodes[1].Nodes[0].Tag is LedProgram, "the new screen with a program");
+        }
+
+        /// <summary>Edit > Full preview on a subtitle zone: a page for its one item, holding the
+        /// pictures it sends.</summary>
+        private static void fullPreview()
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("Btn_AddSubtitle_Click");
+            Zone_SubTitle zone = (Zone_SubTitle)Tree.SelectedNode.Tag;
+            List<int> pictures = null;
+            dialogs = form =>
+            {
+                if (!(form is FormFullPreview)) return false;
+                pictures = Field<TabControl>(form, "tabControl1").TabPages.Cast<TabPage>().Select(p => p.Controls.OfType<PictureBox>().Count()).ToList();
+                form.Close();
+                return true;
+            };
+            Click("ToolStripMenuItemFullPreview_Click");
+            Expect(pictures != null && pictures.Count == 1 && pictures[0] == zone.RtfObj.BmpList.Count && pictures[0] > 0, "the subtitle's pictures");
+        }
+
+        /// <summary>Advanced > Scan settings: another RGB order chosen in FormScanCfg is the screen's
+        /// (the settings LedScreen.GetCfg gives the card).</summary>
+        private static void scanSettings()
+        {
+            Tree.SelectedNode = Tree.Nodes[0];
+            LedScreen screen = (LedScreen)Tree.Nodes[0].Tag;
+            int order = screen.uiParam.rgbOrder;
+            dialogs = form =>
+            {
+                if (!(form is FormScanCfg)) return false;
+                ComboBox box = Field<ComboBox>(form, "comboBoxExRgbOrder");
+                box.SelectedIndex = (box.SelectedIndex + 1) % box.Items.Count;
+                form.Close();
+                return true;
+            };
+            Click("ToolStripMenuItemScanCfg_Click");
+            Expect(screen.uiParam.rgbOrder != order, "the new RGB order");
         }
 
         private static T Field<T>(object owner, string name)

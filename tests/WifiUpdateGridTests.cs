@@ -68,6 +68,7 @@ namespace LED.Tests
 
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private static CardSim.Card card;
+        private static Form1 main;
         private static readonly List<string> messages = new List<string>();
 
         /// <summary>The child process: Form1 started, CardSim on the card port, message boxes read and closed.</summary>
@@ -79,7 +80,7 @@ namespace LED.Tests
             // The card's user password from before (the card answers a read with no data when it has none).
             byte[] psw = Encoding.UTF7.GetBytes("pw0");
             card.Handle(VELREVEL.CmdV6.CmdHelperV6.GenerateCmd(1, psw, 0, psw.Length, VELREVEL.Cmd.LedCmdFlag.ChangeWifiUserPsw));
-            Form1 main = new Form1();
+            main = new Form1();
             try
             {
                 IntPtr handle = main.Handle;
@@ -126,24 +127,40 @@ namespace LED.Tests
         }
         private static void Expect(bool condition, string what) { if (!condition) throw new Exception("expected " + what); }
 
+        /// <summary>Advanced > Wi-Fi settings: the card's network (listed by WifiMgr, which Init
+        /// started) joined, then FormWifiCfg sets the user password and the name on the card.</summary>
         private static void wifi(LedScreen screen)
         {
-            string error;
-            Expect(Form1.WifiMgr.Start(out error), "the Wi-Fi manager started: " + error);
             Expect(WaitFor(() => Form1.WifiMgr.GetWifiDescription().Any()), "the card's network found");
             WifiDescribe net = Form1.WifiMgr.GetWifiDescription().First();
-            Expect(Form1.WifiMgr.ConnectToSSID(net.hotSpotName, net.adapterName, out error), "joined: " + error);
-            Expect(WaitFor(() => Form1.WifiMgr.Connected), "connected");
-            var dialog = new FormWifiCfg(screen) { Visible = true };
-            Expect(Field<TextBox>(dialog, "textBox1").Text == net.hotSpotName, "the joined network shown");
-            Field<TextBox>(dialog, "textBox4").Text = "pw0";
-            Field<TextBox>(dialog, "textBox3").Text = "pw9";
-            Press(dialog, "button2");
-            Expect(Field<TextBox>(dialog, "textBox4").Text == "pw9", "the new password made current");
-            Expect(Encoding.UTF7.GetString(Stored("v6-30")) == "pw9", "the password at the card");
-            Field<TextBox>(dialog, "textBox2").Text = "A1b";
-            Press(dialog, "button1");
-            Expect(Stored("v6-28").SequenceEqual(VELREVEL.Common.BITools.GetWifiName("A1b", "LED")), "the name at the card");
+            FormWifiCfg dialog = null;
+            Exception failure = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                if (dialog != null || (dialog = Application.OpenForms.OfType<FormWifiCfg>().FirstOrDefault(f => f.Visible)) == null) return;
+                try
+                {
+                    Expect(Form1.WifiMgr.Connected && Field<TextBox>(dialog, "textBox1").Text == net.hotSpotName, "the joined network shown");
+                    Field<TextBox>(dialog, "textBox4").Text = "pw0";
+                    Field<TextBox>(dialog, "textBox3").Text = "pw9";
+                    Press(dialog, "button2");
+                    Expect(Field<TextBox>(dialog, "textBox4").Text == "pw9", "the new password made current");
+                    Expect(Encoding.UTF7.GetString(Stored("v6-30")) == "pw9", "the password at the card");
+                    Field<TextBox>(dialog, "textBox2").Text = "A1b";
+                    Press(dialog, "button1");
+                    Expect(Stored("v6-28").SequenceEqual(VELREVEL.Common.BITools.GetWifiName("A1b", "LED")), "the name at the card");
+                }
+                catch (Exception ex) { failure = ex; }
+                dialog.Close();
+            };
+            timer.Start();
+            TreeView tree = Field<TreeView>(main, "treeView1");
+            tree.SelectedNode = tree.Nodes[0];
+            typeof(Form1).GetMethod("ToolStripMenuItemWifiCfg_Click", Private).Invoke(main, new object[] { null, EventArgs.Empty });
+            timer.Stop();
+            if (failure != null) throw failure;
+            Expect(dialog != null, "the Wi-Fi settings opened");
         }
 
         private static void wifiChecks(LedScreen screen)

@@ -245,13 +245,22 @@ namespace LED.Tests
             // page_countTime.CountingEventProc: the whole parameter set replaced, then day unchecked
             CountingPartition.UIParam p = part.UIPm;
             p.time = new DateTime(2019, 3, 4, 5, 6, 7);
-            part.UIPm = p;
-            Bitmap before = Preview(part);
-            p.showDay = false;
-            part.UIPm = p;
+            // The count runs on with the clock, so both pictures are taken within one second.
+            Bitmap before, after;
+            int second;
+            do
+            {
+                second = DateTime.Now.Second;
+                p.showDay = true;
+                part.UIPm = p;
+                before = Preview(part);
+                p.showDay = false;
+                part.UIPm = p;
+                after = Preview(part);
+            } while (DateTime.Now.Second != second);
             S_Counting s = (S_Counting)part.getParam();
             Assert.AreEqual(new[] { 1, 0, 2019, 3 }, new[] { s.dayEnable, s.hourEnable, s.yearStart, s.monthStart });
-            Assert.That(Count(Preview(part)), Is.LessThan(Count(before)));
+            Assert.That(Count(after), Is.LessThan(Count(before)));
             byte[] v5 = Data(part, CardVersion.V5);
             // V5: flag 8, direction 0, start year as century and year, month, day
             Assert.AreEqual(new byte[] { 8, 0, 20, 19, 3, 4 }, new[] { v5[3], v5[15], v5[16], v5[17], v5[18], v5[19] });

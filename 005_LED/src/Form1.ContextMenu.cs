@@ -703,6 +703,58 @@ namespace LED
             frm.ChangeLanguage();
             frm.ShowDialog();
         }
+
+        /// <summary>
+        /// 完整效果展示：选中的图文或字幕分区每项一页，显示它发送的各页位图
+        /// </summary>
+        private void ToolStripMenuItemFullPreview_Click(object sender, EventArgs e)
+        {
+            IFullPreview zone = treeView1.SelectedNode == null ? null : treeView1.SelectedNode.Tag as IFullPreview;
+            if (zone != null)
+            {
+                FormFullPreview frm = new FormFullPreview();
+                DialogLanguage.Apply(frm);
+                frm.LoadData(zone.GetFullPreviewData());
+                frm.ShowDialog();
+            }
+        }
+
+        private void ToolStripMenuItemScanCfg_Click(object sender, EventArgs e)
+        {
+            var screen = GetSelectedScreen();
+            if (screen != null)
+            {
+                new FormScanCfg(screen).ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Wi-Fi 设置：还没连上控制卡的 Wi-Fi 时先加入信号最强的一个(WifiMgr 只列出名称以 WifiNamePrefix 开头的)
+        /// </summary>
+        private void ToolStripMenuItemWifiCfg_Click(object sender, EventArgs e)
+        {
+            var screen = GetSelectedScreen();
+            if (screen == null)
+            {
+                return;
+            }
+            if (!WifiMgr.Connected)
+            {
+                string error;
+                VELREVEL.Wifi.WifiDescribe net = WifiMgr.GetWifiDescription().FirstOrDefault();
+                if (!WifiMgr.ConnectToSSID(net.hotSpotName, net.adapterName, out error))
+                {
+                    MainTools.ShowMessage(error);
+                    return;
+                }
+                // 连接状态由 WifiMgr 的后台刷新得出
+                for (int i = 0; i < 30 && !WifiMgr.Connected; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            new FormWifiCfg(screen).ShowDialog();
+        }
         private void ToolStripMenuItemTimingPower_Click(object sender, EventArgs e)
         {
             var screen = GetSelectedScreen();
