@@ -397,15 +397,19 @@ namespace LED.Tests
             Click("Btn_AddSubtitle_Click");
             Zone_SubTitle zone = (Zone_SubTitle)Tree.SelectedNode.Tag;
             List<int> pictures = null;
+            Bitmap first = null;
             dialogs = form =>
             {
                 if (!(form is FormFullPreview)) return false;
                 pictures = Field<TabControl>(form, "tabControl1").TabPages.Cast<TabPage>().Select(p => p.Controls.OfType<PictureBox>().Count()).ToList();
+                first = (Bitmap)Field<TabControl>(form, "tabControl1").TabPages[0].Controls.OfType<PictureBox>().First().Image;
                 form.Close();
                 return true;
             };
             Click("ToolStripMenuItemFullPreview_Click");
             Expect(pictures != null && pictures.Count == 1 && pictures[0] == zone.RtfObj.BmpList.Count && pictures[0] > 0, "the subtitle's pictures");
+            // The text is red, as a new subtitle's is.
+            Expect(Enumerable.Range(0, first.Width * first.Height).Any(i => first.GetPixel(i % first.Width, i / first.Width).R > 128), "red text");
         }
 
         /// <summary>Advanced > Scan settings: another RGB order chosen in FormScanCfg is the screen's

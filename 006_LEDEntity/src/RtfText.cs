@@ -185,7 +185,15 @@ namespace LEDEntity
                 box.LoadFile(path, RichTextBoxStreamType.RichText);
                 if (IsSingleLine(effectCode))
                 {
-                    Tools.RtfBoxClearNewLineChar(box);
+                    // 逐个删去换行符：设置 Text 会丢掉各字的字体和颜色
+                    for (int i = box.TextLength - 1; i >= 0; i--)
+                    {
+                        if (box.Text[i] == '\n' || box.Text[i] == '\r')
+                        {
+                            box.Select(i, 1);
+                            box.SelectedText = "";
+                        }
+                    }
                     box.WordWrap = false;
                     Bitmap line = new Bitmap(Math.Max(bmpSize.Width, displaySize.Width), displaySize.Height);
                     Tools.RtfToBmp(box, line, 0, -1);
