@@ -306,7 +306,6 @@ namespace LED.Tests
             Expect(Received("cmd=0x13 data=6"), "the MAC at the card");
         }
 
-        /// <summary>Behind the password: the dialog the handler opens after OK.</summary>
         /// <summary>Frm_MoreCardConfig (the Config menu's dialog after the password): the screen's
         /// settings written to the card, then a card set to 128 dots wide read back into the dialog.</summary>
         private static void screenConfig()
@@ -431,7 +430,6 @@ namespace LED.Tests
             Expect(Received("cmd=0x28") && result == DialogLanguage.Text(new Frm_ExceptionsRecovery(Screen), "Success", "恢复成功"), "the card recovered");
         }
 
-        /// <summary>Behind the password: the dialog the handler opens after OK.</summary>
         private static void upgrade()
         {
             byte[] firmware = Enumerable.Range(0, 2500).Select(i => (byte)(i * 13)).ToArray();

@@ -366,8 +366,8 @@ namespace LED.Tests
         }
 
         /// <summary>Config menu: the check begins behind the password (its dialog closes as if the
-        /// password were right); a screen added in Frm_MoreCardConfig comes into the tree with the
-        /// selected card model, a number of its own and a program.</summary>
+        /// password were right); a screen added in Frm_MoreCardConfig and set to serial comes into
+        /// the tree with the selected card model, a number of its own and a program.</summary>
         private static void screenAdd()
         {
             dialogs = form =>
@@ -379,6 +379,13 @@ namespace LED.Tests
                 }
                 if (!(form is Frm_MoreCardConfig)) return false;
                 typeof(Frm_MoreCardConfig).GetMethod("buttonX3_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+                // The new screen selected, serial chosen in its communication box's popup (CommunicationSelect).
+                TreeView screens = Field<TreeView>(form, "treeView1");
+                screens.SelectedNode = screens.Nodes[screens.Nodes.Count - 1];
+                PopupControl.Popup tip = Field<PopupControl.Popup>(form, "commuSelectTip");
+                tip.Show(Field<Control>(form, "textBoxXCommunication"), 0, 0);
+                Field<ComboBox>(Field<CommunicationSelect>(form, "commuSelectForm"), "comboBoxCommunication").SelectedItem = LEDTypes.CommunicationType.SerialPort;
+                tip.Close();
                 form.Close();
                 return true;
             };
@@ -386,7 +393,8 @@ namespace LED.Tests
             LedScreen first = (LedScreen)Tree.Nodes[0].Tag;
             LedScreen added = Tree.Nodes.Count == 2 ? (LedScreen)Tree.Nodes[1].Tag : null;
             Expect(added != null && added.LimitInfo.wlpName == first.LimitInfo.wlpName && added.uiParam.extensionNum != first.uiParam.extensionNum
-                && Tree.Nodes[1].Nodes.Count == 1 && Tree.Nodes[1].Nodes[0].Tag is LedProgram, "the new screen with a program");
+                && Tree.Nodes[1].Nodes.Count == 1 && Tree.Nodes[1].Nodes[0].Tag is LedProgram && added.uiParam.communication == LEDTypes.CommunicationType.SerialPort,
+                "the new serial screen with a program");
         }
 
         /// <summary>Edit > Full preview on a subtitle zone: a page for its one item, holding the

@@ -218,6 +218,8 @@ namespace LED
                 InitCardListComboBox();
                 this.comboBoxExCardList.SelectedIndex = uiParam.cardNameIndex;
                 LoadCardInfos();
+                // 通讯选择窗口列出这块屏的控制卡支持的通讯方式
+                commuSelectForm.Communications = GetCardCommunications(screen.LimitInfo);
 
                 ChangeModuleCboLanguage();
 
