@@ -445,7 +445,8 @@ namespace LED.Tests
         }
 
         /// <summary>The checks the handlers make: no program selected adds nothing; the default
-        /// 256x128 screen is over the card's background limit (LedScreen.CanAddBackground).</summary>
+        /// 256x128 screen is over the card's background limit (LedScreen.CanAddBackground); a zone
+        /// too small for its content stops Send.</summary>
         private static void limits()
         {
             Tree.SelectedNode = Tree.Nodes[0];
@@ -455,6 +456,21 @@ namespace LED.Tests
             Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
             Click("buttonItemAddBkImage_Click");
             Expect(Tree.Nodes[0].Nodes[0].Nodes.Count == zones && messages.Count == 1, "the background refused");
+            // Send refuses a count-up zone too narrow for its numbers (SizeValid), naming it.
+            Click("buttonItemAddCountingUp_Click");
+            Partition counter = (Partition)Tree.SelectedNode.Tag;
+            counter.Width = 8;
+            Application.DoEvents();
+            bool sent = false;
+            dialogs = form =>
+            {
+                if (!(form is Frm_send)) return false;
+                sent = true;
+                form.Close();
+                return true;
+            };
+            Click("ToolStripMenuItemSend_Click_1");
+            Expect(!sent && messages.Count == 2 && messages[1].Contains(Tree.SelectedNode.Text), "the send refused for the narrow zone");
         }
     }
 }
