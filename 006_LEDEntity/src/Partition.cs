@@ -219,6 +219,17 @@ namespace LEDEntity
             return name + "-" + num.ToString();
         }
 
+        /// <summary>
+        /// 预览帧：每张位图一帧，都带同一组特技设置
+        /// </summary>
+        protected static void AddPreviewFrames(System.Collections.Generic.List<Frame> list, System.Collections.Generic.IEnumerable<Bitmap> bmps, FrameAttr attr)
+        {
+            foreach (Bitmap bmp in bmps)
+            {
+                list.Add(new Frame { bmp = bmp, attr = attr });
+            }
+        }
+
         #region 位置与大小
         protected virtual void XChanged()
         {

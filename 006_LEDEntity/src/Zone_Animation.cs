@@ -161,15 +161,7 @@ namespace LEDEntity
             frameList.Add(fr);
 
             previewFrameList.Clear();
-            foreach (Bitmap bmp in bmps)
-            {
-                Frame f = default(Frame);
-                f.bmp = bmp;
-                f.attr.effect = fr.effect;
-                f.attr.speed = fr.speed;
-                f.attr.exitType = fr.exitType;
-                previewFrameList.Add(f);
-            }
+            AddPreviewFrames(previewFrameList, bmps, new FrameAttr { effect = fr.effect, speed = fr.speed, exitType = fr.exitType });
             previewer.Rect = rect;
 
             param.flag = 4;

@@ -439,15 +439,8 @@ namespace LEDEntity
                     act.bmp = bmp;
                     act.attribute = ui;
                     param.frameList.Add(act);
-
-                    Frame f = default(Frame);
-                    f.bmp = bmp;
-                    f.attr.effect = fr5.effect;
-                    f.attr.speed = fr5.speed;
-                    f.attr.stayTime = fr5.stayTime;
-                    f.attr.exitType = fr5.exitType;
-                    previewFrameList.Add(f);
                 }
+                AddPreviewFrames(previewFrameList, bmps, new FrameAttr { effect = fr5.effect, speed = fr5.speed, stayTime = fr5.stayTime, exitType = fr5.exitType });
             }
 
             param.flag = 12;

@@ -172,16 +172,7 @@ namespace LEDEntity
             frameListV5.Add(fr5);
 
             previewFrameList.Clear();
-            foreach (Bitmap bmp in bmps)
-            {
-                Frame f = default(Frame);
-                f.bmp = bmp;
-                f.attr.effect = fr.effect;
-                f.attr.speed = fr.speed;
-                f.attr.stayTime = fr.stayTime;
-                f.attr.exitType = fr.exitType;
-                previewFrameList.Add(f);
-            }
+            AddPreviewFrames(previewFrameList, bmps, new FrameAttr { effect = fr.effect, speed = fr.speed, stayTime = fr.stayTime, exitType = fr.exitType });
             previewer.Effects = new int[] { pm.effectCode };
 
             Rectangle rect = RectWithoutBorder;
