@@ -51,6 +51,7 @@ namespace LED.Tests
         public void CardAnswers()
         {
             card.Silent = false;
+            card.Version = "V6";
         }
 
         private static T Wait<T>(Action<Action<T>> start) where T : class
@@ -79,6 +80,8 @@ namespace LED.Tests
         [Test]
         public void SendProgramDeliversTheSameBytes()
         {
+            // CardFunctions speaks App.config's CardVersion (V5); the card answers both.
+            card.Version = null;
             var cf = new CardFunctions();
             cf.SetCommunication(comm);
             var data = Enumerable.Range(0, 3 * 256).Select(i => (byte)(i * 7)).ToArray();
@@ -91,7 +94,7 @@ namespace LED.Tests
             });
             Assert.AreEqual(LedCommunicationResult.Success, result.Result);
             Assert.AreEqual(3, packagesSent);
-            CollectionAssert.AreEqual(data, File.ReadAllBytes(Path.Combine(cardDir, "program_V6.dat")));
+            CollectionAssert.AreEqual(data, File.ReadAllBytes(Path.Combine(cardDir, "program_V5.dat")));
         }
 
         [Test]

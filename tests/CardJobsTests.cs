@@ -28,15 +28,12 @@ namespace LED.Tests
         }
 
         [Test] public void SendDeliversThePlayData() { Run("send"); }
-        [Test] public void SendOnAProgramSetForV5CardsDeliversTheV5Data() { Run("sendV5"); }
-        [Test] public void SendToACardAnsweringAsV5DeliversTheV5Data() { Run("sendToV5"); }
         [Test] public void SaveToUsbDiskThenEject() { Run("udisk"); }
         [Test] public void LightOnLightOffAndAdjustTime() { Run("advance"); }
         [Test] public void LightSwitchSetsTheBrightness() { Run("brightness"); }
         [Test] public void MacAddressIsSet() { Run("mac"); }
         [Test] public void TimingPowerWrittenIsReadBack() { Run("timingPower"); }
         [Test] public void TimingBrightnessWrittenIsReadBack() { Run("timingBright"); }
-        [Test] public void TimingPowerAndBrightnessOnAV6Card() { Run("timingV6"); }
         [Test] public void CardSettingsAreReadBack() { Run("cardVersion"); }
         [Test] public void ScreenSettingsWrittenAndReadBack() { Run("screenConfig"); }
         [Test] public void FactoryRecovery() { Run("recovery"); }
@@ -59,7 +56,7 @@ namespace LED.Tests
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             cardDir = Path.Combine(Path.GetTempPath(), "CardJobs" + Guid.NewGuid().ToString("N"));
-            card = new CardSim.Card(int.Parse(ConfigurationManager.AppSettings["CardPortV6"]), cardDir, 1, cardLog);
+            card = new CardSim.Card(int.Parse(ConfigurationManager.AppSettings["CardPortV6"]), cardDir, 1, cardLog) { Version = "V5" };
             card.Start();
             main = new Form1();
             try
@@ -193,45 +190,10 @@ namespace LED.Tests
             Click("ToolStripMenuItemSend_Click_1");
         }
 
-        /// <summary>Send on the program as App.config sets it (V6 cards): the card's version is read,
-        /// then the screen's V6 play data (frm_send.GetScreenDataV6) arrives whole.</summary>
+        /// <summary>Send: the card's settings are read and compared, the clock set and
+        /// CreateSingleData_50's data sent.</summary>
         private static void send()
         {
-            // A V6 card holding the screen's size and colour (CmdHelperV6.ParseCfg's layout).
-            card.Version = "V6";
-            byte[] cfg = new byte[39];
-            cfg[1] = 1;
-            cfg[2] = (byte)(Screen.uiParam.width >> 8);
-            cfg[3] = (byte)Screen.uiParam.width;
-            cfg[4] = (byte)(Screen.uiParam.height >> 8);
-            cfg[5] = (byte)Screen.uiParam.height;
-            cfg[6] = (byte)Screen.uiParam.colorType;
-            card.Handle(VELREVEL.CmdV6.CmdHelperV6.GenerateCmd(1, cfg, 0, cfg.Length, VELREVEL.Cmd.LedCmdFlag.WriteCfgInfo));
-            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
-            Click("Btn_AddSubtitle_Click");
-            Tree.SelectedNode = Tree.Nodes[0];
-            Send();
-            byte[] data = Frm_send.GetScreenDataV6(Tree.Nodes[0]);
-            byte[] received = File.ReadAllBytes(Path.Combine(cardDir, "program_V6.dat"));
-            Expect(received.Take(data.Length).SequenceEqual(data), "the program's V6 play data at the card");
-            Expect(messages.Contains("Sending finished."), "the finish message");
-        }
-
-        /// <summary>A card that answers as a V5 card: CommonSendProgram sends it the V5 data.</summary>
-        private static void sendToV5()
-        {
-            card.Version = "V5";
-            Configured();
-            Send();
-            byte[] data = new CreateSingleData_50().generate_CreateScreenDataToString(Tree.Nodes[0]);
-            Expect(data.SequenceEqual(File.ReadAllBytes(Path.Combine(cardDir, "program_V5.dat"))), "the V5 play data at the card");
-        }
-
-        /// <summary>The same on a program set for V5 cards (CardFunctions.Version): the card's
-        /// settings are read and compared, the clock set and CreateSingleData_50's data sent.</summary>
-        private static void sendV5()
-        {
-            typeof(VELREVEL.CardFunctions.CardFunctions).GetProperty("Version").SetValue(Form1.CF, VELREVEL.Common.CardVersion.V5);
             Configured();
             Send();
             byte[] data = new CreateSingleData_50().generate_CreateScreenDataToString(Tree.Nodes[0]);
@@ -366,36 +328,6 @@ namespace LED.Tests
             };
             Show(new Frm_TimingBrightnessCtrl(Screen));
             Expect(Received("cmd=0x10 data=7") && messages.Count == 2, "the timing brightness at the card and read back");
-        }
-
-        /// <summary>
-        /// The V6 dialogs: write, then read back; each answer comes back in a message box.
-        /// </summary>
-        private static void timingV6()
-        {
-            card.Version = "V6";
-            drive = form =>
-            {
-                if (Once(form, "write"))
-                {
-                    Field<CheckBox>(form, form is FormTimingPowerV6 ? "checkBox1" : "checkBoxEnable1").Checked = true;
-                    if (form is FormTimingPowerV6)
-                    {
-                        Field<DateTimePicker>(form, "dateTimePickerPowerOn1").Value = DateTime.Today.AddHours(6.5);
-                        Field<DateTimePicker>(form, "dateTimePickerPowerOff1").Value = DateTime.Today.AddHours(22.25);
-                    }
-                    Call(form, "WriteClick");
-                }
-                else if (messages.Count % 2 == 1 && Once(form, "read")) Call(form, "ReadClick");
-                else if (messages.Count % 2 == 0 && !Field<bool>(form, "sending") && !Once(form, "read")) form.Close();
-            };
-            // The default project's screen, as the Advanced menu hands it to the V6 dialogs.
-            LedScreen screen = Screen;
-            Show(new FormTimingPowerV6(screen));
-            Expect(Received("cmd=0x0F") && Received("cmd=0x1A"), "the V6 timing power written and read");
-            Expect(screen.TimingPowerEnabled1 && screen.PowerOn1.ToString("HH:mm") == "06:30" && screen.PowerOff1.ToString("HH:mm") == "22:15", "the timing read back");
-            Show(new FormTimingBrightV6(screen));
-            Expect(Received("cmd=0x1B") && screen.TimingBrightEnabled1, "the V6 timing brightness read back");
         }
 
         private static void cardVersion()

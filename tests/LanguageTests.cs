@@ -32,7 +32,7 @@ namespace LED.Tests
 
             // Form1.Designer.cs: the submenus' item counts, the toolbar, align bar and text menu.
             string[] menus = { "File", "Edit", "AddObjs", "AdVanced", "Language", "Help" };
-            int[] counts = { 5, 9, 12, 14, 8, 3 };
+            int[] counts = { 5, 8, 12, 12, 8, 3 };
             for (int i = 0; i < menus.Length; i++)
             {
                 Assert.AreEqual(counts[i], Menu(menus[i])[1].ChildNodes.Count, menus[i]);

@@ -41,8 +41,6 @@ namespace LED.Tests
         [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
         [Test] public void ZonePageChangeRedrawsTheZone() { Run("zonePage"); }
         [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
-        [Test] public void FullPreviewShowsTheFramesAZoneSends() { Run("fullPreview"); }
-        [Test] public void ScanSettingsChangeTheScreen() { Run("scanSettings"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -395,48 +393,6 @@ namespace LED.Tests
             Expect(added != null && added.LimitInfo.wlpName == first.LimitInfo.wlpName && added.uiParam.extensionNum != first.uiParam.extensionNum
                 && Tree.Nodes[1].Nodes.Count == 1 && Tree.Nodes[1].Nodes[0].Tag is LedProgram && added.uiParam.communication == LEDTypes.CommunicationType.SerialPort,
                 "the new serial screen with a program");
-        }
-
-        /// <summary>Edit > Full preview on a subtitle zone: a page for its one item, holding the
-        /// pictures it sends.</summary>
-        private static void fullPreview()
-        {
-            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
-            Click("Btn_AddSubtitle_Click");
-            Zone_SubTitle zone = (Zone_SubTitle)Tree.SelectedNode.Tag;
-            List<int> pictures = null;
-            Bitmap first = null;
-            dialogs = form =>
-            {
-                if (!(form is FormFullPreview)) return false;
-                pictures = Field<TabControl>(form, "tabControl1").TabPages.Cast<TabPage>().Select(p => p.Controls.OfType<PictureBox>().Count()).ToList();
-                first = (Bitmap)Field<TabControl>(form, "tabControl1").TabPages[0].Controls.OfType<PictureBox>().First().Image;
-                form.Close();
-                return true;
-            };
-            Click("ToolStripMenuItemFullPreview_Click");
-            Expect(pictures != null && pictures.Count == 1 && pictures[0] == zone.RtfObj.BmpList.Count && pictures[0] > 0, "the subtitle's pictures");
-            // The text is red, as a new subtitle's is.
-            Expect(Enumerable.Range(0, first.Width * first.Height).Any(i => first.GetPixel(i % first.Width, i / first.Width).R > 128), "red text");
-        }
-
-        /// <summary>Advanced > Scan settings: another RGB order chosen in FormScanCfg is the screen's
-        /// (the settings LedScreen.GetCfg gives the card).</summary>
-        private static void scanSettings()
-        {
-            Tree.SelectedNode = Tree.Nodes[0];
-            LedScreen screen = (LedScreen)Tree.Nodes[0].Tag;
-            int order = screen.uiParam.rgbOrder;
-            dialogs = form =>
-            {
-                if (!(form is FormScanCfg)) return false;
-                ComboBox box = Field<ComboBox>(form, "comboBoxExRgbOrder");
-                box.SelectedIndex = (box.SelectedIndex + 1) % box.Items.Count;
-                form.Close();
-                return true;
-            };
-            Click("ToolStripMenuItemScanCfg_Click");
-            Expect(screen.uiParam.rgbOrder != order, "the new RGB order");
         }
 
         private static T Field<T>(object owner, string name)

@@ -17,14 +17,10 @@ using NUnit.Framework;
 using LEDEntity;
 using QuaraTro;
 using QuaraTro.Office;
-using VELREVEL.Wifi;
 
 namespace LED.Tests
 {
     /// <summary>
-    /// Issue 12. Wi-Fi: the card's network found and joined through Form1.WifiMgr, then FormWifiCfg
-    /// (which nothing in the program opens) sets the card's Wi-Fi name and user password on CardSim;
-    /// it needs the program's data files, so it runs in a process of its own (StartTests' Main).
     /// Update: Update.exe run as its README start command says, from a folder inside the app folder,
     /// downloading from a loopback HttpListener at App.config's ServerAppUri. Grid: the Excel import
     /// of Frm_Grid (ExcelHelper, FormSelectExcelSheet); the grid editor itself is the native Grid.dll.
@@ -55,128 +51,6 @@ namespace LED.Tests
         {
             for (int i = 0; i < 300 && !condition(); i++) Thread.Sleep(100);
             return condition();
-        }
-
-        // ---- Wi-Fi ----
-        [Test] public void WifiNameAndUserPasswordSetOnTheCard() { Run("wifi"); }
-        [Test] public void WifiChangesRefusedOnBadNameOrWrongPassword() { Run("wifiChecks"); }
-
-        private static void Run(string job)
-        {
-            StartTests.RunCheck("Wifi " + job);
-        }
-
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        private static CardSim.Card card;
-        private static Form1 main;
-        private static readonly List<string> messages = new List<string>();
-
-        /// <summary>The child process: Form1 started, CardSim on the card port, message boxes read and closed.</summary>
-        public static int Check(string job)
-        {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-            card = new CardSim.Card(int.Parse(ConfigurationManager.AppSettings["CardPortV6"]), Path.GetTempPath(), 1, TextWriter.Null);
-            card.Start();
-            // The card's user password from before (the card answers a read with no data when it has none).
-            byte[] psw = Encoding.UTF7.GetBytes("pw0");
-            card.Handle(VELREVEL.CmdV6.CmdHelperV6.GenerateCmd(1, psw, 0, psw.Length, VELREVEL.Cmd.LedCmdFlag.ChangeWifiUserPsw));
-            main = new Form1();
-            try
-            {
-                IntPtr handle = main.Handle;
-                main.Invoke((Action)Delegate.CreateDelegate(typeof(Action), main, typeof(Form1).GetMethod("Init", Private)));
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().GetField("msgbox_text", Private) != null).ToList())
-                    {
-                        messages.Add(Field<string>(box, "msgbox_text"));
-                        box.DialogResult = DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                TreeView tree = (TreeView)typeof(Form1).GetField("treeView1", Private).GetValue(main);
-                typeof(WifiUpdateGridTests).GetMethod(job, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { tree.Nodes[0].Tag });
-                return 0;
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine(e.GetBaseException() + "\nmessages: " + string.Join(" | ", messages));
-                return 1;
-            }
-            finally { card.Stop(); }
-        }
-        private static T Field<T>(Form form, string name) { return (T)form.GetType().GetField(name, Private).GetValue(form); }
-
-        /// <summary>What the card keeps from a write command (CardSim's "v6-" + command).</summary>
-        private static byte[] Stored(string key)
-        {
-            byte[] value;
-            return ((Dictionary<string, byte[]>)typeof(CardSim.Card).GetField("stored", Private).GetValue(card)).TryGetValue(key, out value) ? value : null;
-        }
-
-        /// <summary>Clicks a dialog button and lets the card round trip end (one message box more).</summary>
-        private static void Press(Form dialog, string button)
-        {
-            int count = messages.Count;
-            Button press = Field<Button>(dialog, button);
-            ((TabControl)press.Parent.Parent).SelectedTab = (TabPage)press.Parent;
-            press.PerformClick();
-            for (int i = 0; i < 200 && !(dialog.Enabled && messages.Count > count); i++, Thread.Sleep(50)) Application.DoEvents();
-            Expect(messages.Count > count, "a message after " + button);
-        }
-        private static void Expect(bool condition, string what) { if (!condition) throw new Exception("expected " + what); }
-
-        /// <summary>Advanced > Wi-Fi settings: the card's network (listed by WifiMgr, which Init
-        /// started) joined, then FormWifiCfg sets the user password and the name on the card.</summary>
-        private static void wifi(LedScreen screen)
-        {
-            Expect(WaitFor(() => Form1.WifiMgr.GetWifiDescription().Any()), "the card's network found");
-            WifiDescribe net = Form1.WifiMgr.GetWifiDescription().First();
-            FormWifiCfg dialog = null;
-            Exception failure = null;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                if (dialog != null || (dialog = Application.OpenForms.OfType<FormWifiCfg>().FirstOrDefault(f => f.Visible)) == null) return;
-                try
-                {
-                    Expect(Form1.WifiMgr.Connected && Field<TextBox>(dialog, "textBox1").Text == net.hotSpotName, "the joined network shown");
-                    Field<TextBox>(dialog, "textBox4").Text = "pw0";
-                    Field<TextBox>(dialog, "textBox3").Text = "pw9";
-                    Press(dialog, "button2");
-                    Expect(Field<TextBox>(dialog, "textBox4").Text == "pw9", "the new password made current");
-                    Expect(Encoding.UTF7.GetString(Stored("v6-30")) == "pw9", "the password at the card");
-                    Field<TextBox>(dialog, "textBox2").Text = "A1b";
-                    Press(dialog, "button1");
-                    Expect(Stored("v6-28").SequenceEqual(VELREVEL.Common.BITools.GetWifiName("A1b", "LED")), "the name at the card");
-                }
-                catch (Exception ex) { failure = ex; }
-                dialog.Close();
-            };
-            timer.Start();
-            TreeView tree = Field<TreeView>(main, "treeView1");
-            tree.SelectedNode = tree.Nodes[0];
-            typeof(Form1).GetMethod("ToolStripMenuItemWifiCfg_Click", Private).Invoke(main, new object[] { null, EventArgs.Empty });
-            timer.Stop();
-            if (failure != null) throw failure;
-            Expect(dialog != null, "the Wi-Fi settings opened");
-        }
-
-        private static void wifiChecks(LedScreen screen)
-        {
-            var dialog = new FormWifiCfg(screen) { Visible = true };
-            TextBox name = Field<TextBox>(dialog, "textBox2");
-            name.Text = "AB";
-            Expect(!Field<Button>(dialog, "button1").Enabled && Field<Label>(dialog, "label5").Text == Form1.GetXmlString("WifiNameError1"), "a short name refused");
-            name.Text = "A-1";
-            Expect(!Field<Button>(dialog, "button1").Enabled && Field<Label>(dialog, "label5").Text == Form1.GetXmlString("WifiNameError2"), "a name with a sign refused");
-            name.Text = "A12";
-            Field<TextBox>(dialog, "textBox4").Text = "wrong";
-            Press(dialog, "button1");
-            Expect(messages.Last() == Form1.GetXmlString("InvalidUserPsw") && Stored("v6-28") == null, "the change refused on a wrong password");
-            Press(dialog, "button3");
-            Expect(Field<TextBox>(dialog, "textBox4").Text == "pw0" && screen.UserPsw == "pw0", "the card's password found");
         }
 
         // ---- Software update ----

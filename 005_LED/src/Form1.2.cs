@@ -78,9 +78,6 @@ namespace LED
             Tools.GetCfgV5Len = MainTools.GetCfgV5Len;
             CF = new VELREVEL.CardFunctions.CardFunctions( );
             WifiMgr = new VELREVEL.Wifi.WifiManager( );
-            // 后台刷新控制卡的 Wi-Fi 列表与连接状态
-            string wifiError;
-            WifiMgr.Start( out wifiError );
             ListenForUpdate( );
 
             eventSwitch.eventFlag = new LEDEntity.EventEnabledFlag( );

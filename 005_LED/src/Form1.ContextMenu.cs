@@ -703,58 +703,6 @@ namespace LED
             frm.ChangeLanguage();
             frm.ShowDialog();
         }
-
-        /// <summary>
-        /// 完整效果展示：选中的图文或字幕分区每项一页，显示它发送的各页位图
-        /// </summary>
-        private void ToolStripMenuItemFullPreview_Click(object sender, EventArgs e)
-        {
-            IFullPreview zone = treeView1.SelectedNode == null ? null : treeView1.SelectedNode.Tag as IFullPreview;
-            if (zone != null)
-            {
-                FormFullPreview frm = new FormFullPreview();
-                DialogLanguage.Apply(frm);
-                frm.LoadData(zone.GetFullPreviewData());
-                frm.ShowDialog();
-            }
-        }
-
-        private void ToolStripMenuItemScanCfg_Click(object sender, EventArgs e)
-        {
-            var screen = GetSelectedScreen();
-            if (screen != null)
-            {
-                new FormScanCfg(screen).ShowDialog();
-            }
-        }
-
-        /// <summary>
-        /// Wi-Fi 设置：还没连上控制卡的 Wi-Fi 时先加入信号最强的一个(WifiMgr 只列出名称以 WifiNamePrefix 开头的)
-        /// </summary>
-        private void ToolStripMenuItemWifiCfg_Click(object sender, EventArgs e)
-        {
-            var screen = GetSelectedScreen();
-            if (screen == null)
-            {
-                return;
-            }
-            if (!WifiMgr.Connected)
-            {
-                string error;
-                VELREVEL.Wifi.WifiDescribe net = WifiMgr.GetWifiDescription().FirstOrDefault();
-                if (!WifiMgr.ConnectToSSID(net.hotSpotName, net.adapterName, out error))
-                {
-                    MainTools.ShowMessage(error);
-                    return;
-                }
-                // 连接状态由 WifiMgr 的后台刷新得出
-                for (int i = 0; i < 30 && !WifiMgr.Connected; i++)
-                {
-                    System.Threading.Thread.Sleep(100);
-                }
-            }
-            new FormWifiCfg(screen).ShowDialog();
-        }
         private void ToolStripMenuItemTimingPower_Click(object sender, EventArgs e)
         {
             var screen = GetSelectedScreen();
@@ -765,9 +713,9 @@ namespace LED
                 frm.ChangeLanguage();
                 if (DialogResult.OK == frm.ShowDialog())
                 {
-                    // 设置 CardVersion 为 V6 时打开 V6 卡的定时开关屏对话框
-                    Form frmPower = CF.Version == VELREVEL.Common.CardVersion.V6 ? (Form)new FormTimingPowerV6(screen) : new Frm_TimingPower(screen);
-                    ((ILanguage)frmPower).ChangeLanguage();
+                    Frm_TimingPower frmPower =
+                        new Frm_TimingPower(screen);
+                    frmPower.ChangeLanguage();
                     frmPower.ShowDialog();
                 }
             }
@@ -784,9 +732,9 @@ namespace LED
                 frm.ChangeLanguage();
                 if (DialogResult.OK == frm.ShowDialog())
                 {
-                    // 设置 CardVersion 为 V6 时打开 V6 卡的定时亮度对话框
-                    Form frmBrightness = CF.Version == VELREVEL.Common.CardVersion.V6 ? (Form)new FormTimingBrightV6(screen) : new Frm_TimingBrightnessCtrl(screen);
-                    ((ILanguage)frmBrightness).ChangeLanguage();
+                    Frm_TimingBrightnessCtrl frmBrightness =
+                        new Frm_TimingBrightnessCtrl(screen);
+                    frmBrightness.ChangeLanguage();
                     frmBrightness.ShowDialog();
                 }
             }

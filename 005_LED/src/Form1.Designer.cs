@@ -63,8 +63,7 @@ namespace LED
             this.ToolStripMenuItemAlignBottom = NewButtonItem("ToolStripMenuItemAlignBottom", "下对齐", this.ToolStripMenuItemAlignBottom_Click);
             this.ToolStripMenuItemEdit.SubItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ToolStripMenuItemCut, this.ToolStripMenuItemCopy, this.ToolStripMenuItemPaste, this.ToolStripMenuItemDel,
-            this.ToolStripMenuItemAlignLeft, this.ToolStripMenuItemAlignRight, this.ToolStripMenuItemAlignTop, this.ToolStripMenuItemAlignBottom,
-            NewButtonItem("ToolStripMenuItemFullPreview", "完整效果展示", this.ToolStripMenuItemFullPreview_Click)});
+            this.ToolStripMenuItemAlignLeft, this.ToolStripMenuItemAlignRight, this.ToolStripMenuItemAlignTop, this.ToolStripMenuItemAlignBottom});
 
             this.ToolStripMenuItemAddObjs = NewButtonItem("ToolStripMenuItemAddObjs", "添加", null);
             this.ToolStripMenuItemAddProgram = NewButtonItem("ToolStripMenuItemAddProgram", "添加节目", this.添加节目ToolStripMenuItem_Click);
@@ -105,9 +104,7 @@ namespace LED
             this.ToolStripMenuItemSend, this.UToolStripMenuItemSaveToUFlash, this.ToolStripMenuItemLignOnScrn,
             this.ToolStripMenuItemLightOffScrn, this.ToolStripMenuItemLigntSwitch, this.ToolStripMenuItemTimeAdjust,
             this.ToolStripMenuItemMacCfg, this.ToolStripMenuItemTimingPower, this.ToolStripMenuItemBrightnessCtrl,
-            this.ToolStripMenuItemExceptionRecovery, this.ToolStripMenuItemHardwareUpgring, this.toolStripMenuItem18,
-            NewButtonItem("ToolStripMenuItemScanCfg", "扫描设置", this.ToolStripMenuItemScanCfg_Click),
-            NewButtonItem("ToolStripMenuItemWifiCfg", "Wi-Fi设置", this.ToolStripMenuItemWifiCfg_Click)});
+            this.ToolStripMenuItemExceptionRecovery, this.ToolStripMenuItemHardwareUpgring, this.toolStripMenuItem18});
 
             // 语言子项 1..7 的 Tag 由 InitLanguageMenuItemTag 按位置设置，都由 englishToolStripMenuItem_Click 处理
             this.ToolStripMenuItemLanguage = NewButtonItem("ToolStripMenuItemLanguage", "语言", null);

@@ -317,12 +317,6 @@ namespace LED
             // The DoEvents loops below keep pumping messages, so the button stays disabled to stop
             // a second click from starting an overlapping send. It is enabled again only after
             // every ticked row has been handled.
-            // 设置为 V6 卡时经 CommonCardFunctions 发送：先读卡的版本，节目数据按版本生成
-            if (Form1.CF.Version == VELREVEL.Common.CardVersion.V6)
-            {
-                SendCommon();
-                return;
-            }
             this.buttonXSend.Enabled=false;
             bool select=false;
             LedScreen screen=null;
@@ -415,114 +409,6 @@ namespace LED
                     }
                 }
             }
-        }
-
-        /// <summary>
-        /// 逐个发送勾选的显示屏（CommonSendProgram），进度和结果显示在列表里；只发一个屏且成功时提示完成
-        /// </summary>
-        void SendCommon()
-        {
-            this.buttonXSend.Enabled = false;
-            string finished = Tools.xmlLang.SelectSingleNode("descendant::" + LEDTypes.XmlNodeText.MessageLabel)["SendFinished"].InnerText;
-            int selectCnt = 0;
-            bool allFinished = true;
-            Action<int> total = n => this.Invoke(new Action(() => progressBarX1.Maximum = n));
-            Action<int> sent = n => this.Invoke(new Action(() => progressBarX1.Value = Math.Min(n, progressBarX1.Maximum)));
-            VELREVEL.CardFunctions.CommonCardFunctions.TotalPackgeCountChange += total;
-            VELREVEL.CardFunctions.CommonCardFunctions.PackageSent += sent;
-            for (int i = 0; i < this.listViewEx1.Items.Count; i++)
-            {
-                if (!this.listViewEx1.Items[i].Checked)
-                {
-                    continue;
-                }
-                selectCnt++;
-                TreeNode screenNode = this.listViewEx1.Items[i].Tag as TreeNode;
-                LedScreen screen = screenNode.Tag as LedScreen;
-                string state;
-                VELREVEL.Communication.CommunicationBase comm;
-                if (MainTools.InitCommunication(screen, out state, out comm))
-                {
-                    this.listViewEx1.Items[i].SubItems[3].Text = Tools.xmlLang.SelectSingleNode("descendant::SendForm")["Sending"].InnerText;
-                    VELREVEL.CardFunctions.CardVersionHelper.SetCommunication(comm);
-                    VELREVEL.CardFunctions.CommonGroupWriteDataCompleteArgs result = null;
-                    string failure = null;
-                    Action<VELREVEL.CardFunctions.CommonGroupWriteDataCompleteArgs> complete = args =>
-                    {
-                        // 结果列表在回调返回后即被清空，先取出失败的一条
-                        foreach (VELREVEL.CardFunctions.CmdCommResult r in args.WriteDataResultList ?? new VELREVEL.CardFunctions.CmdCommResult[0])
-                        {
-                            if (failure == null && r.CommResult.Result != VELREVEL.Common.LedCommunicationResult.Success)
-                            {
-                                failure = r.CommResult.ResultData.Text;
-                            }
-                        }
-                        result = args;
-                    };
-                    VELREVEL.CardFunctions.CommonCardFunctions.CommonSendProgramComplete += complete;
-                    progressBarX1.Value = 0;
-                    VELREVEL.CardFunctions.CommonCardFunctions.CommonSendProgram(screen.Fj, screen.LimitInfo.No, (VELREVEL.Common.ColorType)screen.uiParam.colorType,
-                        screen.uiParam.width, screen.uiParam.height,
-                        v => v == VELREVEL.Common.CardVersion.V6 ? VELREVEL.CmdV6.CmdHelperV6.GetAdjustTimeData(DateTime.Now) : VELREVEL.CmdV5.CmdHelperV5.GetAdjustTimeData(0, 0),
-                        v => v == VELREVEL.Common.CardVersion.V6 ? GetScreenDataV6(screenNode) : new CreateSingleData_50().generate_CreateScreenDataToString(screenNode));
-                    while (result == null)
-                    {
-                        Application.DoEvents();
-                    }
-                    VELREVEL.CardFunctions.CommonCardFunctions.CommonSendProgramComplete -= complete;
-                    state = !result.ReadVersionResult ? result.ReadVersionErrorMsg : failure ?? finished;
-                }
-                this.listViewEx1.Items[i].SubItems[3].Text = state;
-                this.listViewEx1.Items[i].ToolTipText = state;
-                allFinished &= state == finished;
-            }
-            VELREVEL.CardFunctions.CommonCardFunctions.TotalPackgeCountChange -= total;
-            VELREVEL.CardFunctions.CommonCardFunctions.PackageSent -= sent;
-            if (selectCnt == 0)
-            {
-                MessageBox.Show(Tools.xmlLang.SelectSingleNode("descendant::" + LEDTypes.XmlNodeText.MessageLabel)["SendFormNoScreenSelected"].InnerText, Tools.GetSoftName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            }
-            this.buttonXSend.Enabled = true;
-            if (selectCnt == 1 && allFinished)
-            {
-                MessageBox.Show(finished, Tools.GetSoftName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                this.DialogResult = DialogResult.OK;
-            }
-        }
-
-        /// <summary>
-        /// V6 节目数据：每个节目的播放条件和各分区的 V6 播放数据
-        /// </summary>
-        public static byte[] GetScreenDataV6(TreeNode screenNode)
-        {
-            LedScreen screen = (LedScreen)screenNode.Tag;
-            VELREVEL.LedPlayData.LedPlayDataV6 data = new VELREVEL.LedPlayData.LedPlayDataV6();
-            data.Width = screen.uiParam.width;
-            data.Height = screen.uiParam.height;
-            data.ClrType = (VELREVEL.Common.ColorType)screen.uiParam.colorType;
-            foreach (TreeNode programNode in screenNode.Nodes)
-            {
-                LedProgram.UIParam pm = ((LedProgram)programNode.Tag).uiParam;
-                VELREVEL.LedPlayData.LedProgramPlayDataV6 program = new VELREVEL.LedPlayData.LedProgramPlayDataV6();
-                program.SetPlayMode(pm.playByDate, pm.playByTime, pm.playByWeek);
-                // 0：不限次数
-                program.SetPlayCount(pm.playCountMode == PLayCountMode.PlayCount ? pm.playCount : 0);
-                program.StartDate = pm.dateBegin;
-                program.EndDate = pm.dateEnd;
-                program.StartTime = pm.timeBegin;
-                program.EndTime = pm.timeEnd;
-                program.SetDisableWeek(!pm.monday, !pm.tuesday, !pm.wednesday, !pm.thursday, !pm.friday, !pm.saturday, !pm.sunday);
-                foreach (TreeNode zoneNode in programNode.Nodes)
-                {
-                    VELREVEL.LedPlayData.ILedPartitionPlayData zone = ((IPartition)zoneNode.Tag).GetPlayData(VELREVEL.Common.CardVersion.V6);
-                    if (zone != null)
-                    {
-                        program.Add(zone);
-                    }
-                }
-                data.Add(program);
-            }
-            return data.GenerateData();
         }
 
         void testCreateDataBySerialComm() {

@@ -14,7 +14,7 @@ namespace LEDEntity
     /// 图文分区：按顺序播放的文本、图片项，每项带自己的特效
     /// </summary>
     [Serializable]
-    public class Zone_Richview : Partition, IBmpNavigation, IGetPropertyPageIndex, IPartitionAfterDeserialize, ICloneable, IFullPreview
+    public class Zone_Richview : Partition, IBmpNavigation, IGetPropertyPageIndex, IPartitionAfterDeserialize, ICloneable
     {
         /// <summary>
         /// 图文项
@@ -374,17 +374,6 @@ namespace LEDEntity
         {
             RtfText rtf = item.obj as RtfText;
             return rtf != null ? rtf.BmpList : new List<Bitmap> { BmpTools.ShowCenterBmp((Bitmap)item.obj, DisplaySize) };
-        }
-
-        /// <summary>
-        /// 完整效果展示：每项一页，带本项的特技和发送的各页位图
-        /// </summary>
-        public IEnumerable<FullPreviewData> GetFullPreviewData()
-        {
-            foreach (ImgTxtItem item in items)
-            {
-                yield return new FullPreviewData { Effect = (VELREVEL.Common.Effect)item.effectObj.UIpm.effectCode, Bitmaps = SentBmps(item) };
-            }
         }
 
         /// <summary>
