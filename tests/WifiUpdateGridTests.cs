@@ -27,7 +27,8 @@ namespace LED.Tests
     /// it needs the program's data files, so it runs in a process of its own (StartTests' Main).
     /// Update: Update.exe run as its README start command says, from a folder inside the app folder,
     /// downloading from a loopback HttpListener at App.config's ServerAppUri. Grid: the Excel import
-    /// of Frm_Grid (ExcelHelper, FormSelectExcelSheet); the grid editor itself is the native Grid.dll.
+    /// of Frm_Grid (ExcelHelper, FormSelectExcelSheet), and a grid made in Frm_Grid (over the stand-in
+    /// of its native control Grid.dll) from the image-text page, in the process of its own.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class WifiUpdateGridTests
@@ -106,7 +107,7 @@ namespace LED.Tests
             }
             finally { card.Stop(); }
         }
-        private static T Field<T>(Form form, string name) { return (T)form.GetType().GetField(name, Private).GetValue(form); }
+        private static T Field<T>(Control form, string name) { return (T)form.GetType().GetField(name, Private).GetValue(form); }
 
         /// <summary>What the card keeps from a write command (CardSim's "v6-" + command).</summary>
         private static byte[] Stored(string key)
@@ -261,6 +262,49 @@ namespace LED.Tests
             sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
             using (FileStream stream = File.Create(path)) book.Write(stream);
             return path;
+        }
+
+        [Test] public void GridMadeInTheTableWindowIsTheImageTextItemsPicture() { Run("grid"); }
+
+        /// <summary>The image-text page's grid button: in Frm_Grid a column added, cells 20 wide,
+        /// thick green lines, all cells merged; the item's picture is the grid's lines. Opened
+        /// again from the list (LoadFile) and split, the same grid shows its inner lines.</summary>
+        private static void grid(LedScreen screen)
+        {
+            TreeView tree = Field<TreeView>(main, "treeView1");
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            typeof(Form1).GetMethod("buttonItem5_Click", Private).Invoke(main, new object[] { null, EventArgs.Empty });
+            Page_Richview page = Field<Page_Richview>(main, "page_Richview");
+            ListBox list = Field<ListBox>(page, "listBox1");
+            Action<Frm_Grid> edit = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Frm_Grid frm = Application.OpenForms.OfType<Frm_Grid>().FirstOrDefault(f => f.Visible && Field<bool>(f, "shown"));
+                if (frm == null || edit == null) return;
+                edit(frm);
+                edit = null;
+                frm.Close();
+            };
+            timer.Start();
+            edit = frm =>
+            {
+                Field<ToolStripButton>(frm, "toolStripButtonAddColumn").PerformClick();
+                Field<ToolStripComboBox>(frm, "toolStripComboBoxCellWidth").Text = "20";
+                Field<ToolStripMenuItem>(frm, "粗ToolStripMenuItem").PerformClick();
+                Field<ColorComboBox>(frm, "colorPickerButton1").SelectedColor = System.Drawing.Color.Lime;
+                Field<ToolStripButton>(frm, "toolStripButtonMergeCells").PerformClick();
+            };
+            typeof(Page_Richview).GetMethod("buttonXAddGrid_Click", Private).Invoke(page, new object[] { null, EventArgs.Empty });
+            var item = (Zone_Richview.ImgTxtItem)list.SelectedItem;
+            var bmp = (System.Drawing.Bitmap)item.obj;
+            Expect(item.itemType == ImgTxtItemType.GridFile && bmp.Width == 4 * 20 && bmp.Height == 3 * 50, "a grid of 4 by 3 cells of 20 by 50");
+            Expect(bmp.GetPixel(2, 75).ToArgb() == System.Drawing.Color.Lime.ToArgb() && bmp.GetPixel(41, 75).ToArgb() == System.Drawing.Color.Black.ToArgb(), "thick green lines round the merged cells");
+            edit = frm => Field<ToolStripButton>(frm, "toolStripButtonSplitCells").PerformClick();
+            typeof(Page_Richview).GetMethod("listBox1_DoubleClick", Private).Invoke(page, new object[] { null, EventArgs.Empty });
+            timer.Stop();
+            bmp = (System.Drawing.Bitmap)((Zone_Richview.ImgTxtItem)list.SelectedItem).obj;
+            Expect(bmp.Width == 80 && bmp.Height == 150 && bmp.GetPixel(41, 75).ToArgb() == System.Drawing.Color.Lime.ToArgb() && bmp.GetPixel(44, 75).ToArgb() == System.Drawing.Color.Black.ToArgb(), "the grid opened again, split");
         }
 
         [Test]

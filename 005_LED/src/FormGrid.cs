@@ -318,7 +318,7 @@ namespace LED
                 
                 Marshal.StructureToPtr(param, waparm, false);
 
-                copyData.lpData = waparm.ToInt32();
+                copyData.lpData = waparm;
                 copyData.cbData = size;
                 GdiStruct.SendMessage(gridCtrlHandle.ToInt32(), WM_COPYDATA, 0, ref copyData);
                 hander.Free();
@@ -480,7 +480,7 @@ namespace LED
                     {
 
                         var cd = (GdiStruct.COPYDATASTRUCT)m.GetLParam(typeof(GdiStruct.COPYDATASTRUCT));
-                        var param = (FontParam)Marshal.PtrToStructure(new IntPtr(cd.lpData), typeof(FontParam));
+                        var param = (FontParam)Marshal.PtrToStructure(cd.lpData, typeof(FontParam));
                                                 
                         var backup = eventSwitchex.TryDisable();
                         this.toolStripComboBoxFont.Text = param.name;

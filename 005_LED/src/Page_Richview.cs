@@ -967,8 +967,9 @@ namespace LED
 
             Zone_Richview.ImgTxtItem item = new Zone_Richview.ImgTxtItem();
             // The bitmap is opened from the copy returned by CopyToTempDir, not from bmpPath
-            // itself.
-            Bitmap bmp = new Bitmap(Tools.CopyToTempDir(bmpPath));
+            // itself. Its full path: under Mono (MONO_IOMAP) that turns the backslashes into the
+            // slashes GDI+ reads the file by.
+            Bitmap bmp = new Bitmap(System.IO.Path.GetFullPath(Tools.CopyToTempDir(bmpPath)));
 
             item.itemType = ImgTxtItemType.GridFile;
             item.obj = bmp;
@@ -997,7 +998,7 @@ namespace LED
                     Frm_Grid frm_grid = new Frm_Grid(Frm_Grid.Mode.Load, item.path, bmpPath, imgTxtObj.DisplaySize, (VELREVEL.Common.ColorType)imgTxtObj.CurrentColor);
                     frm_grid.ChangeLanguage();
                     frm_grid.ShowDialog();
-                    System.Drawing.Bitmap newbitmap = new System.Drawing.Bitmap(Tools.CopyToTempDir(bmpPath));
+                    System.Drawing.Bitmap newbitmap = new System.Drawing.Bitmap(System.IO.Path.GetFullPath(Tools.CopyToTempDir(bmpPath)));
 
                     item.itemType = ImgTxtItemType.GridFile;
                     item.obj = newbitmap;

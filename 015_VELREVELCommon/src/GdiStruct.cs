@@ -39,14 +39,14 @@ namespace VELREVEL.Common
         }
 
         /// <summary>
-        /// WM_COPYDATA 携带的数据（表格窗体与表格控件之间传字体参数）
+        /// WM_COPYDATA 携带的数据（表格窗体与表格控件之间传字体参数）；dwData、lpData为指针大小，64位进程中不截断地址
         /// </summary>
         [StructLayout(LayoutKind.Sequential)]
         public struct COPYDATASTRUCT
         {
-            public int dwData;
+            public IntPtr dwData;
             public int cbData;
-            public int lpData;
+            public IntPtr lpData;
         }
 
         [DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "SendMessage")]
