@@ -243,6 +243,20 @@ namespace LED.Tests
             Expect(messages.Count == 1 && messages[0] == LEDTools.Tools.xmlLang.SelectSingleNode("descendant::Message")["QuitQuery"].InnerText && main.Visible, "the quit question: " + string.Join(" | ", messages));
         }
 
+        /// <summary>The program Update.exe finds running (WifiUpdateGridTests' update): asked to exit,
+        /// it quits when its question is answered yes.</summary>
+        private static void quit()
+        {
+            answer = DialogResult.Yes;
+            Console.WriteLine("listening");
+            for (int i = 0; i < 300 && !main.IsDisposed; i++)
+            {
+                Thread.Sleep(100);
+                Application.DoEvents();
+            }
+            Expect(main.IsDisposed && messages.SequenceEqual(new[] { LEDTools.Tools.xmlLang.SelectSingleNode("descendant::Message")["QuitQuery"].InnerText }), "the program closed after its question: " + string.Join(" | ", messages));
+        }
+
         /// <summary>Edit menu, toolbar and context menus on a subtitle: a paste with nothing copied,
         /// copy and paste, align right, same height, a drag on the preview, cut and paste, delete,
         /// and zoom in and out.</summary>

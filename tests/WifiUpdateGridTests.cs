@@ -26,8 +26,9 @@ namespace LED.Tests
     /// (which nothing in the program opens) sets the card's Wi-Fi name and user password on CardSim;
     /// it needs the program's data files, so it runs in a process of its own (StartTests' Main).
     /// Update: Update.exe run as its README start command says, from a folder inside the app folder,
-    /// downloading from a loopback HttpListener at App.config's ServerAppUri. Grid: the Excel import
-    /// of Frm_Grid (ExcelHelper, FormSelectExcelSheet); the grid editor itself is the native Grid.dll.
+    /// downloading from a loopback HttpListener at App.config's ServerAppUri, while the program runs.
+    /// Grid: the Excel import of Frm_Grid (ExcelHelper, FormSelectExcelSheet); the grid editor itself
+    /// is the native Grid.dll.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class WifiUpdateGridTests
@@ -77,7 +78,7 @@ namespace LED.Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             card = new CardSim.Card(int.Parse(ConfigurationManager.AppSettings["CardPortV6"]), Path.GetTempPath(), 1, TextWriter.Null);
             card.Start();
-            // The card's user password from before (the card answers a read with no data when it has none).
+            // The card's user password from before (a card without one answers an empty 8-byte field).
             byte[] psw = Encoding.UTF7.GetBytes("pw0");
             card.Handle(VELREVEL.CmdV6.CmdHelperV6.GenerateCmd(1, psw, 0, psw.Length, VELREVEL.Cmd.LedCmdFlag.ChangeWifiUserPsw));
             main = new Form1();
@@ -220,7 +221,8 @@ namespace LED.Tests
 
             DirectoryInfo output = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
             string exe = Path.Combine(output.Parent.Parent.Parent.Parent.FullName, "bin", output.Parent.Name, output.Name, "Update.exe");
-            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" English download.xml \"{1}\"", exe, Path.Combine(app, "LED.exe"))) { WorkingDirectory = cwd, UseShellExecute = false };
+            // The program's path: its main window runs in LED.Tests.exe's process (MainWindowJobsTests' quit).
+            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" English download.xml \"{1}\"", exe, Path.Combine(output.FullName, "LED.Tests.exe"))) { WorkingDirectory = cwd, UseShellExecute = false };
             info.EnvironmentVariables["TEMP"] = Path.Combine(root, "tmp");
             update = Process.Start(info);
             return app;
@@ -229,10 +231,24 @@ namespace LED.Tests
         [Test]
         public void UpdateCopiesTheCheckedFilesIntoTheAppFolder()
         {
-            string app = StartUpdate(false);
-            Assert.IsTrue(WaitFor(() => File.Exists(Path.Combine(app, "Language", "New.xml"))), "downloaded: " + string.Join(", ", requests));
-            Assert.AreEqual("new readme", File.ReadAllText(Path.Combine(app, "readme.txt")));
-            Assert.AreEqual("<New/>", File.ReadAllText(Path.Combine(app, "Language", "New.xml")));
+            var info = new ProcessStartInfo("mono", "LED.Tests.exe MainWindow quit") { WorkingDirectory = TestContext.CurrentContext.TestDirectory, UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process program = Process.Start(info))
+            {
+                try
+                {
+                    while (program.StandardOutput.ReadLine() != "listening" && !program.HasExited) { }
+                    string app = StartUpdate(false);
+                    Assert.IsTrue(WaitFor(() => program.HasExited || File.Exists(Path.Combine(app, "readme.txt"))) && program.HasExited, "the program closed before the copy");
+                    StringAssert.Contains("CHECK PASSED", program.StandardOutput.ReadToEnd());
+                    Assert.IsTrue(WaitFor(() => File.Exists(Path.Combine(app, "Language", "New.xml"))), "downloaded: " + string.Join(", ", requests));
+                    Assert.AreEqual("new readme", File.ReadAllText(Path.Combine(app, "readme.txt")));
+                    Assert.AreEqual("<New/>", File.ReadAllText(Path.Combine(app, "Language", "New.xml")));
+                }
+                finally
+                {
+                    if (!program.HasExited) program.Kill();
+                }
+            }
         }
 
         [Test]

@@ -242,8 +242,11 @@ namespace Update
                 {
                     // Reading MainModule throws for processes this one may not inspect, such as
                     // system or other-bitness processes, and those are skipped. A match needs the
-                    // exact path string passed on the command line.
-                    if (current.MainModule.FileName == this.appFile)
+                    // exact path string passed on the command line. Under Mono the main module is
+                    // mono itself: there it is the process whose command line runs an .exe of that
+                    // name (not this one's, Update.exe) and that has that very file mapped.
+                    string proc = "/proc/" + current.Id + "/";
+                    if (current.MainModule.FileName == this.appFile || Path.GetFileName(Array.Find(File.ReadAllText(proc + "cmdline").Split('\0'), a => a.EndsWith(".exe"))) == Path.GetFileName(this.appFile) && File.ReadAllText(proc + "maps").Contains(this.appFile))
                     {
                         result = true;
                         break;

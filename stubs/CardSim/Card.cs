@@ -292,7 +292,7 @@ namespace CardSim
                         AddPackage(num, Slice(data, 5, plen));
                         extra = Slice(data, 0, 3);
                         break;
-                    case 0x04: extra = Get("v6-5", Get("v6-6", new byte[0])); break;   // 读基本配置
+                    case 0x04: extra = Get("v6-5", Get("v6-6", V6Cfg())); break;        // 读基本配置
                     case 0x06: Keep("v6-5", null); Keep("v6-6", data); break;           // 在线配置
                     case 0x05: Keep("v6-6", null); Keep("v6-5", data); break;           // 初始配置
                     case 0x0D: extra = Get("v6-12", new byte[0]); break;                // 读硬件信息
@@ -301,13 +301,25 @@ namespace CardSim
                     case 0x1A: extra = Get("v6-15", new byte[0]); break;                // 读定时开关机
                     case 0x1B: extra = Get("v6-16", new byte[0]); break;                // 读定时亮度
                     case 0x1F:                                                          // 查询/读取wifi用户名密码
-                    case 0x20: extra = Get("v6-30", new byte[0]); break;
+                    case 0x20: extra = Get("v6-30", new byte[8]); break;                // 未设置时为空的8字节（BITools.GetWifiData）
                     default: Keep("v6-" + cmd, data); break;                            // 写入类命令
                 }
             }
             var reply = V6Frame(fj == 0xFFFF ? cardFj : fj, cmd, state, extra);
             Log("V6 fj={0} cmd=0x{1:X2} data={2} -> state 0x{3:X2}, {4} bytes back", fj, cmd, len, state, extra.Length);
             return reply;
+        }
+
+        /// <summary>
+        /// A fresh card's settings block: the 39 bytes CmdHelperV6.ParseCfg reads (fj 0-1, then
+        /// size, colour, network and baud rate), with the card's FJ and the rest 0.
+        /// </summary>
+        private byte[] V6Cfg()
+        {
+            var cfg = new byte[39];
+            cfg[0] = (byte)(cardFj >> 8);
+            cfg[1] = (byte)cardFj;
+            return cfg;
         }
 
         private static byte[] V6Frame(int fj, int cmd, byte state, byte[] extra)
