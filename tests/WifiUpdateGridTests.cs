@@ -22,9 +22,10 @@ namespace LED.Tests
 {
     /// <summary>
     /// Update: Update.exe run as its README start command says, from a folder inside the app folder,
-    /// downloading from a loopback HttpListener at App.config's ServerAppUri. Grid: the Excel import
-    /// of Frm_Grid (ExcelHelper, FormSelectExcelSheet), and a grid made in Frm_Grid (over the stand-in
-    /// of its native control Grid.dll) from the image-text page, in the process of its own.
+    /// downloading from a loopback HttpListener at App.config's ServerAppUri, while the program runs.
+    /// Grid: the Excel import of Frm_Grid (ExcelHelper, FormSelectExcelSheet), and a grid made in
+    /// Frm_Grid (over the stand-in of its native control Grid.dll) from the image-text page, in a
+    /// process of its own.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class WifiUpdateGridTests
@@ -136,7 +137,8 @@ namespace LED.Tests
 
             DirectoryInfo output = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
             string exe = Path.Combine(output.Parent.Parent.Parent.Parent.FullName, "bin", output.Parent.Name, output.Name, "Update.exe");
-            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" English download.xml \"{1}\"", exe, Path.Combine(app, "LED.exe"))) { WorkingDirectory = cwd, UseShellExecute = false };
+            // The program's path: its main window runs in LED.Tests.exe's process (MainWindowJobsTests' quit).
+            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" English download.xml \"{1}\"", exe, Path.Combine(output.FullName, "LED.Tests.exe"))) { WorkingDirectory = cwd, UseShellExecute = false };
             info.EnvironmentVariables["TEMP"] = Path.Combine(root, "tmp");
             update = Process.Start(info);
             return app;
@@ -145,10 +147,24 @@ namespace LED.Tests
         [Test]
         public void UpdateCopiesTheCheckedFilesIntoTheAppFolder()
         {
-            string app = StartUpdate(false);
-            Assert.IsTrue(WaitFor(() => File.Exists(Path.Combine(app, "Language", "New.xml"))), "downloaded: " + string.Join(", ", requests));
-            Assert.AreEqual("new readme", File.ReadAllText(Path.Combine(app, "readme.txt")));
-            Assert.AreEqual("<New/>", File.ReadAllText(Path.Combine(app, "Language", "New.xml")));
+            var info = new ProcessStartInfo("mono", "LED.Tests.exe MainWindow quit") { WorkingDirectory = TestContext.CurrentContext.TestDirectory, UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process program = Process.Start(info))
+            {
+                try
+                {
+                    while (program.StandardOutput.ReadLine() != "listening" && !program.HasExited) { }
+                    string app = StartUpdate(false);
+                    Assert.IsTrue(WaitFor(() => program.HasExited || File.Exists(Path.Combine(app, "readme.txt"))) && program.HasExited, "the program closed before the copy");
+                    StringAssert.Contains("CHECK PASSED", program.StandardOutput.ReadToEnd());
+                    Assert.IsTrue(WaitFor(() => File.Exists(Path.Combine(app, "Language", "New.xml"))), "downloaded: " + string.Join(", ", requests));
+                    Assert.AreEqual("new readme", File.ReadAllText(Path.Combine(app, "readme.txt")));
+                    Assert.AreEqual("<New/>", File.ReadAllText(Path.Combine(app, "Language", "New.xml")));
+                }
+                finally
+                {
+                    if (!program.HasExited) program.Kill();
+                }
+            }
         }
 
         [Test]

@@ -23,6 +23,7 @@ namespace Update
         private UdpCommunication updateClient;
 
         private System.Threading.Timer timer;
+        private int updating;
 
         private LanguageXml languageXml;
 
@@ -242,8 +243,11 @@ namespace Update
                 {
                     // Reading MainModule throws for processes this one may not inspect, such as
                     // system or other-bitness processes, and those are skipped. A match needs the
-                    // exact path string passed on the command line.
-                    if (current.MainModule.FileName == this.appFile)
+                    // exact path string passed on the command line. Under Mono the main module is
+                    // mono itself: there it is the process whose command line runs an .exe of that
+                    // name (not this one's, Update.exe) and that has that very file mapped.
+                    string proc = "/proc/" + current.Id + "/";
+                    if (current.MainModule.FileName == this.appFile || Path.GetFileName(Array.Find(File.ReadAllText(proc + "cmdline").Split('\0'), a => a.EndsWith(".exe"))) == Path.GetFileName(this.appFile) && File.ReadAllText(proc + "maps").Contains(this.appFile))
                     {
                         result = true;
                         break;
@@ -302,7 +306,8 @@ namespace Update
 
         private void CheckAppStatus(object stateInfo)
         {
-            if (!this.IsAppRunning())
+            // 检查比周期慢时两次检查会重叠，只有先到的一次往下走
+            if (!this.IsAppRunning() && Interlocked.Exchange(ref this.updating, 1) == 0)
             {
                 // The timer is stopped and released before UpdateApp, so the copy and the restart
                 // prompt run only once even if a tick is already queued.

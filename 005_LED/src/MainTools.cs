@@ -129,11 +129,11 @@ namespace LED
         }
 
         /// <summary>
-        /// 控制卡读回的用户密码与屏幕设定的用户密码一致
+        /// 控制卡读回的用户密码与屏幕设定的用户密码一致（读回的字段按 BITools.GetWifiData 以0补足8字节）
         /// </summary>
         public static bool CheckWifiUserPswValid(LedScreen screen, byte[] data)
         {
-            return VELREVEL.Common.BITools.GetWifiStr(data) == (screen.UserPsw ?? "");
+            return VELREVEL.Common.BITools.GetWifiStr(data).TrimEnd('\0') == (screen.UserPsw ?? "");
         }
 
         /// <summary>
