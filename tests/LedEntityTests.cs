@@ -24,7 +24,7 @@ namespace LED.Tests
         public void SetUp()
         {
             XmlDocument xml = new XmlDocument();
-            xml.LoadXml("<Root><LedObj><ScreenStr>Screen</ScreenStr><ProgramStr>Program</ProgramStr><StaticTextStr>StaticText</StaticTextStr></LedObj></Root>");
+            xml.LoadXml("<Root><LedObj><ScreenStr>Screen</ScreenStr><ProgramStr>Program</ProgramStr><StaticTextStr>StaticText</StaticTextStr><ImageTextStr>ImageText</ImageTextStr></LedObj></Root>");
             Tools.xmlLang = xml;
             panel = new Panel();
             flag = new EventEnabledFlag();

@@ -165,7 +165,12 @@ namespace LED.Tests
                 Click(add);
                 Expect(program.Nodes.Count == before + 1 && Tree.SelectedNode.Tag is Partition, add + " adds a zone");
                 Expect(Lit(((Partition)Tree.SelectedNode.Tag).DisplayCtrl) > 0, add + " draws the zone");
+                Expect(Tree.SelectedNode.Text != "", add + " names the zone");
             }
+            // The image-text page's first item: listed as text, its pages made as it is added.
+            Page_Richview page = (Page_Richview)typeof(Form1).GetField("page_Richview", Private).GetValue(main);
+            ListBox items = Field<ListBox>(page, "listBox1");
+            Expect(items.GetItemText(items.Items[0]) == "Text" && Field<Zone_Richview>(page, "imgTxtObj").BmpList.Count > 0, "the image-text item listed and drawn: " + items.GetItemText(items.Items[0]));
             // The send (frm_send) turns the screen with all of them into the card's play data.
             Expect(new CreateSingleData_50().generate_CreateScreenDataToString(Tree.Nodes[0]).Length > 0, "the play data");
         }
@@ -291,11 +296,16 @@ namespace LED.Tests
             Expect(screen.ZoomNum == zoom && first.DisplayCtrl.Width == width, "zoomed out");
         }
 
-        /// <summary>The text box's context menu on a subtitle's page: right to left, and back.</summary>
+        /// <summary>The text box's context menu on a subtitle's page: right to left, drawn so and kept
+        /// with that text (another subtitle's is left to right), and back.</summary>
         private static void rightToLeft()
         {
-            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            TreeNode program = Tree.Nodes[0].Nodes[0];
+            Tree.SelectedNode = program;
             Click("Btn_AddSubtitle_Click");
+            TreeNode first = Tree.SelectedNode;
+            RtfText text = ((Zone_SubTitle)first.Tag).RtfObj;
+            Bitmap before = new Bitmap(text.BmpList[0]);
             Page_SubTitle page = (Page_SubTitle)typeof(Form1).GetField("page_SubTitle", Private).GetValue(main);
             RichTextBox box = (RichTextBox)page.GetRtfCtrls()[0];
             ContextMenuStrip menu = (ContextMenuStrip)typeof(Form1).GetField("contextMenuStripCopy", Private).GetValue(main);
@@ -303,16 +313,48 @@ namespace LED.Tests
             typeof(Control).GetMethod("WmContextMenu", Private).Invoke(box, new object[] { Message.Create(box.Handle, 0x7B, box.Handle, new IntPtr(-1)) });
             Expect(menu.SourceControl == box, "the text menu on the box");
             Click("从右到左ToolStripMenuItem_Click");
-            Expect(box.RightToLeft == RightToLeft.Yes, "right to left");
+            Expect(box.RightToLeft == RightToLeft.Yes && LeftLit(text.BmpList[0]) > LeftLit(before), "right to left, drawn from the right");
+            Tree.SelectedNode = program;
+            Click("Btn_AddSubtitle_Click");
+            Expect(box.RightToLeft == RightToLeft.No, "another subtitle's text left to right");
+            Tree.SelectedNode = first;
+            Expect(box.RightToLeft == RightToLeft.Yes, "the first one's right to left again");
             Click("从右到左ToolStripMenuItem_Click");
             menu.Close();
-            Expect(box.RightToLeft == RightToLeft.No, "left to right again");
+            Expect(box.RightToLeft == RightToLeft.No && LeftLit(text.BmpList[0]) == LeftLit(before), "left to right again");
+        }
+
+        /// <summary>The first column of the picture with a lit pixel.</summary>
+        private static int LeftLit(Bitmap bmp)
+        {
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                    if ((bmp.GetPixel(x, y).ToArgb() & 0xFFFFFF) != 0) return x;
+            return bmp.Width;
+        }
+
+        /// <summary>The preview's played picture: the first frames are a "starting" note and a black one.</summary>
+        private static bool Played(PictureBox picture)
+        {
+            for (int i = 0; i < 50 && (picture.Image == null || Lit(picture) == 0); i++)
+            {
+                Thread.Sleep(100);
+                Application.DoEvents();
+            }
+            return picture.Image != null && Lit(picture) > 0;
         }
 
         /// <summary>Preview: the program's zones give way to the played picture, then come back.</summary>
         private static void preview()
         {
             TreeNode program = Tree.Nodes[0].Nodes[0];
+            PictureBox picture = ((LedProgram)program.Tag).DisplayCtrl;
+            // An image-text zone alone plays its items.
+            Tree.SelectedNode = program;
+            Click("buttonItem5_Click");
+            Click("toolStripButtonPreview_Click");
+            Expect(Played(picture), "the image-text zone played");
+            Click("toolStripButton1_Click");
             Tree.SelectedNode = program;
             Click("buttonItem6_Click");
             Partition clock = (Partition)Tree.SelectedNode.Tag;
@@ -320,14 +362,7 @@ namespace LED.Tests
             Tree.SelectedNode = program;
             Click("Btn_AddSubtitle_Click");
             Click("toolStripButtonPreview_Click");
-            PictureBox picture = ((LedProgram)program.Tag).DisplayCtrl;
-            // The first frames are a "starting" note and a black one, then the played pictures.
-            for (int i = 0; i < 50 && (picture.Image == null || Lit(picture) == 0); i++)
-            {
-                Thread.Sleep(100);
-                Application.DoEvents();
-            }
-            Expect(!clock.DisplayCtrl.Visible && picture.Image != null && Lit(picture) > 0, "the played picture");
+            Expect(Played(picture) && !clock.DisplayCtrl.Visible, "the played picture");
             Click("toolStripButton1_Click");
             Expect(clock.DisplayCtrl.Visible && picture.Image == null, "the zones back after the stop");
         }

@@ -30,7 +30,7 @@ namespace LED.Tests
         {
             XmlDocument xml = new XmlDocument();
             xml.LoadXml("<Root><LedObj><ScreenStr>S</ScreenStr><ProgramStr>P</ProgramStr><BackgroundStr>Bg</BackgroundStr>"
-                + "<SubtitleStr>Sub</SubtitleStr><AnimationStr>Ani</AnimationStr><DateTimeStr>Dt</DateTimeStr><DialStr>Dial</DialStr>"
+                + "<SubtitleStr>Sub</SubtitleStr><ImageTextStr>Img</ImageTextStr><AnimationStr>Ani</AnimationStr><DateTimeStr>Dt</DateTimeStr><DialStr>Dial</DialStr>"
                 + "<LunarStr>Lunar</LunarStr><CountingUpStr>Up</CountingUpStr><CountingDownStr>Down</CountingDownStr>"
                 + "<HumitureStr>Hum</HumitureStr></LedObj></Root>");
             Tools.xmlLang = xml;
@@ -132,6 +132,19 @@ namespace LED.Tests
             byte[] v6 = Data(part, CardVersion.V6);
             // frame count, bitmap count (2, big-endian), effect
             Assert.AreEqual(new[] { 2, 1, pages, 0xFF }, new int[] { v6[3], v6[18], v6[19] << 8 | v6[20], v6[21] });
+        }
+
+        [Test]
+        public void ImageTextPictureIsSentAsTheZoneShowsIt()
+        {
+            Zone_Richview part = Add(new Zone_Richview(program.DragLimitInfo, flag, null, null), program.AddImageTextCounting);
+            Bitmap red = new Bitmap(8, 8);
+            using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+            // Page_Richview.AddImages: a picture item with its effect; the zone shows it over its whole area
+            part.AddItem(new Zone_Richview.ImgTxtItem { itemType = ImgTxtItemType.Pic, obj = red, effectObj = new LEDEntity.Effect(null) });
+            Bitmap sent = ((S_ImgTxt)part.getParam()).frameList[0].bmp;
+            Assert.AreEqual(part.DisplaySize, sent.Size);
+            Assert.AreEqual(255, sent.GetPixel(4, 4).R);
         }
 
         [Test]

@@ -585,6 +585,10 @@ namespace LED
             // 255 is one of the two codes ChangeRtfBoxLineMode treats as auto line mode, so a new
             // text item starts wrapped.
             effect.SetEffectCode(255);
+            // As on the static text page, the zone gives the new text its display size and draws
+            // its pages for that effect; the navigator then counts them.
+            this.imgTxtObj.ClientChange(null, null);
+            this.imgTxtObj.UpdateNavigationCtrl();
         }
 
         /// <summary>

@@ -69,6 +69,8 @@ namespace LEDEntity
                 {
                     lock (pic)
                     {
+                        // 先涂黑本区域：文本页的底是透明的，不涂则上一帧透出来
+                        g.FillRectangle(Brushes.Black, Rect);
                         g.DrawImage(frameList[index].bmp, Rect.Left, Rect.Top);
                     }
                     index++;

@@ -21,6 +21,10 @@ namespace LEDEntity
         private int lineSpace;
         private int frameIndex;
         /// <summary>
+        /// 文本从右到左：存盘时取自编辑框，载入时还给编辑框，生成位图时用
+        /// </summary>
+        private RightToLeft rightToLeft;
+        /// <summary>
         /// 控件顺序：文本框、字体、字号、颜色、（空）、粗体、斜体、下划线、左对齐、居中、右对齐、行距
         /// </summary>
         [NonSerialized]
@@ -102,11 +106,13 @@ namespace LEDEntity
         public void LoadFile()
         {
             Box.LoadFile(path, RichTextBoxStreamType.RichText);
+            Box.RightToLeft = rightToLeft;
         }
 
         public void SaveFile()
         {
             Box.SaveFile(path, RichTextBoxStreamType.RichText);
+            rightToLeft = Box.RightToLeft;
         }
 
         public void GetLineSpace(ref int lineSpace)
@@ -182,6 +188,7 @@ namespace LEDEntity
             {
                 // 先建窗口句柄：Mono在建句柄时重置全文的字体和颜色，须在载入RTF之前
                 box.CreateControl();
+                box.RightToLeft = rightToLeft;
                 box.LoadFile(path, RichTextBoxStreamType.RichText);
                 if (IsSingleLine(effectCode))
                 {
@@ -249,6 +256,7 @@ namespace LEDEntity
             clone.displaySize = displaySize;
             clone.bmpSize = bmpSize;
             clone.lineSpace = lineSpace;
+            clone.rightToLeft = rightToLeft;
             foreach (Bitmap bmp in bmpList)
             {
                 clone.bmpList.Add(new Bitmap(bmp));

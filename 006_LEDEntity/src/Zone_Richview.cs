@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Xml;
 using LEDTools;
 using LEDTypes;
 using VELREVEL.Common;
@@ -26,6 +27,19 @@ namespace LEDEntity
             public Effect effectObj;
             public object obj;
             public string path;
+
+            /// <summary>
+            /// 项目列表中显示的文字：图片为文件名，文本、表格为属性页上的种类名
+            /// </summary>
+            public override string ToString()
+            {
+                if (itemType == ImgTxtItemType.Bmp)
+                {
+                    return System.IO.Path.GetFileName(path);
+                }
+                XmlNode names = Tools.xmlLang.SelectSingleNode("descendant::" + XmlNodeText.Form1Str)["ImageTextPage"];
+                return names[itemType == ImgTxtItemType.Grid ? "Grid" : "Text"].InnerText;
+            }
         }
 
         protected List<ImgTxtItem> items = new List<ImgTxtItem>();
@@ -89,9 +103,28 @@ namespace LEDEntity
             get { return 3; }
         }
 
+        public override int Num
+        {
+            set
+            {
+                base.Num = value;
+                // 节点文本以编号结尾，编号改变时重新生成
+                ChangeLanguage();
+            }
+        }
+
         public int GetPropertyPageIndex()
         {
             return 4;
+        }
+
+        public override void ChangeLanguage()
+        {
+            if (node != null)
+            {
+                XmlNode zoneNames = Tools.xmlLang.SelectSingleNode("descendant::" + XmlNodeText.LedObj);
+                node.Text = zoneNames["ImageTextStr"].InnerText + "-" + Number.ToString();
+            }
         }
 
         public void AddItem(ImgTxtItem item)
@@ -339,7 +372,7 @@ namespace LEDEntity
         #endregion
 
         /// <summary>
-        /// 图文协议参数：各项依次成帧，文本每页一帧、图片居中一帧，各帧带本项的特技设置
+        /// 图文协议参数：各项依次成帧，文本每页一帧、图片一帧，各帧带本项的特技设置
         /// </summary>
         public override object getParam()
         {
@@ -368,12 +401,12 @@ namespace LEDEntity
         }
 
         /// <summary>
-        /// 一项发给控制卡的位图：文本的各页，图片居中成显示区域大小
+        /// 一项发给控制卡的位图：文本的各页，图片如显示时拉伸成显示区域大小（同静态文本的图片）
         /// </summary>
         private List<Bitmap> SentBmps(ImgTxtItem item)
         {
             RtfText rtf = item.obj as RtfText;
-            return rtf != null ? rtf.BmpList : new List<Bitmap> { BmpTools.ShowCenterBmp((Bitmap)item.obj, DisplaySize) };
+            return rtf != null ? rtf.BmpList : new List<Bitmap> { BmpTools.AutoAdjustBmp((Bitmap)item.obj, DisplaySize) };
         }
 
         /// <summary>
@@ -397,7 +430,7 @@ namespace LEDEntity
         }
 
         /// <summary>
-        /// V6 播放数据：各项依次一帧，文本为各页、图片居中
+        /// V6 播放数据：各项依次一帧，文本为各页、图片拉伸
         /// </summary>
         protected override ILedPartitionPlayData GetPlayData(CardVersion cv)
         {
@@ -427,9 +460,29 @@ namespace LEDEntity
             }
         }
 
+        /// <summary>
+        /// 预览：各项依次播放发给控制卡的各帧，带本项的特技设置；静态文本画在节目背景里，没有项时无可播放
+        /// </summary>
         protected override IPreview GetPreviewInterface()
         {
-            return null;
+            if (!RealPartition || items.Count == 0)
+            {
+                return null;
+            }
+            List<Frame> frames = new List<Frame>();
+            foreach (ImgTxtItem item in items)
+            {
+                VELREVEL.LedPlayData.V6.FrameV6 fr;
+                FrameV5 fr5;
+                ItemFrames(item.effectObj.UIpm, SentBmps(item), out fr, out fr5);
+                AddPreviewFrames(frames, fr.bmps, new FrameAttr { effect = fr.effect, speed = fr.speed, stayTime = fr.stayTime, exitType = fr.exitType });
+            }
+            MultiActPreviewer previewer = new MultiActPreviewer(true);
+            previewer.PvType = PreviewType.Foreground;
+            previewer.Effects = new int[] { items[0].effectObj.UIpm.effectCode };
+            previewer.Rect = RectWithoutBorder;
+            previewer.SetFrameList(frames);
+            return previewer;
         }
     }
 }

@@ -68,16 +68,6 @@ namespace LEDEntity
             get { return 2; }
         }
 
-        public override int Num
-        {
-            set
-            {
-                base.Num = value;
-                // 节点文本以编号结尾，编号改变时重新生成
-                ChangeLanguage();
-            }
-        }
-
         public new int GetPropertyPageIndex()
         {
             return (int)PropertyPageIndex.Subtitle;

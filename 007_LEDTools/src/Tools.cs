@@ -311,6 +311,7 @@ namespace LEDTools
                         break;
                     case "System.Windows.Forms.RichTextBox":
                         ((RichTextBox)ctl).TextChanged += handler;
+                        ((RichTextBox)ctl).RightToLeftChanged += handler;
                         break;
                     case "DevComponents.DotNetBar.Controls.TextBoxX":
                         ((DevComponents.DotNetBar.Controls.TextBoxX)ctl).TextChanged += handler;
