@@ -1,3 +1,7 @@
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
 using System.Xml;
 using NUnit.Framework;
 using LEDTools;
@@ -25,6 +29,7 @@ namespace LED.Tests
             XmlDocument english = (XmlDocument)Tools.xmlLang.Clone();
             Assert.AreEqual("File", Menu("File")[0].InnerText);
             Assert.AreEqual("Network", Tools.GetCommunicationStr(CommunicationType.Net));
+            EffectBoxesOfTheCardModels();
 
             Tools.xmlLang.Load(TestContext.CurrentContext.TestDirectory + "/Language/" + file + ".xml");
             Assert.AreEqual(fileMenu, Menu("File")[0].InnerText);
@@ -41,10 +46,27 @@ namespace LED.Tests
             Assert.AreEqual(16, form1["Form1ToolBar"].ChildNodes.Count);
             Assert.AreEqual(12, form1["Form1AlignBar"].ChildNodes.Count);
             Assert.AreEqual(5, form1["Form1RtfMenu"].ChildNodes.Count);
-            // Effect names are indexed by the effect code (Static = 9).
-            Assert.AreEqual("Static", Tools.xmlLang.SelectSingleNode("descendant::Effect").ChildNodes[9].Name);
+            EffectBoxesOfTheCardModels();
 
             Assert.AreEqual(Shape(english.DocumentElement), Shape(Tools.xmlLang.DocumentElement));
+        }
+
+        /// <summary>A zone page's effect box (Effect.ChangeLanguage) over each card model's effects
+        /// (cfg.cpf): every code named once, continuous left scroll (255) by its own name.</summary>
+        private static void EffectBoxesOfTheCardModels()
+        {
+            using (FileStream cfg = File.OpenRead(TestContext.CurrentContext.TestDirectory + "/cfg.cpf"))
+            {
+                while (cfg.Position != cfg.Length)
+                {
+                    LEDEntity.Effect effect = new LEDEntity.Effect(new Control[] { new ComboBox(), new ComboBox(), null, new ComboBox() });
+                    effect.Effects = ((S_LimitCard)new BinaryFormatter().Deserialize(cfg)).effects;
+                    effect.ChangeLanguage();
+                    S_Effects[] items = ((ComboBox)effect.Ctrls[0]).Items.Cast<S_Effects>().ToArray();
+                    Assert.That(items.Select(e => e.effectName), Is.Unique.And.None.Match("^[0-9]+$"));
+                    Assert.AreEqual(Tools.xmlLang.SelectSingleNode("descendant::Effect")["ContinuousLeft"].InnerText, items.Single(e => e.effectCode == 255).effectName);
+                }
+            }
         }
 
         private static XmlNodeList Menu(string name)

@@ -40,6 +40,7 @@ namespace LED.Tests
         [Test] public void TextMenuTurnsTheTextRightToLeft() { Run("rightToLeft"); }
         [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
         [Test] public void ZonePageChangeRedrawsTheZone() { Run("zonePage"); }
+        [Test] public void SubtitleTextTypedOverTheSelectionSendsRed() { Run("typing"); }
         [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
 
         // ---- the child process ----
@@ -199,13 +200,18 @@ namespace LED.Tests
             System.IO.File.Delete(fileName);
         }
 
-        /// <summary>Language menu: German, then English, change the File menu's caption.</summary>
+        /// <summary>Language menu: German, then English, change the File menu's caption; a subtitle's
+        /// effect box lists the default screen's effects in German, each once by its name.</summary>
         private static void language()
         {
             var items = (DevComponents.DotNetBar.ButtonItem)typeof(Form1).GetField("ToolStripMenuItemLanguage", Private).GetValue(main);
             var file = (DevComponents.DotNetBar.ButtonItem)typeof(Form1).GetField("ToolStripMenuItemFile", Private).GetValue(main);
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("Btn_AddSubtitle_Click");
             typeof(Form1).GetMethod("englishToolStripMenuItem_Click", Private).Invoke(main, new object[] { items.SubItems[5], EventArgs.Empty });
             Expect(file.Text == "Datei", "the German caption, not " + file.Text);
+            string[] effects = Field<ComboBox>(typeof(Form1).GetField("page_SubTitle", Private).GetValue(main), "comboBoxExEffect").Items.Cast<object>().Select(e => e.ToString()).ToArray();
+            Expect(effects.Contains("Zufällig") && effects.Distinct().Count() == effects.Length && !effects.Any(e => e.All(char.IsDigit)), "German effects each once: " + string.Join(", ", effects));
             typeof(Form1).GetMethod("englishToolStripMenuItem_Click", Private).Invoke(main, new object[] { items.SubItems[1], EventArgs.Empty });
             Expect(file.Text == "File", "the English caption, not " + file.Text);
         }
@@ -363,6 +369,26 @@ namespace LED.Tests
             Expect(!zone.uiParam.showTime && Lit(zone.DisplayCtrl) < lit, "the zone without the time");
         }
 
+        /// <summary>Page_SubTitle: the text selected and typed over is red (lit on the board), not
+        /// black, in the subtitle's frames sent to the card.</summary>
+        private static void typing()
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("Btn_AddSubtitle_Click");
+            Zone_SubTitle zone = (Zone_SubTitle)Tree.SelectedNode.Tag;
+            RichTextBox box = (RichTextBox)((Page_SubTitle)typeof(Form1).GetField("page_SubTitle", Private).GetValue(main)).GetRtfCtrls()[0];
+            box.Focus();
+            box.SelectAll();
+            foreach (char c in "HIJ")
+            {
+                // WM_CHAR, as a key typed into the box
+                typeof(Control).GetMethod("WndProc", Private).Invoke(box, new object[] { Message.Create(box.Handle, 0x102, new IntPtr(c), IntPtr.Zero) });
+                Application.DoEvents();
+            }
+            int red = zone.RtfObj.BmpList.Sum(b => Enumerable.Range(0, b.Width * b.Height).Count(i => b.GetPixel(i % b.Width, i / b.Width).R > 100));
+            Expect(box.Text == "HIJ" && red > 0, "red text in the frames: " + red + " lit of " + box.Text);
+        }
+
         /// <summary>Config menu: the check begins behind the password (its dialog closes as if the
         /// password were right); a screen added in Frm_MoreCardConfig and set to serial comes into
         /// the tree with the selected card model, a number of its own and a program.</summary>
@@ -401,8 +427,8 @@ namespace LED.Tests
         }
 
         /// <summary>The checks the handlers make: no program selected adds nothing; the default
-        /// 256x128 screen is over the card's background limit (LedScreen.CanAddBackground); a zone
-        /// too small for its content stops Send.</summary>
+        /// screen takes a background, a screen twice as tall is over the card's background limit
+        /// (LedScreen.CanAddBackground); a zone too small for its content stops Send.</summary>
         private static void limits()
         {
             Tree.SelectedNode = Tree.Nodes[0];
@@ -411,7 +437,13 @@ namespace LED.Tests
             Expect(Tree.Nodes[0].Nodes[0].Nodes.Count == zones, "no zone without a program");
             Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
             Click("buttonItemAddBkImage_Click");
-            Expect(Tree.Nodes[0].Nodes[0].Nodes.Count == zones && messages.Count == 1, "the background refused");
+            Expect(Tree.Nodes[0].Nodes[0].Nodes.Count == ++zones && Tree.SelectedNode.Tag is Zone_Background && messages.Count == 0, "the background added: " + string.Join(" | ", messages));
+            ((LedScreen)Tree.Nodes[0].Tag).uiParam.height *= 2;
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("buttonItemAddBkImage_Click");
+            Expect(Tree.Nodes[0].Nodes[0].Nodes.Count == zones && messages.Count == 1
+                && messages[0] == LEDTools.Tools.xmlLang.SelectSingleNode("descendant::Message")["CannotAddBackground"].InnerText, "the background refused");
+            ((LedScreen)Tree.Nodes[0].Tag).uiParam.height /= 2;
             // Send refuses a count-up zone too narrow for its numbers (SizeValid), naming it.
             Click("buttonItemAddCountingUp_Click");
             Partition counter = (Partition)Tree.SelectedNode.Tag;

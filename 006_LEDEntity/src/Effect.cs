@@ -65,7 +65,7 @@ namespace LEDEntity
         private ComboBox ClearTypeBox { get { return (ComboBox)ctrls[3]; } }
 
         /// <summary>
-        /// 按当前语言重填特技（屏幕允许的特技，特技代码即特技表的字符串索引）、速度和清除方式，保留原选择
+        /// 按当前语言重填特技（屏幕允许的特技，按代码取特技表中的名称）、速度和清除方式，保留原选择
         /// </summary>
         public void ChangeLanguage()
         {
@@ -85,7 +85,15 @@ namespace LEDEntity
             EffectBox.Items.Clear();
             foreach (int code in effects)
             {
-                string name = code < names.Count ? names[code].InnerText : code.ToString();
+                // 特技表的元素以特技枚举的名称命名（如 ContinuousLeft），取与代码同值的那个
+                string name = code.ToString();
+                foreach (XmlNode node in names)
+                {
+                    if (Enum.IsDefined(typeof(VELREVEL.Common.Effect), node.Name) && (int)Enum.Parse(typeof(VELREVEL.Common.Effect), node.Name) == code)
+                    {
+                        name = node.InnerText;
+                    }
+                }
                 EffectBox.Items.Add(new S_Effects(name, code, code == (int)VELREVEL.Common.Effect.ContinuousLeft ? shiftOuts : clears));
             }
 

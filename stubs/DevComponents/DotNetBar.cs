@@ -197,6 +197,12 @@ namespace DevComponents.DotNetBar
             get { return selectedColor; }
             set
             {
+                // Mono's RichTextBox gives typed text's black as WindowText or an unnamed black: it is
+                // kept as Color.Black, which the pages compare against.
+                if (value.ToArgb() == Color.Black.ToArgb())
+                {
+                    value = Color.Black;
+                }
                 if (selectedColor == value)
                 {
                     return;
