@@ -254,6 +254,8 @@ namespace LED.Tests
         public void CountingUpWithoutDays()
         {
             Zone_CountingUp part = Add(new Zone_CountingUp(program.DragLimitInfo, flag, null, null), program.AddCountingUpCounting);
+            // Wide enough for the whole count, which is drawn centred and cut at the zone's sides.
+            screen.uiParam.width = part.Width = 256;
             part.UpdateDisplayRect();
             // page_countTime.CountingEventProc: the whole parameter set replaced, then day unchecked
             CountingPartition.UIParam p = part.UIPm;
