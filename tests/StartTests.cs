@@ -10,6 +10,20 @@ using LEDEntity;
 namespace LED.Tests
 {
     /// <summary>
+    /// Each run starts as on a new machine: the program's data folder (Tools.GetConfigFileDir, under
+    /// LocalApplicationData: XDG_DATA_HOME under Mono) is a new one, which the checks' processes inherit.
+    /// </summary>
+    [SetUpFixture]
+    public class NewDataFolder
+    {
+        [OneTimeSetUp]
+        public void Make()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LED.Tests" + Guid.NewGuid().ToString("N")));
+        }
+    }
+
+    /// <summary>
     /// The start: Form1 made as Program.Main makes it and initialised as MainFormBackgroundInitor
     /// does (Form1.Init on the form's thread), from the data files beside the program (cfg.cpf,
     /// MultiLanguage.xml, Language/*.xml, dft.pj). The program finds them through
