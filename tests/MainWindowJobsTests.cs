@@ -42,6 +42,7 @@ namespace LED.Tests
         [Test] public void ZonePageChangeRedrawsTheZone() { Run("zonePage"); }
         [Test] public void SubtitleTextTypedOverTheSelectionSendsRed() { Run("typing"); }
         [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
+        [Test] public void GridMadeInTheTableWindowIsTheImageTextItemsPicture() { Run("grid"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -468,6 +469,44 @@ namespace LED.Tests
             Expect(added != null && added.LimitInfo.wlpName == first.LimitInfo.wlpName && added.uiParam.extensionNum != first.uiParam.extensionNum
                 && Tree.Nodes[1].Nodes.Count == 1 && Tree.Nodes[1].Nodes[0].Tag is LedProgram && added.uiParam.communication == LEDTypes.CommunicationType.SerialPort,
                 "the new serial screen with a program");
+        }
+
+        /// <summary>The image-text page's grid button: in Frm_Grid (over the stand-in of its native
+        /// control Grid.dll) a column added, cells 20 wide, thick green lines, all cells merged; the
+        /// item's picture is the grid's lines. Opened again from the list (LoadFile) and split, the
+        /// same grid shows its inner lines.</summary>
+        private static void grid()
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("buttonItem5_Click");
+            Page_Richview page = Field<Page_Richview>(main, "page_Richview");
+            ListBox list = Field<ListBox>(page, "listBox1");
+            Action<Frm_Grid> edit = null;
+            dialogs = form =>
+            {
+                if (!(form is Frm_Grid) || !Field<bool>(form, "shown") || edit == null) return form is Frm_Grid;
+                edit((Frm_Grid)form);
+                edit = null;
+                form.Close();
+                return true;
+            };
+            edit = frm =>
+            {
+                Field<ToolStripButton>(frm, "toolStripButtonAddColumn").PerformClick();
+                Field<ToolStripComboBox>(frm, "toolStripComboBoxCellWidth").Text = "20";
+                Field<ToolStripMenuItem>(frm, "粗ToolStripMenuItem").PerformClick();
+                Field<ColorComboBox>(frm, "colorPickerButton1").SelectedColor = Color.Lime;
+                Field<ToolStripButton>(frm, "toolStripButtonMergeCells").PerformClick();
+            };
+            typeof(Page_Richview).GetMethod("buttonXAddGrid_Click", Private).Invoke(page, new object[] { null, EventArgs.Empty });
+            var item = (Zone_Richview.ImgTxtItem)list.SelectedItem;
+            var bmp = (Bitmap)item.obj;
+            Expect(item.itemType == ImgTxtItemType.GridFile && bmp.Width == 4 * 20 && bmp.Height == 3 * 50, "a grid of 4 by 3 cells of 20 by 50");
+            Expect(bmp.GetPixel(2, 75).ToArgb() == Color.Lime.ToArgb() && bmp.GetPixel(41, 75).ToArgb() == Color.Black.ToArgb(), "thick green lines round the merged cells");
+            edit = frm => Field<ToolStripButton>(frm, "toolStripButtonSplitCells").PerformClick();
+            typeof(Page_Richview).GetMethod("listBox1_DoubleClick", Private).Invoke(page, new object[] { null, EventArgs.Empty });
+            bmp = (Bitmap)((Zone_Richview.ImgTxtItem)list.SelectedItem).obj;
+            Expect(bmp.Width == 80 && bmp.Height == 150 && bmp.GetPixel(41, 75).ToArgb() == Color.Lime.ToArgb() && bmp.GetPixel(44, 75).ToArgb() == Color.Black.ToArgb(), "the grid opened again, split");
         }
 
         private static T Field<T>(object owner, string name)

@@ -72,7 +72,6 @@ namespace LED.Tests
         public static int Main(string[] args)
         {
             int result = args.Length == 2 && args[0] == "CardJobs" ? CardJobsTests.Check(args[1])
-                : args.Length == 2 && args[0] == "Grid" ? WifiUpdateGridTests.Check(args[1])
                 : args.Length == 2 && args[0] == "MainWindow" ? MainWindowJobsTests.Check(args[1])
                 : CheckStart();
             Console.WriteLine(result == 0 ? Passed : "CHECK FAILED");

@@ -23,9 +23,7 @@ namespace LED.Tests
     /// <summary>
     /// Update: Update.exe run as its README start command says, from a folder inside the app folder,
     /// downloading from a loopback HttpListener at App.config's ServerAppUri, while the program runs.
-    /// Grid: the Excel import of Frm_Grid (ExcelHelper, FormSelectExcelSheet), and a grid made in
-    /// Frm_Grid (over the stand-in of its native control Grid.dll) from the image-text page, in a
-    /// process of its own.
+    /// Grid: the Excel import of Frm_Grid (ExcelHelper, FormSelectExcelSheet).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class WifiUpdateGridTests
@@ -54,47 +52,6 @@ namespace LED.Tests
             for (int i = 0; i < 300 && !condition(); i++) Thread.Sleep(100);
             return condition();
         }
-
-        private static void Run(string job)
-        {
-            StartTests.RunCheck("Grid " + job);
-        }
-
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        private static Form1 main;
-        private static readonly List<string> messages = new List<string>();
-
-        /// <summary>The child process: Form1 started, message boxes read and closed.</summary>
-        public static int Check(string job)
-        {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-            main = new Form1();
-            try
-            {
-                IntPtr handle = main.Handle;
-                main.Invoke((Action)Delegate.CreateDelegate(typeof(Action), main, typeof(Form1).GetMethod("Init", Private)));
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().GetField("msgbox_text", Private) != null).ToList())
-                    {
-                        messages.Add(Field<string>(box, "msgbox_text"));
-                        box.DialogResult = DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                TreeView tree = (TreeView)typeof(Form1).GetField("treeView1", Private).GetValue(main);
-                typeof(WifiUpdateGridTests).GetMethod(job, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { tree.Nodes[0].Tag });
-                return 0;
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine(e.GetBaseException() + "\nmessages: " + string.Join(" | ", messages));
-                return 1;
-            }
-        }
-        private static T Field<T>(Control form, string name) { return (T)form.GetType().GetField(name, Private).GetValue(form); }
-        private static void Expect(bool condition, string what) { if (!condition) throw new Exception("expected " + what); }
 
         // ---- Software update ----
         private Process update;
@@ -193,49 +150,6 @@ namespace LED.Tests
             sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
             using (FileStream stream = File.Create(path)) book.Write(stream);
             return path;
-        }
-
-        [Test] public void GridMadeInTheTableWindowIsTheImageTextItemsPicture() { Run("grid"); }
-
-        /// <summary>The image-text page's grid button: in Frm_Grid a column added, cells 20 wide,
-        /// thick green lines, all cells merged; the item's picture is the grid's lines. Opened
-        /// again from the list (LoadFile) and split, the same grid shows its inner lines.</summary>
-        private static void grid(LedScreen screen)
-        {
-            TreeView tree = Field<TreeView>(main, "treeView1");
-            tree.SelectedNode = tree.Nodes[0].Nodes[0];
-            typeof(Form1).GetMethod("buttonItem5_Click", Private).Invoke(main, new object[] { null, EventArgs.Empty });
-            Page_Richview page = Field<Page_Richview>(main, "page_Richview");
-            ListBox list = Field<ListBox>(page, "listBox1");
-            Action<Frm_Grid> edit = null;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Frm_Grid frm = Application.OpenForms.OfType<Frm_Grid>().FirstOrDefault(f => f.Visible && Field<bool>(f, "shown"));
-                if (frm == null || edit == null) return;
-                edit(frm);
-                edit = null;
-                frm.Close();
-            };
-            timer.Start();
-            edit = frm =>
-            {
-                Field<ToolStripButton>(frm, "toolStripButtonAddColumn").PerformClick();
-                Field<ToolStripComboBox>(frm, "toolStripComboBoxCellWidth").Text = "20";
-                Field<ToolStripMenuItem>(frm, "粗ToolStripMenuItem").PerformClick();
-                Field<ColorComboBox>(frm, "colorPickerButton1").SelectedColor = System.Drawing.Color.Lime;
-                Field<ToolStripButton>(frm, "toolStripButtonMergeCells").PerformClick();
-            };
-            typeof(Page_Richview).GetMethod("buttonXAddGrid_Click", Private).Invoke(page, new object[] { null, EventArgs.Empty });
-            var item = (Zone_Richview.ImgTxtItem)list.SelectedItem;
-            var bmp = (System.Drawing.Bitmap)item.obj;
-            Expect(item.itemType == ImgTxtItemType.GridFile && bmp.Width == 4 * 20 && bmp.Height == 3 * 50, "a grid of 4 by 3 cells of 20 by 50");
-            Expect(bmp.GetPixel(2, 75).ToArgb() == System.Drawing.Color.Lime.ToArgb() && bmp.GetPixel(41, 75).ToArgb() == System.Drawing.Color.Black.ToArgb(), "thick green lines round the merged cells");
-            edit = frm => Field<ToolStripButton>(frm, "toolStripButtonSplitCells").PerformClick();
-            typeof(Page_Richview).GetMethod("listBox1_DoubleClick", Private).Invoke(page, new object[] { null, EventArgs.Empty });
-            timer.Stop();
-            bmp = (System.Drawing.Bitmap)((Zone_Richview.ImgTxtItem)list.SelectedItem).obj;
-            Expect(bmp.Width == 80 && bmp.Height == 150 && bmp.GetPixel(41, 75).ToArgb() == System.Drawing.Color.Lime.ToArgb() && bmp.GetPixel(44, 75).ToArgb() == System.Drawing.Color.Black.ToArgb(), "the grid opened again, split");
         }
 
         [Test]

@@ -293,13 +293,21 @@ namespace LEDEntity
             }
             clone.selectedIndex = selectedIndex;
             clone.updateNavigationCtrl = updateNavigationCtrl;
+            CopyFrameTo(clone);
+            return clone;
+        }
+
+        /// <summary>
+        /// 新建的副本取得本分区的边框设置、树节点、大小和位置
+        /// </summary>
+        protected void CopyFrameTo(Zone_Richview clone)
+        {
             clone.borderObj.UIPm = borderObj.UIPm;
             clone.node = new TreeNode();
             clone.node.ImageIndex = clone.node.SelectedImageIndex = TreeImgIndex;
             clone.node.Tag = clone;
             clone.displayCtrl.Size = displayCtrl.Size;
             clone.posAndSize = posAndSize;
-            return clone;
         }
 
         #region IPackFile 成员：文本项的RTF文件依次打进工程文件

@@ -213,13 +213,8 @@ namespace LEDEntity
             item.effectObj.UIpm = EffectObj.UIpm;
             item.effectObj.Effects = EffectObj.Effects;
             clone.items[0] = item;
-            clone.borderObj.UIPm = borderObj.UIPm;
+            CopyFrameTo(clone);
             clone.borderObj.ColorMode = borderObj.ColorMode;
-            clone.node = new TreeNode();
-            clone.node.ImageIndex = clone.node.SelectedImageIndex = TreeImgIndex;
-            clone.node.Tag = clone;
-            clone.displayCtrl.Size = displayCtrl.Size;
-            clone.posAndSize = posAndSize;
             return clone;
         }
 
