@@ -147,6 +147,29 @@ namespace LED.Tests
             Assert.AreEqual(255, sent.GetPixel(4, 4).R);
         }
 
+        /// <summary>What the preview area shows on screen, where Mono paints no 24-bit bitmap: a lunar
+        /// calendar's picture, and an image-text picture of the zone's size as loaded.</summary>
+        [Test]
+        public void LunarAndZoneSizedPictureShowOnScreen()
+        {
+            Zone_LunarCalendar lunar = Add(new Zone_LunarCalendar(program.DragLimitInfo, flag, null, null), program.AddLunarCounting);
+            Zone_Richview text = Add(new Zone_Richview(program.DragLimitInfo, flag, null, null), program.AddImageTextCounting);
+            Bitmap red = new Bitmap(text.DisplayCtrl.Width, text.DisplayCtrl.Height, PixelFormat.Format24bppRgb);
+            using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+            text.AddItem(new Zone_Richview.ImgTxtItem { itemType = ImgTxtItemType.Pic, obj = red, effectObj = new LEDEntity.Effect(null) });
+            text.SelectedIndex = 0;
+            foreach (Partition zone in new Partition[] { lunar, text })
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(zone.DisplayCtrl);
+                    form.Show();
+                    for (int i = 0; i < 10; i++, System.Threading.Thread.Sleep(50)) Application.DoEvents();
+                    Bitmap shot = new Bitmap(zone.DisplayCtrl.Width, zone.DisplayCtrl.Height);
+                    using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(zone.DisplayCtrl.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                    Assert.That(Count(shot), Is.GreaterThan(0), zone.GetType().Name);
+                }
+        }
+
         [Test]
         public void AnimationThresholdDarkensAndSpeedReachesV5()
         {

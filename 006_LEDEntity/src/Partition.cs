@@ -309,7 +309,11 @@ namespace LEDEntity
             GenerateShowBmp();
             if (bmpShow != null)
             {
-                e.Graphics.DrawImage(bmpShow, 0, 0, DisplayCtrl.Width, DisplayCtrl.Height);
+                // Under Mono a 24-bit bitmap painted on screen draws nothing: a 32-bit copy is painted
+                using (Bitmap shown = bmpShow.PixelFormat == System.Drawing.Imaging.PixelFormat.Format24bppRgb ? new Bitmap(bmpShow) : null)
+                {
+                    e.Graphics.DrawImage(shown ?? bmpShow, 0, 0, DisplayCtrl.Width, DisplayCtrl.Height);
+                }
             }
             BmpTools.ShowDashLineBorder(e.Graphics, DisplayCtrl.Size, selected);
         }
