@@ -209,6 +209,19 @@ namespace LED.Tests
             Assert.AreNotEqual(Count(before), Count(after));
         }
 
+        /// <summary>Page_DateTime's day-first date (31/12/2024): drawn, and the day, month and year
+        /// sent where they are drawn.</summary>
+        [Test]
+        public void DateTimeDayFirstFormat()
+        {
+            Zone_DateTime part = Add(new Zone_DateTime(program.DragLimitInfo, flag, null, null), program.AddDatetimeCounting);
+            part.uiParam.dateFormat = "dd/MM/yyyy";
+            Assert.That(Count(Preview(part)), Is.GreaterThan(0));
+            S_Time p = (S_Time)part.getParam();
+            Assert.That(p.dayX < p.monthX && p.monthX < p.yearX, p.dayX + " " + p.monthX + " " + p.yearX);
+            Assert.AreEqual(5, Data(part, CardVersion.V6)[3]);
+        }
+
         [Test]
         public void DialHourHandAtTheSetTimeWithItsWidth()
         {

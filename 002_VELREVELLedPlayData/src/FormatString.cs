@@ -35,6 +35,8 @@ namespace VELREVEL.LedPlayData
         {
             string text = fs.Text;
             List<FormatStringPos> posList = new List<FormatStringPos>(fs.PosList);
+            // The fields come in year, month, day order; they are drawn in the order of the text (31/12/2024)
+            posList.Sort((a, b) => a.Index.CompareTo(b.Index));
             int i = 0;
             for (int n = 0; n < posList.Count; n++)
             {
