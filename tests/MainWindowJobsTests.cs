@@ -43,6 +43,7 @@ namespace LED.Tests
         [Test] public void SubtitleTextTypedOverTheSelectionSendsRed() { Run("typing"); }
         [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
         [Test] public void GridMadeInTheTableWindowIsTheImageTextItemsPicture() { Run("grid"); }
+        [Test] public void BackgroundMaterialPictureAndTypedTextDrawnAtOnce() { Run("background"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -429,14 +430,48 @@ namespace LED.Tests
             RichTextBox box = (RichTextBox)((Page_SubTitle)typeof(Form1).GetField("page_SubTitle", Private).GetValue(main)).GetRtfCtrls()[0];
             box.Focus();
             box.SelectAll();
-            foreach (char c in "HIJ")
+            Type(box, "HIJ");
+            int red = zone.RtfObj.BmpList.Sum(b => Enumerable.Range(0, b.Width * b.Height).Count(i => b.GetPixel(i % b.Width, i / b.Width).R > 100));
+            Expect(box.Text == "HIJ" && red > 0, "red text in the frames: " + red + " lit of " + box.Text);
+        }
+
+        private static void Type(RichTextBox box, string text)
+        {
+            foreach (char c in text)
             {
                 // WM_CHAR, as a key typed into the box
                 typeof(Control).GetMethod("WndProc", Private).Invoke(box, new object[] { Message.Create(box.Handle, 0x102, new IntPtr(c), IntPtr.Zero) });
                 Application.DoEvents();
             }
-            int red = zone.RtfObj.BmpList.Sum(b => Enumerable.Range(0, b.Width * b.Height).Count(i => b.GetPixel(i % b.Width, i / b.Width).R > 100));
-            Expect(box.Text == "HIJ" && red > 0, "red text in the frames: " + red + " lit of " + box.Text);
+        }
+
+        /// <summary>page_backItem: "Background material" with a PNG chosen, then "Background text" with
+        /// text typed; each is drawn at once.</summary>
+        private static void background()
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("buttonItemAddBkImage_Click");
+            Control zone = ((Partition)Tree.SelectedNode.Tag).DisplayCtrl;
+            page_backItem page = Field<page_backItem>(main, "page_backItem1");
+            int empty = Lit(zone);
+            string png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LED-check.png");
+            using (Bitmap red = new Bitmap(64, 32))
+            {
+                using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                red.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            dialogs = form =>
+            {
+                if (!(form is Frm_SelectMaterial)) return false;
+                typeof(Frm_SelectMaterial).GetProperty("SelPath").SetValue(form, png);
+                form.DialogResult = DialogResult.OK;
+                return true;
+            };
+            typeof(page_backItem).GetMethod("buttonXAddImage_Click", Private).Invoke(page, new object[] { null, EventArgs.Empty });
+            Expect(Lit(zone) > empty, "the picture drawn");
+            typeof(page_backItem).GetMethod("buttonXAddText_Click", Private).Invoke(page, new object[] { null, EventArgs.Empty });
+            Type(Field<RichTextBox>(page, "richTextBox1"), "HIJ");
+            Expect(Lit(zone) > empty, "the typed text drawn");
         }
 
         /// <summary>Config menu: the check begins behind the password (its dialog closes as if the

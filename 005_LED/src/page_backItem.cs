@@ -665,7 +665,8 @@ namespace LED
 				// Used only to test CanAnimate. A tiled choice overrides it.
 				AnimateImage aniImage = new AnimateImage(Image.FromFile(formSelectMaterial.SelPath));
 
-				path = Tools.CopyToTempDir(formSelectMaterial.SelPath);
+				// GDI+ opens the file itself: under Mono it takes no backslash path (Tools.GetTempDir)
+				path = Path.GetFullPath(Tools.CopyToTempDir(formSelectMaterial.SelPath));
 
 				// Tiled GIFs are built from the chosen path, while the other kinds use the
 				// temporary copy.
@@ -1016,6 +1017,9 @@ namespace LED
 			item.effectObj = effect;
 
 			this.background.AddItem(item);
+			// As on the image-text page, the zone gives the new text its display size before the text box
+			// takes it, so typed text is drawn at once.
+			this.background.ClientChange(null, null);
 			this.listBox1.Items.Add(item);
 			this.listBox1.SelectedIndex = this.listBox1.Items.Count - 1;
 		}
