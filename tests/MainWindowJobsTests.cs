@@ -184,13 +184,20 @@ namespace LED.Tests
             return string.Concat(nodes.Cast<TreeNode>().Select(n => n.Text + ":" + n.Tag.GetType().Name + "(" + Shape(n.Nodes) + ")"));
         }
 
+        /// <summary>Each zone's place in its program's stack (0 on top), in the tree's order.</summary>
+        private static string Stack()
+        {
+            return string.Join(",", Tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(p => p.Nodes.Cast<TreeNode>())
+                .Select(z => ((Partition)z.Tag).DisplayCtrl).Select(c => c.Parent.Controls.GetChildIndex(c)));
+        }
+
         /// <summary>File menu: a project holding every zone kind saved as a file, a new project,
         /// then the file opened again (after the temp folder is emptied as at a start) gives the
         /// same tree, every zone drawn.</summary>
         private static void project()
         {
             zones();
-            string shape = Shape(Tree.Nodes);
+            string shape = Shape(Tree.Nodes), stack = Stack();
             fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LED-check-" + Guid.NewGuid().ToString("N") + ".proj");
             Click("ToolStripMenuItemSaveAs_Click");
             Expect(System.IO.File.Exists(fileName), "the project file written");
@@ -200,6 +207,7 @@ namespace LED.Tests
             typeof(Form1).GetMethod("InitDirs", Private).Invoke(main, null);
             Click("ToolStripMenuItemOpenProj_Click");
             Expect(Shape(Tree.Nodes) == shape, "the same tree opened again: " + Shape(Tree.Nodes) + " was " + shape);
+            Expect(Stack() == stack, "the zones stacked as saved: " + Stack() + " was " + stack);
             foreach (TreeNode zone in Tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(p => p.Nodes.Cast<TreeNode>()))
             {
                 Expect(Lit(((Partition)zone.Tag).DisplayCtrl) > 0, zone.Text + " drawn again");

@@ -424,6 +424,8 @@ namespace LED
                             /////////////////////////////分区层/
                             partition = treeView1.Nodes[i].Nodes[j].Nodes[k].Tag as IPartitionAfterDeserialize;
                             partition.AfterDeserialize(treeView1.Nodes[i].Nodes[j].Nodes[k], program.DragLimitInfo, eventSwitch.eventFlag, PartitionPosAndSizeToTextBoxDelegates(), UpdateNavigation, GetAllPartitionRtfCtrls(), GetAllBorderCtrls(), GetAllEffectCtrls(), GetAllRtfEffectChangedProcs(), DeleteKeyProc);
+                            // Each zone over those before it in the tree, as when they were added (a new control goes beneath)
+                            (treeView1.Nodes[i].Nodes[j].Nodes[k].Tag as Partition).DisplayCtrl.BringToFront();
 
                             treeView1.Nodes[i].Nodes[j].Nodes[k].ImageIndex = (treeView1.Nodes[i].Nodes[j].Nodes[k].Tag as Partition).TreeImgIndex;
                             treeView1.Nodes[i].Nodes[j].Nodes[k].SelectedImageIndex = (treeView1.Nodes[i].Nodes[j].Nodes[k].Tag as Partition).TreeImgIndex;
