@@ -43,6 +43,7 @@ namespace LED.Tests
         [Test] public void SubtitleTextTypedOverTheSelectionSendsRed() { Run("typing"); }
         [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
         [Test] public void GridMadeInTheTableWindowIsTheImageTextItemsPicture() { Run("grid"); }
+        [Test] public void GridComesBackFromTheSavedProjectAfterTheTempFolderIsEmptied() { Run("gridProject"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -477,20 +478,54 @@ namespace LED.Tests
         /// same grid shows its inner lines.</summary>
         private static void grid()
         {
+            ListBox list = AddGrid();
+            var item = (Zone_Richview.ImgTxtItem)list.SelectedItem;
+            var bmp = (Bitmap)item.obj;
+            Expect(item.itemType == ImgTxtItemType.GridFile && bmp.Width == 4 * 20 && bmp.Height == 3 * 50, "a grid of 4 by 3 cells of 20 by 50");
+            Expect(bmp.GetPixel(2, 75).ToArgb() == Color.Lime.ToArgb() && bmp.GetPixel(41, 75).ToArgb() == Color.Black.ToArgb(), "thick green lines round the merged cells");
+            gridEdit = frm => Field<ToolStripButton>(frm, "toolStripButtonSplitCells").PerformClick();
+            typeof(Page_Richview).GetMethod("listBox1_DoubleClick", Private).Invoke(Field<Page_Richview>(main, "page_Richview"), new object[] { null, EventArgs.Empty });
+            bmp = (Bitmap)((Zone_Richview.ImgTxtItem)list.SelectedItem).obj;
+            Expect(bmp.Width == 80 && bmp.Height == 150 && bmp.GetPixel(41, 75).ToArgb() == Color.Lime.ToArgb() && bmp.GetPixel(44, 75).ToArgb() == Color.Black.ToArgb(), "the grid opened again, split");
+        }
+
+        /// <summary>A project with that grid saved as a file and opened again after the temp folder
+        /// is emptied (as at a start): the grid opened from the list is the saved one, merged.</summary>
+        private static void gridProject()
+        {
+            ListBox list = AddGrid();
+            fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LED-check-" + Guid.NewGuid().ToString("N") + ".proj");
+            Click("ToolStripMenuItemSaveAs_Click");
+            Click("ToolStripMenuItemNewProj_Click");
+            typeof(Form1).GetMethod("InitDirs", Private).Invoke(main, null);
+            Click("ToolStripMenuItemOpenProj_Click");
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0].Nodes[0];
+            list.SelectedIndex = list.Items.Count - 1;
+            gridEdit = frm => { };
+            typeof(Page_Richview).GetMethod("listBox1_DoubleClick", Private).Invoke(Field<Page_Richview>(main, "page_Richview"), new object[] { null, EventArgs.Empty });
+            var bmp = (Bitmap)((Zone_Richview.ImgTxtItem)list.SelectedItem).obj;
+            Expect(bmp.Width == 80 && bmp.Height == 150 && bmp.GetPixel(41, 75).ToArgb() == Color.Black.ToArgb(), "the saved grid, merged: " + bmp.Size);
+            System.IO.File.Delete(fileName);
+        }
+
+        private static Action<Frm_Grid> gridEdit;
+
+        /// <summary>An image-text zone added and a grid made on its page: a column added, cells 20
+        /// wide, thick green lines, all cells merged. Gives the page's item list.</summary>
+        private static ListBox AddGrid()
+        {
             Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
             Click("buttonItem5_Click");
             Page_Richview page = Field<Page_Richview>(main, "page_Richview");
-            ListBox list = Field<ListBox>(page, "listBox1");
-            Action<Frm_Grid> edit = null;
             dialogs = form =>
             {
-                if (!(form is Frm_Grid) || !Field<bool>(form, "shown") || edit == null) return form is Frm_Grid;
-                edit((Frm_Grid)form);
-                edit = null;
+                if (!(form is Frm_Grid) || !Field<bool>(form, "shown") || gridEdit == null) return form is Frm_Grid;
+                gridEdit((Frm_Grid)form);
+                gridEdit = null;
                 form.Close();
                 return true;
             };
-            edit = frm =>
+            gridEdit = frm =>
             {
                 Field<ToolStripButton>(frm, "toolStripButtonAddColumn").PerformClick();
                 Field<ToolStripComboBox>(frm, "toolStripComboBoxCellWidth").Text = "20";
@@ -499,14 +534,7 @@ namespace LED.Tests
                 Field<ToolStripButton>(frm, "toolStripButtonMergeCells").PerformClick();
             };
             typeof(Page_Richview).GetMethod("buttonXAddGrid_Click", Private).Invoke(page, new object[] { null, EventArgs.Empty });
-            var item = (Zone_Richview.ImgTxtItem)list.SelectedItem;
-            var bmp = (Bitmap)item.obj;
-            Expect(item.itemType == ImgTxtItemType.GridFile && bmp.Width == 4 * 20 && bmp.Height == 3 * 50, "a grid of 4 by 3 cells of 20 by 50");
-            Expect(bmp.GetPixel(2, 75).ToArgb() == Color.Lime.ToArgb() && bmp.GetPixel(41, 75).ToArgb() == Color.Black.ToArgb(), "thick green lines round the merged cells");
-            edit = frm => Field<ToolStripButton>(frm, "toolStripButtonSplitCells").PerformClick();
-            typeof(Page_Richview).GetMethod("listBox1_DoubleClick", Private).Invoke(page, new object[] { null, EventArgs.Empty });
-            bmp = (Bitmap)((Zone_Richview.ImgTxtItem)list.SelectedItem).obj;
-            Expect(bmp.Width == 80 && bmp.Height == 150 && bmp.GetPixel(41, 75).ToArgb() == Color.Lime.ToArgb() && bmp.GetPixel(44, 75).ToArgb() == Color.Black.ToArgb(), "the grid opened again, split");
+            return Field<ListBox>(page, "listBox1");
         }
 
         private static T Field<T>(object owner, string name)

@@ -310,7 +310,14 @@ namespace LEDEntity
             clone.posAndSize = posAndSize;
         }
 
-        #region IPackFile 成员：文本项的RTF文件依次打进工程文件
+        /// <summary>
+        /// Whether the project file holds this zone's grid state files: false for a zone from a
+        /// project saved before they were packed (the field is not in it).
+        /// </summary>
+        [System.Runtime.Serialization.OptionalField]
+        private bool gridFilesPacked = true;
+
+        #region IPackFile 成员：文本项的RTF文件、表格项的表格文件依次打进工程文件
         public override void PackFile(System.IO.Stream destStream)
         {
             foreach (ImgTxtItem item in items)
@@ -319,6 +326,18 @@ namespace LEDEntity
                 if (rtf != null)
                 {
                     rtf.PackFile(destStream);
+                }
+                else if (item.itemType == ImgTxtItemType.GridFile)
+                {
+                    // A grid from an older project has no file left: packed empty, it opens as a new grid.
+                    if (System.IO.File.Exists(item.path))
+                    {
+                        new PackFileObj(item.path).PackFile(destStream);
+                    }
+                    else
+                    {
+                        destStream.Write(new byte[sizeof(long)], 0, sizeof(long));
+                    }
                 }
             }
         }
@@ -335,7 +354,16 @@ namespace LEDEntity
                     item.path = rtf.Path;
                     items[i] = item;
                 }
+                else if (items[i].itemType == ImgTxtItemType.GridFile && gridFilesPacked)
+                {
+                    PackFileObj file = new PackFileObj(null);
+                    file.UnPackFile(sourceStream);
+                    ImgTxtItem item = items[i];
+                    item.path = file.Path;
+                    items[i] = item;
+                }
             }
+            gridFilesPacked = true;
         }
         #endregion
 
