@@ -41,6 +41,7 @@ namespace LED.Tests
         [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
         [Test] public void ZonePageChangeRedrawsTheZone() { Run("zonePage"); }
         [Test] public void SubtitleTextTypedOverTheSelectionSendsRed() { Run("typing"); }
+        [Test] public void ReopenedSubtitleTakesTextTypedAtItsEnd() { Run("reopenedTyping"); }
         [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
         [Test] public void GridMadeInTheTableWindowIsTheImageTextItemsPicture() { Run("grid"); }
 
@@ -429,14 +430,43 @@ namespace LED.Tests
             RichTextBox box = (RichTextBox)((Page_SubTitle)typeof(Form1).GetField("page_SubTitle", Private).GetValue(main)).GetRtfCtrls()[0];
             box.Focus();
             box.SelectAll();
-            foreach (char c in "HIJ")
+            Type(box, "HIJ");
+            int red = zone.RtfObj.BmpList.Sum(b => Enumerable.Range(0, b.Width * b.Height).Count(i => b.GetPixel(i % b.Width, i / b.Width).R > 100));
+            Expect(box.Text == "HIJ" && red > 0, "red text in the frames: " + red + " lit of " + box.Text);
+        }
+
+        private static void Type(RichTextBox box, string text)
+        {
+            foreach (char c in text)
             {
                 // WM_CHAR, as a key typed into the box
                 typeof(Control).GetMethod("WndProc", Private).Invoke(box, new object[] { Message.Create(box.Handle, 0x102, new IntPtr(c), IntPtr.Zero) });
                 Application.DoEvents();
             }
-            int red = zone.RtfObj.BmpList.Sum(b => Enumerable.Range(0, b.Width * b.Height).Count(i => b.GetPixel(i % b.Width, i / b.Width).R > 100));
-            Expect(box.Text == "HIJ" && red > 0, "red text in the frames: " + red + " lit of " + box.Text);
+        }
+
+        /// <summary>A subtitle's line typed over, saved and opened again: text typed at its end is
+        /// added to it, in the text's red.</summary>
+        private static void reopenedTyping()
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("Btn_AddSubtitle_Click");
+            RichTextBox box = (RichTextBox)Field<Page_SubTitle>(main, "page_SubTitle").GetRtfCtrls()[0];
+            box.Focus();
+            // the line's text selected (Home, Shift+End) and typed over
+            box.Select(0, box.Lines[0].Length);
+            Type(box, "RED TEXT");
+            fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LED-check-" + Guid.NewGuid().ToString("N") + ".proj");
+            Click("ToolStripMenuItemSaveAs_Click");
+            Click("ToolStripMenuItemNewProj_Click");
+            Click("ToolStripMenuItemOpenProj_Click");
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0].Nodes[0];
+            box.Focus();
+            box.Select("RED TEXT".Length, 0);
+            Type(box, " GREEN");
+            box.Select(0, 1);
+            Expect(box.Text == "RED TEXT GREEN" && box.SelectionColor.ToArgb() == Color.Red.ToArgb(), "the text added to, red: " + box.Text + " " + box.SelectionColor);
+            System.IO.File.Delete(fileName);
         }
 
         /// <summary>Config menu: the check begins behind the password (its dialog closes as if the

@@ -106,6 +106,13 @@ namespace LEDEntity
         public void LoadFile()
         {
             Box.LoadFile(path, RichTextBoxStreamType.RichText);
+            // Mono reads the file's closing \par as one more line break (RichEdit does not): it is
+            // taken off, keeping the text's colours, so a one-line text stays one line
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT && Box.Text.EndsWith("\n"))
+            {
+                Box.Select(Box.TextLength - 1, 1);
+                Box.SelectedText = "";
+            }
             Box.RightToLeft = rightToLeft;
         }
 
