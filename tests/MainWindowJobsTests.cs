@@ -41,6 +41,7 @@ namespace LED.Tests
         [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
         [Test] public void ZonePageChangeRedrawsTheZone() { Run("zonePage"); }
         [Test] public void SubtitleTextTypedOverTheSelectionSendsRed() { Run("typing"); }
+        [Test] public void NewTextItemsEffectBoxNamesItsEffect() { Run("newEffect"); }
         [Test] public void ReopenedSubtitleTakesTextTypedAtItsEnd() { Run("reopenedTyping"); }
         [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
         [Test] public void GridMadeInTheTableWindowIsTheImageTextItemsPicture() { Run("grid"); }
@@ -433,6 +434,23 @@ namespace LED.Tests
             Type(box, "HIJ");
             int red = zone.RtfObj.BmpList.Sum(b => Enumerable.Range(0, b.Width * b.Height).Count(i => b.GetPixel(i % b.Width, i / b.Width).R > 100));
             Expect(box.Text == "HIJ" && red > 0, "red text in the frames: " + red + " lit of " + box.Text);
+        }
+
+        /// <summary>A new subtitle and a new image-text zone's text item: the effect box shows the
+        /// item's effect (continuous scroll), not the first of the list.</summary>
+        private static void newEffect()
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("Btn_AddSubtitle_Click");
+            Effect effect = ((Zone_SubTitle)Tree.SelectedNode.Tag).EffectObj;
+            int shown = ((LEDTypes.S_Effects)Field<Page_SubTitle>(main, "page_SubTitle").CboEffect.SelectedItem).effectCode;
+            Expect(shown == effect.UIpm.effectCode && shown == 255, "the subtitle's effect shown: " + shown);
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("buttonItem5_Click");
+            Page_Richview page = Field<Page_Richview>(main, "page_Richview");
+            effect = ((Zone_Richview.ImgTxtItem)Field<ListBox>(page, "listBox1").SelectedItem).effectObj;
+            shown = ((LEDTypes.S_Effects)page.CboEffect.SelectedItem).effectCode;
+            Expect(shown == effect.UIpm.effectCode && shown == 255, "the text item's effect shown: " + shown);
         }
 
         private static void Type(RichTextBox box, string text)

@@ -48,12 +48,12 @@ namespace LED
 
                 subTitle.OnDelKey = new KeyEventHandler(DeleteKeyProc);//设置字幕的Delete的响应函数
                 subTitle.SetInitText(subTitleNode.Text);
+                subTitle.EffectObj.SetEffectCode(255);
                 // Setting SelectedNode raises AfterSelect, which passes the zone to its property
                 // page. The text, delete handler and border colour mode above are set first, so
                 // they are in place when the page receives the zone.
                 treeView1.SelectedNode = subTitleNode;
 
-                subTitle.EffectObj.SetEffectCode(255);
                 subTitle.ClientChange(null,null);
             }
         }

@@ -577,14 +577,14 @@ namespace LED
             item.path = rtfTxt.Path;
             item.effectObj = effect;
 
+            // 255 is one of the two codes ChangeRtfBoxLineMode treats as auto line mode, so a new
+            // text item starts wrapped.
+            effect.SetEffectCode(255);
             this.imgTxtObj.AddItem(item);
 
             listBox1.Items.Add(item);
             listBox1.SelectedIndex = listBox1.Items.Count - 1;
 
-            // 255 is one of the two codes ChangeRtfBoxLineMode treats as auto line mode, so a new
-            // text item starts wrapped.
-            effect.SetEffectCode(255);
             // As on the static text page, the zone gives the new text its display size and draws
             // its pages for that effect; the navigator then counts them.
             this.imgTxtObj.ClientChange(null, null);
