@@ -135,6 +135,42 @@ namespace LED.Tests
         }
 
         [Test]
+        public void RightToLeftTextKeepsItsOrderAndColours()
+        {
+            RichTextBox box = new RichTextBox();
+            box.CreateControl();
+            Zone_SubTitle part = Add(new Zone_SubTitle(program.DragLimitInfo, flag, null, null, new Control[] { box }, null, null), program.AddSubtitleCounting);
+            // Page_SubTitle: "ABC" red, " 123!" green, then the text box's menu: right to left
+            box.Text = "ABC 123!";
+            box.SelectAll();
+            box.SelectionColor = Color.Lime;
+            box.Select(0, 3);
+            box.SelectionColor = Color.Red;
+            box.RightToLeft = RightToLeft.Yes;
+            part.RtfObj.SaveFile();
+            part.ClientChange(null, null);
+            Bitmap sent = ((S_ImgTxt)part.getParam()).frameList[0].bmp;
+            // as "!ABC 123" drawn left to right, aligned right (the end's mark goes to the line's end)
+            RichTextBox ltr = new RichTextBox();
+            ltr.CreateControl();
+            ltr.LoadFile(part.RtfObj.Path, RichTextBoxStreamType.RichText);
+            ltr.Select(7, 1);
+            ltr.SelectedText = "";
+            ltr.Select(0, 0);
+            ltr.SelectedText = "!";
+            ltr.Select(0, 1);
+            ltr.SelectionColor = Color.Lime;
+            ltr.SelectAll();
+            ltr.SelectionAlignment = HorizontalAlignment.Right;
+            Bitmap expected = new Bitmap(sent.Width, sent.Height);
+            Tools.RtfToBmp(ltr, expected, 0, -1);
+            Assert.That(Count(expected), Is.GreaterThan(0));
+            for (int y = 0; y < sent.Height; y++)
+                for (int x = 0; x < sent.Width; x++)
+                    Assert.AreEqual(expected.GetPixel(x, y), sent.GetPixel(x, y), x + "," + y);
+        }
+
+        [Test]
         public void ImageTextPictureIsSentAsTheZoneShowsIt()
         {
             Zone_Richview part = Add(new Zone_Richview(program.DragLimitInfo, flag, null, null), program.AddImageTextCounting);

@@ -147,11 +147,12 @@ namespace VELREVEL.Common
                         bool rtl = box.RightToLeft == RightToLeft.Yes;
                         float x = align == HorizontalAlignment.Center ? left + (right - left - width) / 2
                                 : (align == HorizontalAlignment.Right) != rtl ? right - width : left;
+                        List<int> order = rtl ? RightToLeftOrder(text, line) : null;
                         for (int k = 0; k < line.Count; k++)
                         {
-                            using (Brush brush = new SolidBrush(colors[k]))
+                            int n = rtl ? order[k] : k;
+                            using (Brush brush = new SolidBrush(colors[n]))
                             {
-                                int n = rtl ? line.Count - 1 - k : k;
                                 g.DrawString(text[line[n]].ToString(), fonts[n], brush, x, y + height - fonts[n].GetHeight(g), format);
                                 x += widths[n];
                             }
@@ -172,6 +173,45 @@ namespace VELREVEL.Common
             }
             box.Select(selStart, selLength);
             return done;
+        }
+
+        /// <summary>
+        /// 从右到左的一行中各字符自左向右的绘制顺序：右到左的文字和其余标点逐字倒排，
+        /// 左到右的字母、数字连成的一段（连同其间的空格和标点）保持原序
+        /// </summary>
+        private static List<int> RightToLeftOrder(string text, List<int> line)
+        {
+            List<int> order = new List<int>();
+            for (int k = line.Count - 1; k >= 0; k--)
+            {
+                int start = k;
+                for (int j = k; j >= 0 && IsLeftToRight(text[line[k]]) && !IsRightToLeft(text[line[j]]); j--)
+                {
+                    if (IsLeftToRight(text[line[j]]))
+                    {
+                        start = j;
+                    }
+                }
+                for (int j = start; j <= k; j++)
+                {
+                    order.Add(j);
+                }
+                k = start;
+            }
+            return order;
+        }
+
+        /// <summary>
+        /// 右到左文字（希伯来文、阿拉伯文等及其表现形式）的字符，数字除外
+        /// </summary>
+        private static bool IsRightToLeft(char c)
+        {
+            return !char.IsDigit(c) && (c >= '\u0590' && c <= '\u08FF' || c >= '\uFB1D' && c <= '\uFDFF' || c >= '\uFE70' && c <= '\uFEFF');
+        }
+
+        private static bool IsLeftToRight(char c)
+        {
+            return char.IsLetterOrDigit(c) && !IsRightToLeft(c);
         }
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
