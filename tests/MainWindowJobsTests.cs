@@ -41,6 +41,8 @@ namespace LED.Tests
         [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
         [Test] public void ZonePageChangeRedrawsTheZone() { Run("zonePage"); }
         [Test] public void SubtitleTextTypedOverTheSelectionSendsRed() { Run("typing"); }
+        [Test] public void NewTextItemsEffectBoxNamesItsEffect() { Run("newEffect"); }
+        [Test] public void ReopenedSubtitleTakesTextTypedAtItsEnd() { Run("reopenedTyping"); }
         [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
         [Test] public void GridMadeInTheTableWindowIsTheImageTextItemsPicture() { Run("grid"); }
         [Test] public void GridComesBackFromTheSavedProjectAfterTheTempFolderIsEmptied() { Run("gridProject"); }
@@ -444,6 +446,23 @@ namespace LED.Tests
             Expect(box.Text == "HIJ" && red > 0, "red text in the frames: " + red + " lit of " + box.Text);
         }
 
+        /// <summary>A new subtitle and a new image-text zone's text item: the effect box shows the
+        /// item's effect (continuous scroll), not the first of the list.</summary>
+        private static void newEffect()
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("Btn_AddSubtitle_Click");
+            Effect effect = ((Zone_SubTitle)Tree.SelectedNode.Tag).EffectObj;
+            int shown = ((LEDTypes.S_Effects)Field<Page_SubTitle>(main, "page_SubTitle").CboEffect.SelectedItem).effectCode;
+            Expect(shown == effect.UIpm.effectCode && shown == 255, "the subtitle's effect shown: " + shown);
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("buttonItem5_Click");
+            Page_Richview page = Field<Page_Richview>(main, "page_Richview");
+            effect = ((Zone_Richview.ImgTxtItem)Field<ListBox>(page, "listBox1").SelectedItem).effectObj;
+            shown = ((LEDTypes.S_Effects)page.CboEffect.SelectedItem).effectCode;
+            Expect(shown == effect.UIpm.effectCode && shown == 255, "the text item's effect shown: " + shown);
+        }
+
         private static void Type(RichTextBox box, string text)
         {
             foreach (char c in text)
@@ -481,6 +500,30 @@ namespace LED.Tests
             typeof(page_backItem).GetMethod("buttonXAddText_Click", Private).Invoke(page, new object[] { null, EventArgs.Empty });
             Type(Field<RichTextBox>(page, "richTextBox1"), "HIJ");
             Expect(Lit(zone) > empty, "the typed text drawn");
+        }
+
+        /// <summary>A subtitle's line typed over, saved and opened again: text typed at its end is
+        /// added to it, in the text's red.</summary>
+        private static void reopenedTyping()
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("Btn_AddSubtitle_Click");
+            RichTextBox box = (RichTextBox)Field<Page_SubTitle>(main, "page_SubTitle").GetRtfCtrls()[0];
+            box.Focus();
+            // the line's text selected (Home, Shift+End) and typed over
+            box.Select(0, box.Lines[0].Length);
+            Type(box, "RED TEXT");
+            fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LED-check-" + Guid.NewGuid().ToString("N") + ".proj");
+            Click("ToolStripMenuItemSaveAs_Click");
+            Click("ToolStripMenuItemNewProj_Click");
+            Click("ToolStripMenuItemOpenProj_Click");
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0].Nodes[0];
+            box.Focus();
+            box.Select("RED TEXT".Length, 0);
+            Type(box, " GREEN");
+            box.Select(0, 1);
+            Expect(box.Text == "RED TEXT GREEN" && box.SelectionColor.ToArgb() == Color.Red.ToArgb(), "the text added to, red: " + box.Text + " " + box.SelectionColor);
+            System.IO.File.Delete(fileName);
         }
 
         /// <summary>Config menu: the check begins behind the password (its dialog closes as if the
