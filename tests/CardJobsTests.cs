@@ -56,7 +56,8 @@ namespace LED.Tests
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             cardDir = Path.Combine(Path.GetTempPath(), "CardJobs" + Guid.NewGuid().ToString("N"));
-            card = new CardSim.Card(int.Parse(ConfigurationManager.AppSettings["CardPortV6"]), cardDir, 1, cardLog) { Version = "V5" };
+            // Configured for the default project's screen, as the README's command starts it.
+            card = new CardSim.Card(int.Parse(ConfigurationManager.AppSettings["CardPortV6"]), cardDir, 1, cardLog) { Version = "V5", CardNo = "WLP-5D00", Width = 256, Height = 64 };
             card.Start();
             main = new Form1();
             try
@@ -166,15 +167,6 @@ namespace LED.Tests
             if (!condition) throw new Exception("expected " + what);
         }
 
-        /// <summary>
-        /// The card holds the screen's configuration, as the Config dialog writes it.
-        /// </summary>
-        private static void Configured()
-        {
-            card.CardNo = Screen.LimitInfo.No;
-            card.Handle(new Melrivex.Led.Communication.GenerateCommand().iniConfig(Screen.Param));
-        }
-
         /// <summary>Advanced > Send; frm_send sends on its own once shown and is closed when the
         /// screen's state is no longer "Ready".</summary>
         private static void Send()
@@ -194,7 +186,6 @@ namespace LED.Tests
         /// CreateSingleData_50's data sent.</summary>
         private static void send()
         {
-            Configured();
             Send();
             byte[] data = new CreateSingleData_50().generate_CreateScreenDataToString(Tree.Nodes[0]);
             Expect(data.SequenceEqual(File.ReadAllBytes(Path.Combine(cardDir, "program_V5.dat"))), "the program's play data at the card");
@@ -272,7 +263,6 @@ namespace LED.Tests
         /// settings written to the card, then a card set to 128 dots wide read back into the dialog.</summary>
         private static void screenConfig()
         {
-            Configured();
             int width = Screen.uiParam.width;
             Frm_MoreCardConfig config = new Frm_MoreCardConfig((Project)typeof(Form1).GetField("project", Private).GetValue(main),
                 Tree.Nodes, 0, ConfigMode.ModeModify);
@@ -295,7 +285,6 @@ namespace LED.Tests
 
         private static void timingPower()
         {
-            Configured();
             drive = form =>
             {
                 if (Once(form, "write"))
@@ -316,7 +305,6 @@ namespace LED.Tests
 
         private static void timingBright()
         {
-            Configured();
             drive = form =>
             {
                 if (Once(form, "write"))
@@ -332,7 +320,6 @@ namespace LED.Tests
 
         private static void cardVersion()
         {
-            Configured();
             drive = form =>
             {
                 var list = Field<ListView>(form, "listViewScreens");

@@ -59,6 +59,15 @@ namespace CardSim
         /// </summary>
         public string CardNo { get; set; }
 
+        /// <summary>
+        /// The screen the card was configured for by its installer (size in dots, colour type as
+        /// ColorType numbers it: 0 single colour): what its configuration reads answer before any
+        /// write.
+        /// </summary>
+        public int Width { get; set; }
+        public int Height { get; set; }
+        public int Color { get; set; }
+
         public void Start()
         {
             var thread = new Thread(Run);
@@ -162,7 +171,7 @@ namespace CardSim
                     break;
                 case 0x0F: // 定时开关屏：配置的第15字节起
                 case 0x10: // 定时亮度：配置的第24字节起
-                    var cfg = (byte[])Get("cfg", new byte[32]).Clone();
+                    var cfg = (byte[])Get("cfg", V5Cfg()).Clone();
                     int at = cmd == 0x0F ? 15 : 24;
                     if (cfg.Length < at + data.Length) Array.Resize(ref cfg, at + data.Length);
                     Buffer.BlockCopy(data, 0, cfg, at, data.Length);
@@ -188,7 +197,7 @@ namespace CardSim
         /// </summary>
         private byte[] ReadV5Cfg(int fj)
         {
-            var written = Get("cfg", new byte[32]);
+            var written = Get("cfg", V5Cfg());
             var cfg = new byte[Math.Max(written.Length, 32) + 8];
             Buffer.BlockCopy(written, 0, cfg, 0, Math.Min(32, written.Length));
             Buffer.BlockCopy(CardNoBytes(), 0, cfg, 32, 8);
@@ -200,6 +209,22 @@ namespace CardSim
             {
                 Buffer.BlockCopy(mac, 0, cfg, 60, Math.Min(6, mac.Length));
             }
+            return cfg;
+        }
+
+        /// <summary>
+        /// The installed card's config, as long as what the Config dialog writes (0x55 and 57
+        /// parameters, GenerateCommand.iniConfig) so that a network card's read comes back whole:
+        /// width and height (low byte first) and colour, the rest 0.
+        /// </summary>
+        private byte[] V5Cfg()
+        {
+            var cfg = new byte[58];
+            cfg[2] = (byte)Width;
+            cfg[3] = (byte)(Width >> 8);
+            cfg[4] = (byte)Height;
+            cfg[5] = (byte)(Height >> 8);
+            cfg[6] = (byte)Color;
             return cfg;
         }
 
@@ -295,7 +320,7 @@ namespace CardSim
                     case 0x04: extra = Get("v6-5", Get("v6-6", V6Cfg())); break;        // 读基本配置
                     case 0x06: Keep("v6-5", null); Keep("v6-6", data); break;           // 在线配置
                     case 0x05: Keep("v6-6", null); Keep("v6-5", data); break;           // 初始配置
-                    case 0x0D: extra = Get("v6-12", new byte[0]); break;                // 读硬件信息
+                    case 0x0D: extra = Get("v6-12", V6Hardware()); break;               // 读硬件信息
                     case 0x11: extra = Get("v6-3", new byte[0]); break;                 // 读时间
                     case 0x15: extra = Get("v6-19", new byte[0]); break;                // 读屏幕参数
                     case 0x1A: extra = Get("v6-15", new byte[0]); break;                // 读定时开关机
@@ -312,14 +337,31 @@ namespace CardSim
 
         /// <summary>
         /// A fresh card's settings block: the 39 bytes CmdHelperV6.ParseCfg reads (fj 0-1, then
-        /// size, colour, network and baud rate), with the card's FJ and the rest 0.
+        /// size, colour, network and baud rate), with the card's FJ, the installed size (high byte
+        /// first) and colour, and the rest 0.
         /// </summary>
         private byte[] V6Cfg()
         {
             var cfg = new byte[39];
             cfg[0] = (byte)(cardFj >> 8);
             cfg[1] = (byte)cardFj;
+            cfg[2] = (byte)(Width >> 8);
+            cfg[3] = (byte)Width;
+            cfg[4] = (byte)(Height >> 8);
+            cfg[5] = (byte)Height;
+            cfg[6] = (byte)Color;
             return cfg;
+        }
+
+        /// <summary>
+        /// The 19 bytes CmdHelperV6.ParseHardwareInfo reads: agent 2, the card number 8, version
+        /// 4, serial 5.
+        /// </summary>
+        private byte[] V6Hardware()
+        {
+            var info = new byte[19];
+            Buffer.BlockCopy(CardNoBytes(), 0, info, 2, 8);
+            return info;
         }
 
         private static byte[] V6Frame(int fj, int cmd, byte state, byte[] extra)
