@@ -73,6 +73,7 @@ namespace LED.Tests
         {
             int result = args.Length == 2 && args[0] == "CardJobs" ? CardJobsTests.Check(args[1])
                 : args.Length == 2 && args[0] == "MainWindow" ? MainWindowJobsTests.Check(args[1])
+                : args.Length == 3 && args[1] == "download.xml" ? WifiUpdateGridTests.Restart()
                 : CheckStart();
             Console.WriteLine(result == 0 ? Passed : "CHECK FAILED");
             Console.Out.Flush();

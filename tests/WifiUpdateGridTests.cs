@@ -62,7 +62,7 @@ namespace LED.Tests
         /// The update list made by AutoUpdate.CreateFileMD5Xml from the new files, the files served
         /// under ServerAppUri with ".txt" added (AutoUpdate.ChangeFileExt), and Update.exe started.
         /// </summary>
-        private string StartUpdate(bool changeOnServer)
+        private string StartUpdate(bool changeOnServer, bool restart = false)
         {
             Uri uri = new Uri(ConfigurationManager.AppSettings["ServerAppUri"]);
             string pub = Path.Combine(root, "pub"), files = Path.Combine(pub, uri.AbsolutePath.Trim('/'));
@@ -92,10 +92,15 @@ namespace LED.Tests
                 }
             }) { IsBackground = true }.Start();
 
-            DirectoryInfo output = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
-            string exe = Path.Combine(output.Parent.Parent.Parent.Parent.FullName, "bin", output.Parent.Name, output.Name, "Update.exe");
             // The program's path: its main window runs in LED.Tests.exe's process (MainWindowJobsTests' quit).
-            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" English download.xml \"{1}\"", exe, Path.Combine(output.FullName, "LED.Tests.exe"))) { WorkingDirectory = cwd, UseShellExecute = false };
+            string tests = Path.Combine(TestContext.CurrentContext.TestDirectory, "LED.Tests.exe"), program = tests;
+            if (restart)
+            {
+                // A program that notes the folder it starts in; Update.exe's window runs in LED.Tests.exe (Restart).
+                File.WriteAllText(program = Path.Combine(app, "LED.exe"), "#!/bin/sh\npwd > started\n");
+                Process.Start("chmod", "+x " + program).WaitForExit();
+            }
+            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" English download.xml \"{1}\"", restart ? tests : UpdateExe, program)) { WorkingDirectory = cwd, UseShellExecute = false };
             info.EnvironmentVariables["TEMP"] = Path.Combine(root, "tmp");
             update = Process.Start(info);
             return app;
@@ -122,6 +127,36 @@ namespace LED.Tests
                     if (!program.HasExited) program.Kill();
                 }
             }
+        }
+
+        private static string UpdateExe
+        {
+            get
+            {
+                DirectoryInfo output = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                return Path.Combine(output.Parent.Parent.Parent.Parent.FullName, "bin", output.Parent.Name, output.Name, "Update.exe");
+            }
+        }
+
+        /// <summary>Update.exe's window, in this process started as Update.exe is, with its restart
+        /// question answered yes.</summary>
+        internal static int Restart()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.DialogResult = DialogResult.Yes;
+            };
+            Application.Run((Form)Activator.CreateInstance(Assembly.LoadFrom(UpdateExe).GetType("Update.FormAsyncUpdate")));
+            return 0;
+        }
+
+        [Test]
+        public void UpdateRestartsTheProgramFromItsFolder()
+        {
+            string app = StartUpdate(false, true);
+            Assert.IsTrue(WaitFor(() => File.Exists(Path.Combine(app, "started"))), "the program started");
+            Assert.AreEqual(app, File.ReadAllText(Path.Combine(app, "started")).Trim());
         }
 
         [Test]

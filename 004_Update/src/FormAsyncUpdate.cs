@@ -218,14 +218,15 @@ namespace Update
             {
                 string workingDirectory = Path.GetDirectoryName(this.appFile);//获得主程序的工作目录
                 // A bare file name has no directory part, so it is started as given. Otherwise it
-                // is started from its own folder so its relative paths resolve.
+                // is started from its own folder so its relative paths resolve, by its full path (Mono
+                // looks a bare name up in the current folder, not in WorkingDirectory).
                 if (string.IsNullOrEmpty(workingDirectory))
                 {
                     Process.Start(this.appFile);
                 }
                 else
                 {
-                    Process.Start(new ProcessStartInfo(Path.GetFileName(this.appFile))
+                    Process.Start(new ProcessStartInfo(Path.GetFullPath(this.appFile))
                     {
                         WorkingDirectory = workingDirectory
                     });
