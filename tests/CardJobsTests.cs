@@ -28,7 +28,7 @@ namespace LED.Tests
         }
 
         [Test] public void SendDeliversThePlayData() { Run("send"); }
-        [Test] public void SaveToUsbDiskThenEject() { Run("udisk"); }
+        [Test] public void SaveToUsbDiskWithATypedTimeCorrectionThenEject() { Run("udisk"); }
         [Test] public void LightOnLightOffAndAdjustTime() { Run("advance"); }
         [Test] public void LightSwitchSetsTheBrightness() { Run("brightness"); }
         [Test] public void MacAddressIsSet() { Run("mac"); }
@@ -198,9 +198,21 @@ namespace LED.Tests
             Directory.CreateDirectory(folder);
             File.Delete(Path.Combine(folder, Frm_SavetoUdisk.UdiskFileName));
             int disks = -1;
+            DateTime now = DateTime.Now;
             drive = form =>
             {
-                if (Once(form, "save")) Call(form, "buttonSave_Click");
+                if (Once(form, "save"))
+                {
+                    // 5 min 30 s typed into the time correction boxes (a text change each, as a
+                    // key gives), each left by Tab
+                    Control minute = Field<Control>(form, "numericUpDownMinute"), second = Field<Control>(form, "numericUpDownSecond");
+                    minute.Focus();
+                    minute.Text = "5";
+                    second.Focus();
+                    second.Text = "30";
+                    Field<Control>(form, "buttonSave").Focus();
+                    Call(form, "buttonSave_Click");
+                }
                 else if (Once(form, "eject"))
                 {
                     Call(form, "buttonEject_Click");
@@ -210,7 +222,11 @@ namespace LED.Tests
             };
             Click("保存数据到UToolStripMenuItem_Click");
             byte[] data = new CreateUdisk_protocol1_0(0, 0).generate_CreateScreenData(Tree.Nodes[0]);
-            Expect(File.ReadAllBytes(Path.Combine(folder, Frm_SavetoUdisk.UdiskFileName)).Length == data.Length, "the play file on the disk");
+            byte[] file = File.ReadAllBytes(Path.Combine(folder, Frm_SavetoUdisk.UdiskFileName));
+            Expect(file.Length == data.Length, "the play file on the disk");
+            int t = Screen.LimitInfo.No.Length;
+            TimeSpan ahead = new DateTime(file[t] * 100 + file[t + 1], file[t + 2], file[t + 3], file[t + 4], file[t + 5], file[t + 6]) - now;
+            Expect(ahead.TotalSeconds > 329 && ahead.TotalSeconds < 340, "the card's clock 5 min 30 s ahead, not " + ahead);
             Expect(disks == 0, "the disk gone after eject");
         }
 

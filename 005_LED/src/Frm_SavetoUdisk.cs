@@ -66,10 +66,20 @@ namespace LED
                 MessageBox.Show(DialogLanguage.Text(this, "NoDisk", "没有找到 U 盘"), Tools.GetSoftName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            CreateUdisk_protocol1_0 creator = new CreateUdisk_protocol1_0((double)numericUpDownMinute.Value, (double)numericUpDownSecond.Value);
+            CreateUdisk_protocol1_0 creator = new CreateUdisk_protocol1_0(Shown(numericUpDownMinute), Shown(numericUpDownSecond));
             byte[] data = creator.generate_CreateScreenData(screenNode);
             File.WriteAllBytes(Path.Combine(volume.LogicalDrive, UdiskFileName), data);
             MessageBox.Show(DialogLanguage.Text(this, "Saved", "保存成功"), Tools.GetSoftName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// The number the box shows. Under Mono its Value can stay behind it: the box takes the first
+        /// text change after it wrote its own text for its own, so a one-key edit left by Tab is lost.
+        /// </summary>
+        private static double Shown(NumericUpDown box)
+        {
+            decimal shown, value = box.Value; // Value takes an edit the box did see, within its range
+            return (double)(decimal.TryParse(box.Text, out shown) ? shown : value);
         }
 
         private void buttonEject_Click(object sender, EventArgs e)
