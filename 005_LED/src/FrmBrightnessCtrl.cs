@@ -38,6 +38,8 @@ namespace LED
         public void ChangeLanguage()
         {
             DialogLanguage.Apply(this);
+            columnScreen.Text = DialogLanguage.Text(this, "columnScreen", columnScreen.Text);
+            columnResult.Text = DialogLanguage.Text(this, "columnResult", columnResult.Text);
         }
 
         private void buttonSend_Click(object sender, EventArgs e)

@@ -36,6 +36,10 @@ namespace LED
         public void ChangeLanguage()
         {
             DialogLanguage.Apply(this);
+            columnScreen.Text = DialogLanguage.Text(this, "columnScreen", columnScreen.Text);
+            columnSetCard.Text = DialogLanguage.Text(this, "columnSetCard", columnSetCard.Text);
+            columnReadCard.Text = DialogLanguage.Text(this, "columnReadCard", columnReadCard.Text);
+            columnResult.Text = DialogLanguage.Text(this, "columnResult", columnResult.Text);
         }
 
         private void buttonCheck_Click(object sender, EventArgs e)
