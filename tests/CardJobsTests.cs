@@ -28,7 +28,7 @@ namespace LED.Tests
         }
 
         [Test] public void SendDeliversThePlayData() { Run("send"); }
-        [Test] public void SaveToUsbDiskThenEject() { Run("udisk"); }
+        [Test] public void SaveToUsbDiskWithATypedTimeCorrectionThenEject() { Run("udisk"); }
         [Test] public void LightOnLightOffAndAdjustTime() { Run("advance"); }
         [Test] public void LightSwitchSetsTheBrightness() { Run("brightness"); }
         [Test] public void MacAddressIsSet() { Run("mac"); }
@@ -56,7 +56,8 @@ namespace LED.Tests
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             cardDir = Path.Combine(Path.GetTempPath(), "CardJobs" + Guid.NewGuid().ToString("N"));
-            card = new CardSim.Card(int.Parse(ConfigurationManager.AppSettings["CardPortV6"]), cardDir, 1, cardLog) { Version = "V5" };
+            // Configured for the default project's screen, as the README's command starts it.
+            card = new CardSim.Card(int.Parse(ConfigurationManager.AppSettings["CardPortV6"]), cardDir, 1, cardLog) { Version = "V5", CardNo = "WLP-5D00", Width = 256, Height = 64 };
             card.Start();
             main = new Form1();
             try
@@ -166,15 +167,6 @@ namespace LED.Tests
             if (!condition) throw new Exception("expected " + what);
         }
 
-        /// <summary>
-        /// The card holds the screen's configuration, as the Config dialog writes it.
-        /// </summary>
-        private static void Configured()
-        {
-            card.CardNo = Screen.LimitInfo.No;
-            card.Handle(new Melrivex.Led.Communication.GenerateCommand().iniConfig(Screen.Param));
-        }
-
         /// <summary>Advanced > Send; frm_send sends on its own once shown and is closed when the
         /// screen's state is no longer "Ready".</summary>
         private static void Send()
@@ -194,7 +186,6 @@ namespace LED.Tests
         /// CreateSingleData_50's data sent.</summary>
         private static void send()
         {
-            Configured();
             Send();
             byte[] data = new CreateSingleData_50().generate_CreateScreenDataToString(Tree.Nodes[0]);
             Expect(data.SequenceEqual(File.ReadAllBytes(Path.Combine(cardDir, "program_V5.dat"))), "the program's play data at the card");
@@ -207,9 +198,21 @@ namespace LED.Tests
             Directory.CreateDirectory(folder);
             File.Delete(Path.Combine(folder, Frm_SavetoUdisk.UdiskFileName));
             int disks = -1;
+            DateTime now = DateTime.Now;
             drive = form =>
             {
-                if (Once(form, "save")) Call(form, "buttonSave_Click");
+                if (Once(form, "save"))
+                {
+                    // 5 min 30 s typed into the time correction boxes (a text change each, as a
+                    // key gives), each left by Tab
+                    Control minute = Field<Control>(form, "numericUpDownMinute"), second = Field<Control>(form, "numericUpDownSecond");
+                    minute.Focus();
+                    minute.Text = "5";
+                    second.Focus();
+                    second.Text = "30";
+                    Field<Control>(form, "buttonSave").Focus();
+                    Call(form, "buttonSave_Click");
+                }
                 else if (Once(form, "eject"))
                 {
                     Call(form, "buttonEject_Click");
@@ -219,7 +222,11 @@ namespace LED.Tests
             };
             Click("保存数据到UToolStripMenuItem_Click");
             byte[] data = new CreateUdisk_protocol1_0(0, 0).generate_CreateScreenData(Tree.Nodes[0]);
-            Expect(File.ReadAllBytes(Path.Combine(folder, Frm_SavetoUdisk.UdiskFileName)).Length == data.Length, "the play file on the disk");
+            byte[] file = File.ReadAllBytes(Path.Combine(folder, Frm_SavetoUdisk.UdiskFileName));
+            Expect(file.Length == data.Length, "the play file on the disk");
+            int t = Screen.LimitInfo.No.Length;
+            TimeSpan ahead = new DateTime(file[t] * 100 + file[t + 1], file[t + 2], file[t + 3], file[t + 4], file[t + 5], file[t + 6]) - now;
+            Expect(ahead.TotalSeconds > 329 && ahead.TotalSeconds < 340, "the card's clock 5 min 30 s ahead, not " + ahead);
             Expect(disks == 0, "the disk gone after eject");
         }
 
@@ -272,7 +279,6 @@ namespace LED.Tests
         /// settings written to the card, then a card set to 128 dots wide read back into the dialog.</summary>
         private static void screenConfig()
         {
-            Configured();
             int width = Screen.uiParam.width;
             Frm_MoreCardConfig config = new Frm_MoreCardConfig((Project)typeof(Form1).GetField("project", Private).GetValue(main),
                 Tree.Nodes, 0, ConfigMode.ModeModify);
@@ -295,7 +301,6 @@ namespace LED.Tests
 
         private static void timingPower()
         {
-            Configured();
             drive = form =>
             {
                 if (Once(form, "write"))
@@ -316,7 +321,6 @@ namespace LED.Tests
 
         private static void timingBright()
         {
-            Configured();
             drive = form =>
             {
                 if (Once(form, "write"))
@@ -332,7 +336,6 @@ namespace LED.Tests
 
         private static void cardVersion()
         {
-            Configured();
             drive = form =>
             {
                 var list = Field<ListView>(form, "listViewScreens");
