@@ -37,6 +37,7 @@ namespace LED.Tests
         [Test] public void UpdateProgramsExitRequestIsAnswered() { Run("update"); }
         [Test] public void CopyPasteCutDeleteAlignSizeDragAndZoom() { Run("edit"); }
         [Test] public void PreviewPlaysTheProgramAndStops() { Run("preview"); }
+        [Test] public void PreviewHoldsEachImageTextItemForItsStayTime() { Run("stayTime"); }
         [Test] public void TextMenuTurnsTheTextRightToLeft() { Run("rightToLeft"); }
         [Test] public void ProgramPageSetsPlayCountAndBorder() { Run("programPage"); }
         [Test] public void ZonePageChangeRedrawsTheZone() { Run("zonePage"); }
@@ -386,6 +387,41 @@ namespace LED.Tests
             Expect(Played(picture) && !clock.DisplayCtrl.Visible, "the played picture");
             Click("toolStripButton1_Click");
             Expect(clock.DisplayCtrl.Visible && picture.Image == null, "the zones back after the stop");
+        }
+
+        /// <summary>Preview of an image-text zone of a text and a picture, each shown at once for 3 s:
+        /// between the second and the third change of the played picture (black frames aside) one item
+        /// is held for its stay time, far more than 1.5 s.</summary>
+        private static void stayTime()
+        {
+            TreeNode program = Tree.Nodes[0].Nodes[0];
+            Tree.SelectedNode = program;
+            Click("buttonItem5_Click");
+            string picture = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap green = new Bitmap(4, 4))
+            {
+                using (Graphics g = Graphics.FromImage(green)) g.Clear(Color.Lime);
+                green.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            typeof(Page_Richview).GetMethod("AddImages", Private).Invoke(Field<Page_Richview>(main, "page_Richview"), new object[] { new[] { picture } });
+            foreach (Zone_Richview.ImgTxtItem item in ((Zone_Richview)Tree.SelectedNode.Tag).Items)
+                item.effectObj.UIpm = new LEDTypes.EffectUIParam { effectCode = 9, stayTime = 3 };
+            Click("toolStripButtonPreview_Click");
+            var changes = new List<long>();
+            int last = 0;
+            Stopwatch clock = Stopwatch.StartNew();
+            ((LedProgram)program.Tag).PreviewMgr.Previewing += bmp =>
+            {
+                int lit = Enumerable.Range(0, bmp.Width * bmp.Height).Count(i => (bmp.GetPixel(i % bmp.Width, i / bmp.Width).ToArgb() & 0xFFFFFF) != 0);
+                lock (changes) if (lit != 0 && lit != last) { changes.Add(clock.ElapsedMilliseconds); last = lit; }
+            };
+            while (changes.Count < 3 && clock.ElapsedMilliseconds < 20000)
+            {
+                Thread.Sleep(100);
+                Application.DoEvents();
+            }
+            Click("toolStripButton1_Click");
+            lock (changes) Expect(changes.Count >= 3 && changes[2] - changes[1] > 1500, "each item held: changes at " + string.Join(", ", changes));
         }
 
         /// <summary>Page_Item: a play count chosen on the program's page, then a border switched on

@@ -384,6 +384,9 @@ namespace LEDEntity
                             StretchUp(acts[i]);
                             break;
                         default:
+                            // Nothing is drawn, but the step is still taken at the barrier, so items
+                            // of such codes alone do not hold up the other areas.
+                            barrier.SignalAndWait();
                             break;
                     }
                 }

@@ -62,10 +62,6 @@ namespace LEDEntity
         [NonSerialized]
         private List<FrameV5> frameListV5;
         [NonSerialized]
-        private List<Frame> previewFrameList;
-        [NonSerialized]
-        private MultiActPreviewer previewer;
-        [NonSerialized]
         private DraggablePictureBox displayCtrl;
         [NonSerialized]
         private EventEnabledFlag eventFlag;
@@ -396,11 +392,9 @@ namespace LEDEntity
             playDataV5.Y = rect.Y;
             playDataV5.Width = rect.Width;
             playDataV5.Height = rect.Height;
-            previewer.Rect = rect;
 
             frameList.Clear();
             frameListV5.Clear();
-            previewFrameList.Clear();
             param.frameList = new List<ActAttribute>();
             foreach (S_BackgroundItem item in items)
             {
@@ -440,7 +434,6 @@ namespace LEDEntity
                     act.attribute = ui;
                     param.frameList.Add(act);
                 }
-                AddPreviewFrames(previewFrameList, bmps, new FrameAttr { effect = fr5.effect, speed = fr5.speed, stayTime = fr5.stayTime, exitType = fr5.exitType });
             }
 
             param.flag = 12;
@@ -473,9 +466,17 @@ namespace LEDEntity
             }
         }
 
+        /// <summary>
+        /// 预览：各项依次播放发给控制卡的各帧，按本项的特技、速度和停留时间
+        /// </summary>
         protected override IPreview GetPreviewInterface()
         {
             GenerateFrames();
+            MultiActPreviewer previewer = new MultiActPreviewer(true);
+            previewer.PvType = PreviewType.Background;
+            previewer.Effects = new int[] { (int)VELREVEL.Common.Effect.ImmediatelyShow };
+            previewer.Rect = RectWithoutBorder;
+            previewer.SetActs(param.frameList, ((LedScreen)node.Parent.Parent.Tag).LimitInfo.effects);
             return previewer;
         }
 
@@ -483,11 +484,6 @@ namespace LEDEntity
         {
             frameList = new List<FrameV6>();
             frameListV5 = new List<FrameV5>();
-            previewFrameList = new List<Frame>();
-            previewer = new MultiActPreviewer(true);
-            previewer.PvType = PreviewType.Background;
-            previewer.Effects = new int[] { (int)VELREVEL.Common.Effect.ImmediatelyShow };
-            previewer.SetFrameList(previewFrameList);
             playData.SetFrameList(frameList);
             playDataV5.SetFrameList(frameListV5);
         }

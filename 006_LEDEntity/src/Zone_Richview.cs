@@ -469,27 +469,20 @@ namespace LEDEntity
         }
 
         /// <summary>
-        /// 预览：各项依次播放发给控制卡的各帧，带本项的特技设置；静态文本画在节目背景里，没有项时无可播放
+        /// 预览：各项依次播放发给控制卡的各帧，按本项的特技、速度和停留时间；静态文本只有画在节目背景里的第一帧，没有项时无可播放
         /// </summary>
         protected override IPreview GetPreviewInterface()
         {
-            if (!RealPartition || items.Count == 0)
+            if (items.Count == 0)
             {
                 return null;
             }
-            List<Frame> frames = new List<Frame>();
-            foreach (ImgTxtItem item in items)
-            {
-                VELREVEL.LedPlayData.V6.FrameV6 fr;
-                FrameV5 fr5;
-                ItemFrames(item.effectObj.UIpm, SentBmps(item), out fr, out fr5);
-                AddPreviewFrames(frames, fr.bmps, new FrameAttr { effect = fr.effect, speed = fr.speed, stayTime = fr.stayTime, exitType = fr.exitType });
-            }
+            List<ActAttribute> acts = ((S_ImgTxt)getParam()).frameList;
             MultiActPreviewer previewer = new MultiActPreviewer(true);
             previewer.PvType = PreviewType.Foreground;
             previewer.Effects = new int[] { items[0].effectObj.UIpm.effectCode };
             previewer.Rect = RectWithoutBorder;
-            previewer.SetFrameList(frames);
+            previewer.SetActs(RealPartition ? acts : acts.GetRange(0, Math.Min(1, acts.Count)), ((LedScreen)node.Parent.Parent.Tag).LimitInfo.effects);
             return previewer;
         }
     }

@@ -24,10 +24,6 @@ namespace LEDEntity
         private List<FrameV6> frameList;
         [NonSerialized]
         private List<FrameV5> frameListV5;
-        [NonSerialized]
-        private List<Frame> previewFrameList;
-        [NonSerialized]
-        private MultiActPreviewer previewer;
         private ImageTextPlayDataV6 subTitlePlayData = new ImageTextPlayDataV6();
         private ImageTextPlayDataV5 subTitlePlayDataV5 = new ImageTextPlayDataV5();
 
@@ -138,16 +134,12 @@ namespace LEDEntity
         {
             frameList = new List<FrameV6>();
             frameListV5 = new List<FrameV5>();
-            previewFrameList = new List<Frame>();
-            previewer = new MultiActPreviewer(true);
-            previewer.PvType = PreviewType.Foreground;
-            previewer.SetFrameList(previewFrameList);
             subTitlePlayData.SetFrameList(frameList);
             subTitlePlayDataV5.SetFrameList(frameListV5);
         }
 
         /// <summary>
-        /// 用文本的各页位图和特技设置生成播放帧：V5、V6各一帧，预览每页一帧
+        /// 用文本的各页位图和特技设置生成播放帧：V5、V6各一帧
         /// </summary>
         private void GenerateFrames()
         {
@@ -161,12 +153,7 @@ namespace LEDEntity
             frameListV5.Clear();
             frameListV5.Add(fr5);
 
-            previewFrameList.Clear();
-            AddPreviewFrames(previewFrameList, bmps, new FrameAttr { effect = fr.effect, speed = fr.speed, stayTime = fr.stayTime, exitType = fr.exitType });
-            previewer.Effects = new int[] { pm.effectCode };
-
             Rectangle rect = RectWithoutBorder;
-            previewer.Rect = rect;
             subTitlePlayData.SetNo(Number);
             subTitlePlayData.SetX(rect.X);
             subTitlePlayData.SetY(rect.Y);
@@ -192,12 +179,6 @@ namespace LEDEntity
                 default:
                     return null;
             }
-        }
-
-        protected override IPreview GetPreviewInterface()
-        {
-            GenerateFrames();
-            return previewer;
         }
         #endregion
 
