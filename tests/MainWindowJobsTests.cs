@@ -47,7 +47,7 @@ namespace LED.Tests
         [Test] public void ScreenAddedInTheScreenSettingsDialog() { Run("screenAdd"); }
         [Test] public void GridMadeInTheTableWindowIsTheImageTextItemsPicture() { Run("grid"); }
         [Test] public void GridComesBackFromTheSavedProjectAfterTheTempFolderIsEmptied() { Run("gridProject"); }
-        [Test] public void BackgroundMaterialPictureAndTypedTextDrawnAtOnce() { Run("background"); }
+        [Test] public void BackgroundMaterialPictureInZoneAndCropBoxAndTypedTextDrawnAtOnce() { Run("background"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -519,7 +519,7 @@ namespace LED.Tests
             page_backItem page = Field<page_backItem>(main, "page_backItem1");
             int empty = Lit(zone);
             string png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LED-check.png");
-            using (Bitmap red = new Bitmap(64, 32))
+            using (Bitmap red = new Bitmap(64, 32, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
             {
                 using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
                 red.Save(png, System.Drawing.Imaging.ImageFormat.Png);
@@ -533,6 +533,15 @@ namespace LED.Tests
             };
             typeof(page_backItem).GetMethod("buttonXAddImage_Click", Private).Invoke(page, new object[] { null, EventArgs.Empty });
             Expect(Lit(zone) > empty, "the picture drawn");
+            // the crop box on screen, where Mono paints no 24-bit picture
+            PictureBox crop = Field<PictureBox>(page, "pictureBox1");
+            for (int i = 0; i < 10; i++, Thread.Sleep(50)) Application.DoEvents();
+            using (Bitmap shot = new Bitmap(crop.Width, crop.Height))
+            {
+                using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(crop.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                Color c = shot.GetPixel(crop.Width / 2, crop.Height / 2);
+                Expect(c.R > 200 && c.G < 50, "the crop box showing the picture: " + c);
+            }
             typeof(page_backItem).GetMethod("buttonXAddText_Click", Private).Invoke(page, new object[] { null, EventArgs.Empty });
             Type(Field<RichTextBox>(page, "richTextBox1"), "HIJ");
             Expect(Lit(zone) > empty, "the typed text drawn");

@@ -206,6 +206,29 @@ namespace LED.Tests
                 }
         }
 
+        /// <summary>A part of a zone that another zone uncovers is painted from the picture shown
+        /// before, so a clock shows one time, not a second's digits over the one before.</summary>
+        [Test]
+        public void UncoveredPartOfADateTimeZoneShowsThePictureDrawnBefore()
+        {
+            Zone_DateTime part = Add(new Zone_DateTime(program.DragLimitInfo, flag, null, null), program.AddDatetimeCounting);
+            Control box = part.DisplayCtrl;
+            System.Func<Rectangle, Bitmap> paint = clip =>
+            {
+                Bitmap bmp = new Bitmap(box.Width, box.Height);
+                using (Graphics g = Graphics.FromImage(bmp))
+                    typeof(Control).GetMethod("OnPaint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(box, new object[] { new PaintEventArgs(g, clip) });
+                return bmp;
+            };
+            Bitmap whole = paint(box.ClientRectangle);
+            System.Threading.Thread.Sleep(1100);
+            Bitmap uncovered = paint(new Rectangle(0, box.Height / 2, box.Width, box.Height / 2));
+            for (int y = 0; y < box.Height; y++)
+                for (int x = 0; x < box.Width; x++)
+                    Assert.AreEqual(whole.GetPixel(x, y), uncovered.GetPixel(x, y), x + "," + y);
+        }
+
         [Test]
         public void AnimationThresholdDarkensAndSpeedReachesV5()
         {

@@ -845,7 +845,8 @@ namespace LED
 
 						break;
 					case Zone_Background.BackgroundItemType.Image:
-						this.pictureBox1.Image = item.image;
+						// Under Mono a 24-bit picture shown on screen draws nothing: the box shows a 32-bit copy
+						this.pictureBox1.Image = item.image.PixelFormat == System.Drawing.Imaging.PixelFormat.Format24bppRgb ? new Bitmap(item.image) : item.image;
 						this.pictureBox1.Width = this.pictureBox1.Image.Width;
 						this.pictureBox1.Height = this.pictureBox1.Image.Height;
 						// The crop selector is clipped to the smaller of display and image. For

@@ -306,7 +306,11 @@ namespace LEDEntity
 
         protected void PicturePaint(object sender, PaintEventArgs e)
         {
-            GenerateShowBmp();
+            // A part uncovered by another zone is painted from the last picture, so a counter or clock shows one value at a time
+            if (bmpShow == null || e.ClipRectangle.Contains(DisplayCtrl.ClientRectangle))
+            {
+                GenerateShowBmp();
+            }
             if (bmpShow != null)
             {
                 // Under Mono a 24-bit bitmap painted on screen draws nothing: a 32-bit copy is painted
