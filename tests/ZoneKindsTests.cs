@@ -83,6 +83,13 @@ namespace LED.Tests
 
         private static bool Lit(Color c) => c.R > 100 || c.G > 100 || c.B > 100;
 
+        private static void AssertSamePixels(Bitmap expected, Bitmap actual)
+        {
+            for (int y = 0; y < expected.Height; y++)
+                for (int x = 0; x < expected.Width; x++)
+                    Assert.AreEqual(expected.GetPixel(x, y), actual.GetPixel(x, y), x + "," + y);
+        }
+
         /// <summary>A two-byte field as the 002 code writes it (high byte first).</summary>
         private static int BE16(byte[] b, int i) => (short)(b[i] << 8 | b[i + 1]);
 
@@ -165,9 +172,7 @@ namespace LED.Tests
             Bitmap expected = new Bitmap(sent.Width, sent.Height);
             Tools.RtfToBmp(ltr, expected, 0, -1);
             Assert.That(Count(expected), Is.GreaterThan(0));
-            for (int y = 0; y < sent.Height; y++)
-                for (int x = 0; x < sent.Width; x++)
-                    Assert.AreEqual(expected.GetPixel(x, y), sent.GetPixel(x, y), x + "," + y);
+            AssertSamePixels(expected, sent);
         }
 
         [Test]
@@ -224,9 +229,7 @@ namespace LED.Tests
             Bitmap whole = paint(box.ClientRectangle);
             System.Threading.Thread.Sleep(1100);
             Bitmap uncovered = paint(new Rectangle(0, box.Height / 2, box.Width, box.Height / 2));
-            for (int y = 0; y < box.Height; y++)
-                for (int x = 0; x < box.Width; x++)
-                    Assert.AreEqual(whole.GetPixel(x, y), uncovered.GetPixel(x, y), x + "," + y);
+            AssertSamePixels(whole, uncovered);
         }
 
         [Test]
