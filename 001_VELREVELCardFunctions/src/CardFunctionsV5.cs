@@ -142,7 +142,7 @@ namespace VELREVEL.CardFunctions
             {
                 if (currentCmd != null)
                 {
-                    // Canceled is cleared only by SendProgram and Update; the handlers check it on
+                    // Canceled is cleared by SendProgram, Update and Recover; the handlers check it on
                     // the next reply or resend tick.
                     Canceled = true;
 
@@ -375,6 +375,7 @@ namespace VELREVEL.CardFunctions
         /// </summary>
         public void Recover(int fj)
         {
+            Canceled = false;
             comm.DataReceived += ParseReplyForRecover;
 
             sendFj = fj;
@@ -737,11 +738,12 @@ namespace VELREVEL.CardFunctions
 
                         if (replyPackageNum <= totalPackageCount)
                         {
-                            // reSendTimes is incremented only in ReSendTimerTick and reset on
-                            // every confirmed package, so this limit counts timer resends of the
-                            // current package, not error replies from the card.
+                            // reSendTimes counts the resends of the current package, by the
+                            // timer and for error replies from the card, and is reset on every
+                            // confirmed package.
                             if (reSendTimes <= MaxReSendTimes)
                             {
+                                reSendTimes++;
                                 packageNum = replyPackageNum;
 
                                 packageData = BITools.GetPackageData(PackageType.Update, CompressFlag.不压缩, playData, updateData, packageNum, PackageSize,
@@ -866,6 +868,7 @@ namespace VELREVEL.CardFunctions
                         {
                             if (reSendTimes <= MaxReSendTimes)
                             {
+                                reSendTimes++;
                                 packageNum = replyPackageNum;
 
                                 packageData = BITools.GetPackageData(PackageType.Program, CompressFlag.压缩, playData, updateData, packageNum, PackageSize,
@@ -1088,6 +1091,13 @@ namespace VELREVEL.CardFunctions
                             ParseReplyForSendJmPackageCount,
                             Events[EVENT_SEND_JM_COMPLETED] as Action<LedCommunicationResultArgs>);
                         break;
+                    case LedCmdFlag.UpdateOpen:
+                        CommonComplete(
+                            new LedCommunicationResultArgs(LedCommunicationResult.Fail,
+                                new ResultData(Tools.GetMsgFunc("TimeOut"))),
+                            ParseReplyForSendUpdatePackage,
+                            Events[EVENT_UPDATE_COMPLETED] as Action<LedCommunicationResultArgs>);
+                        break;
                 }
             }
             else
@@ -1129,6 +1139,7 @@ namespace VELREVEL.CardFunctions
                         Events[EVENT_SEND_JM_COMPLETED] as Action<LedCommunicationResultArgs>);
                     break;
                 case LedCmdFlag.UpdateOpen:
+                    comm.DataReceived -= ParseReplyForSendUpdatePackage;
                     CommonComplete(result, ParseReplyForSendUpdatePackageCount,
                         Events[EVENT_UPDATE_COMPLETED] as Action<LedCommunicationResultArgs>);
                     break;
@@ -1226,11 +1237,11 @@ namespace VELREVEL.CardFunctions
             else
             {
                 //第二个请求：写配置
-                itemInfo.EI = GetType().GetEvent("WriteInitCfgInfoCompleted");
+                itemInfo.EI = GetType().GetEvent("WriteCfgInfoCompleted");
                 itemInfo.EventProc = null;
-                itemInfo.MI = GetType().GetMethod("WriteInitCfgInfo", BindingFlags.NonPublic | BindingFlags.Instance);
+                itemInfo.MI = GetType().GetMethod("WriteCfgInfo");
                 itemInfo.Param = new object[] { fj, byteData };
-                itemInfo.Cmd = LedCmdFlag.WriteInitCfg;
+                itemInfo.Cmd = LedCmdFlag.WriteCfg;
                 itemInfo.Sender = this;
             }
             cmdInfoList.Add(itemInfo);
