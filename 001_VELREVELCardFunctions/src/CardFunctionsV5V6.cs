@@ -109,10 +109,11 @@ namespace VELREVEL.CardFunctions
         /// </summary>
         private static void OnFunListExcuteCompleted()
         {
-            // The callback gets the live list, which ResetFunList clears right after it returns,
-            // so callers must copy it to keep it.
-            onGroupCmdExcuteCompleted(itemResultList);
+            // The callback gets a copy of the results taken before ResetFunList runs, so it may
+            // keep them or start another group.
+            var results = itemResultList.ToList();
             ResetFunList();
+            onGroupCmdExcuteCompleted(results);
         }
 
         /// <summary>
