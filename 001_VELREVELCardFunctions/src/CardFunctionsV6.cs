@@ -40,6 +40,7 @@ namespace VELREVEL.CardFunctions
         private int height;
         private string cardNo;
         private bool canceled;
+        private bool sendFailed;
         private int PackageSize;
         private int TimeOut;
         private int RecoverPeriod;
@@ -336,10 +337,12 @@ namespace VELREVEL.CardFunctions
         {
             try
             {
+                sendFailed = false;
                 comm.Send(data);
             }
             catch (Exception ex)
             {
+                sendFailed = true;
                 timer.Change(Timeout.Infinite, TimeOut);
                 reSendTimer.Change(Timeout.Infinite, ReSendPeriod);
                 LedCommunicationResultArgs errorArgs = new LedCommunicationResultArgs(LedCommunicationResult.TimeOut, new ResultData(string.Format("发送时发生了异常：{0}，{1}", ex.Message, ex.StackTrace), null));
@@ -494,6 +497,11 @@ namespace VELREVEL.CardFunctions
         {
             timer.Change(Timeout.Infinite, TimeOut);
             reSendTimer.Change(Timeout.Infinite, ReSendPeriod);
+            if (sendFailed)
+            {
+                sendFailed = false;
+                return;
+            }
             LedCommunicationResultArgs timeoutArgs = new LedCommunicationResultArgs(LedCommunicationResult.TimeOut, new ResultData(Tools.GetMsgFunc("TimeOut"), null));
             CommonComplete(timeoutArgs);
         }
@@ -730,7 +738,7 @@ namespace VELREVEL.CardFunctions
         /// </summary>
         public void SendProgram(int fj, byte[] data)
         {
-            // Canceled is cleared only here, so a cancel left over from an earlier program send
+            // Canceled is cleared here, so a cancel left over from an earlier program send
             // does not stop this one.
             Canceled = false;
             comm.DataReceived += ParseReplyForSendJmPackageCount;
@@ -1077,6 +1085,7 @@ namespace VELREVEL.CardFunctions
         {
             // Attaches the handler and starts polling. The first frame goes out after
             // RecoverPeriod (300 ms by default).
+            Canceled = false;
             comm.DataReceived += ParseReplyForRecover;
             sendFj = fj;
             currentCmd = LedCmdFlag.RecoverFactory;
@@ -1263,9 +1272,9 @@ namespace VELREVEL.CardFunctions
                     readBuffer.Clear();
                     comm.DataReceived -= ParseReplyForSendUpdatePackageCount;
                     comm.DataReceived += ParseReplyForSendUpdateData;
-                    // Update packages are numbered from 1 here, while program packages start at 0.
+                    // Update packages are numbered from 0, like program packages.
                     // The data offset is packageNum * PackageSize in both cases.
-                    packageNum = 1;
+                    packageNum = 0;
                     int index;
                     int len;
                     byte[] packageData = GetPackageData(PackageType.Update, out index, out len);
@@ -1410,7 +1419,7 @@ namespace VELREVEL.CardFunctions
             readBuffer.AddRange(data);
             byte[] replyData;
             LedCmdParseResult parseResult = CmdHelperV6.ParseReply(sendFj, readBuffer.ToArray(), currentCmd, out replyData, out readFj);
-            Action<LedCommunicationResultArgs> handler = Events[currentCmd.ToString()] as Action<LedCommunicationResultArgs>;
+            Action<LedCommunicationResultArgs> handler = Events[currentCmd.ToString()] as Action<LedCommunicationResultArgs> ?? (r => { });
             CommonCmdParseResultProc(parseResult, replyData, CommonParse, handler);
         }
 
@@ -1525,6 +1534,7 @@ namespace VELREVEL.CardFunctions
                         {
                             if (reSendTimes <= MaxReSendTimes)
                             {
+                                reSendTimes++;
                                 packageNum = replyPackageNum;
                                 packageData = GetPackageData(PackageType.Program, out index, out len);
                                 reSendData = CmdHelperV6.GenerateCmd(sendFj, packageData, index, len, currentCmd);
@@ -1556,7 +1566,7 @@ namespace VELREVEL.CardFunctions
 
         /// <summary>
         /// Cuts package packageNum out of the program or update image, starting at offset
-        /// packageNum * PackageSize and taking PackageSize bytes. For example, package 2 at 256
+        /// packageNum * PackageSize and taking PackageSize bytes (fewer for the last one). For example, package 2 at 256
         /// bytes covers bytes 512 to 767. Compressed packages are encoded first, so their length
         /// varies.
         /// </summary>
@@ -1568,18 +1578,18 @@ namespace VELREVEL.CardFunctions
                 case PackageType.Program:
                     if (compressFlag == CompressFlag.Compress)
                     {
-                        byte[] compressed = CompressData(playData, packageNum * PackageSize, PackageSize);
+                        byte[] compressed = CompressData(playData, packageNum * PackageSize, Math.Min(PackageSize, playData.Length - packageNum * PackageSize));
                         packageData = GenerateJmPackageData(packageNum, compressed, 0, compressed.Length);
                         index = 0;
                         len = packageData.Length;
                         return packageData;
                     }
-                    packageData = GenerateJmPackageData(packageNum, playData, packageNum * PackageSize, PackageSize);
+                    packageData = GenerateJmPackageData(packageNum, playData, packageNum * PackageSize, Math.Min(PackageSize, playData.Length - packageNum * PackageSize));
                     index = 0;
                     len = packageData.Length;
                     return packageData;
                 case PackageType.Update:
-                    packageData = GenerateJmPackageData(packageNum, updateData, packageNum * PackageSize, PackageSize);
+                    packageData = GenerateJmPackageData(packageNum, updateData, packageNum * PackageSize, Math.Min(PackageSize, updateData.Length - packageNum * PackageSize));
                     index = 0;
                     len = packageData.Length;
                     return packageData;
