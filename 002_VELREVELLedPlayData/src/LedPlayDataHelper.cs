@@ -356,7 +356,7 @@ namespace VELREVEL.LedPlayData
             var graphic = Graphics.FromImage(bmp);
             // Every character is drawn into a cell of this single measured size, so each character
             // adds a block of the same length.
-            var sz = System.Windows.Forms.TextRenderer.MeasureText(graphic, wordLib.Substring(1, 1), font, new Size(0, 0), System.Windows.Forms.TextFormatFlags.NoPadding);
+            var sz = System.Windows.Forms.TextRenderer.MeasureText(graphic, wordLib.Substring(0, 1), font, new Size(0, 0), System.Windows.Forms.TextFormatFlags.NoPadding);
             width = sz.Width;
             height = sz.Height;
             bmp.Dispose();
@@ -1086,7 +1086,7 @@ namespace VELREVEL.LedPlayData
                     // The position is computed from Stride on every access instead of by advancing
                     // a pointer, because the walk goes down columns.
                     var pos = i2 * bmpData.Stride + numTmp * i1;
-                    if (numPtr1[pos] < rThreshold)
+                    if (numPtr1[pos] < bThreshold)
                     {
                         G = (byte)(1 - (int)dataPolar);
                     }
@@ -1100,7 +1100,7 @@ namespace VELREVEL.LedPlayData
                     else
                         R = (byte)(int)dataPolar;
 
-                    if (numPtr1[pos + 2] < bThreshold)
+                    if (numPtr1[pos + 2] < rThreshold)
                     {
                         B = (byte)(1 - (int)dataPolar);
                     }
