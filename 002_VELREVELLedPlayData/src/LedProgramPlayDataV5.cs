@@ -97,6 +97,7 @@ namespace VELREVEL.LedPlayData
         public void Clear()
         {
             partitions.Clear();
+            counting.ReCounting();
         }
         [OnDeserialized]
         void OnDeserialized(StreamingContext context)
