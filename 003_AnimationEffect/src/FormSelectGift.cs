@@ -89,17 +89,18 @@ namespace AnimationEffect
                     pic.Size = new System.Drawing.Size(108, 32);
                     RadioButton rb = new RadioButton();
                     rb.Text = Path.GetFileName(strname);
+                    rb.Name = strname;
                     rb.Tag = pic;
                     rb.Click += rb_Click;
                     pic.Click += pic_Click;
                     pic.Paint += pic_Paint;
                     rb.Checked = false;
+                    //显示gif动画
+                    AnimateImage image = new AnimateImage(System.Drawing.Image.FromFile(strname));
                     Panelobj.Add(rb);
                     this.panel1.Controls.Add(pic);
                     panel1.Controls.Add(rb);
                     pic.Parent = panel1;
-                    //显示gif动画
-                    AnimateImage image = new AnimateImage(System.Drawing.Image.FromFile(strname));
                     image.Parent = pic;
                     image.OnFrameChanged += new EventHandler<EventArgs>(image_OnFrameChanged);
 
@@ -194,9 +195,8 @@ namespace AnimationEffect
 
             foreach (string str in strnames)
             {
-                // A path matches when it contains the selected button's file name, and the last
-                // match in list order wins.
-                if (str.IndexOf(selectpen.Text, 0, str.Length) >= 0)
+                // A path matches when it equals the full path stored in the selected button's Name.
+                if (str == selectpen.Name)
                     strpath = str;
             }
         }
