@@ -90,6 +90,9 @@ namespace AnimationEffect
                 rg.Dispose();
                 rg = Graphics.FromImage(bmpTrim);
                 rg.DrawImage(bmp, new Rectangle(0, 0, x, y), new Rectangle(0, 0, x, y), GraphicsUnit.Pixel);
+                rg.Dispose();
+                bmp.Dispose();
+                rc.Dispose();
 
                 return bmpTrim;
             }
