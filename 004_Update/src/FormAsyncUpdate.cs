@@ -208,13 +208,18 @@ namespace Update
 
         private void UpdateApp()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new VELREVEL.Common.Action(() => this.UpdateApp()));
+                return;
+            }
             if (!this.hasInvalidItem)
             {
                 // The files in the temp folder are copied over the installation only when every
                 // file downloaded and passed its check. The restart prompt is shown either way.
                 AutoUpdate.CopyDirectory(tempDir, this.GetAppDir());
             }
-            if (MessageBox.Show(this.languageXml.GetString("Restart"), this.languageXml.GetString("Update"), MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+            if (MessageBox.Show(this, this.languageXml.GetString("Restart"), this.languageXml.GetString("Update"), MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
             {
                 string workingDirectory = Path.GetDirectoryName(this.appFile);//获得主程序的工作目录
                 // A bare file name has no directory part, so it is started as given. Otherwise it
