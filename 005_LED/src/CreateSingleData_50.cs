@@ -120,9 +120,10 @@ namespace LED
 
             foreach (TreeNode itemNode in screenNode.Nodes)
             {
-                G_Addr = G_Addr + AddressToBytes(currentAddress, 3);
-                G_ScreenInfo = G_ScreenInfo + generate_getJmData(itemNode, currentAddress);
-                currentAddress = currentAddress + G_ScreenInfo.Length;
+                G_Addr = G_Addr + new string(AddressToBytes(currentAddress, 3).Select(b => (char)b).ToArray());
+                byte[] jmBytes = generate_getJmData(itemNode, currentAddress);
+                G_ScreenInfo = G_ScreenInfo + new string(jmBytes.Select(b => (char)b).ToArray());
+                currentAddress = currentAddress + jmBytes.Length;
             }
             G_Head = G_Head + G_Addr + G_ScreenInfo;
             if (G_Head.Length % 1024 != 0)
