@@ -593,7 +593,10 @@ namespace LED
             {
                 Partition p = treeView1.SelectedNode.Tag as Partition;
 
-                p.Redraw( );
+                if ( p != null )
+                {
+                    p.Redraw( );
+                }
             }
         }
 
