@@ -409,7 +409,7 @@ namespace LED
                 Control ctrl = ((Partition)treeView1.SelectedNode.Tag).DisplayCtrl;
                 // The border entry keeps the list non-empty, so indexing after Sort cannot fail.
                 List<int> list = new List<int>();
-                list.Add(prog.BorderObj.BorderHeight);
+                list.Add(prog.BorderObj.BorderHeight * Tools.ZoomNumToCellWidth(prog.ZoomNum));
                 for (int j = 0; j < panelProgram.Controls.Count; j++)
                 {
                     if (panelProgram.Controls[j] != ctrl && panelProgram.Controls[j].Right < ctrl.Left)
@@ -436,7 +436,7 @@ namespace LED
                 PictureBox panelProgram = prog.DisplayCtrl;
                 Control ctrl = ((Partition)treeView1.SelectedNode.Tag).DisplayCtrl;
                 List<int> list = new List<int>();
-                list.Add(panelProgram.Width - prog.BorderObj.BorderHeight);
+                list.Add(panelProgram.Width - prog.BorderObj.BorderHeight * Tools.ZoomNumToCellWidth(prog.ZoomNum));
                 for (int j = 0; j < panelProgram.Controls.Count; j++)
                 {
                     if (panelProgram.Controls[j] != ctrl && panelProgram.Controls[j].Left > ctrl.Right)
@@ -460,7 +460,7 @@ namespace LED
                 PictureBox panelProgram = prog.DisplayCtrl;
                 Control ctrl = ((Partition)treeView1.SelectedNode.Tag).DisplayCtrl;
                 List<int> list = new List<int>();
-                list.Add(prog.BorderObj.BorderHeight);
+                list.Add(prog.BorderObj.BorderHeight * Tools.ZoomNumToCellWidth(prog.ZoomNum));
                 for (int j = 0; j < panelProgram.Controls.Count; j++)
                 {
                     if (panelProgram.Controls[j] != ctrl && panelProgram.Controls[j].Bottom < ctrl.Top)
@@ -483,7 +483,7 @@ namespace LED
                 PictureBox panelProgram = prog.DisplayCtrl;
                 Control ctrl = ((Partition)treeView1.SelectedNode.Tag).DisplayCtrl;
                 List<int> list = new List<int>();
-                list.Add(panelProgram.Height - prog.BorderObj.BorderHeight);
+                list.Add(panelProgram.Height - prog.BorderObj.BorderHeight * Tools.ZoomNumToCellWidth(prog.ZoomNum));
                 for (int j = 0; j < panelProgram.Controls.Count; j++)
                 {
                     if (panelProgram.Controls[j] != ctrl && panelProgram.Controls[j].Top > ctrl.Bottom)
