@@ -224,7 +224,7 @@ namespace LED
                 if (treeView1.Nodes.Count > 0)
                 {
                     //删除每个显示图层的子图层
-                    for (int i = 1; i < treeView1.Nodes.Count; i++)
+                    for (int i = treeView1.Nodes.Count - 1; i >= 1; i--)
                     {
                         (treeView1.Nodes[i].Tag as LedScreen).Dispose();   
                     }
@@ -461,7 +461,11 @@ namespace LED
                 if (treeView1.SelectedNode.Level == 0)
                 {
                     ToolStripMenuItemCut.Enabled = false;
+                    剪切ToolStripMenuItem.Enabled = false;
+                    剪切ToolStripMenuItem1.Enabled = false;
                     ToolStripMenuItemCopy.Enabled = false;
+                    复制ToolStripMenuItem.Enabled = false;
+                    复制ToolStripMenuItem1.Enabled = false;
                     if (clipbord.obj != null)
                     {
                         if (clipbord.clipNodeLevel == 2)
