@@ -675,6 +675,8 @@ namespace LED
                     ctrl.Invoke(enableBtnProc, true);
                     break;
             }
+            string Text;
+            MainTools.CloseCommunication(screen, out Text);
         }
         static void CF_ReadWifiUserPswCompleted(LedCommunicationResultArgs obj)
         {
@@ -711,6 +713,8 @@ namespace LED
                 ctrl.Invoke(enableBtnProc, true);
             }
             sending = false;
+            string Text;
+            MainTools.CloseCommunication(screen, out Text);
         }
     }
     /// <summary>
@@ -764,6 +768,8 @@ namespace LED
                 ctrl.Invoke(new Action<string>(MainTools.ShowMessage), obj.ResultData.Text);
                 ctrl.Invoke(enableBtnProc, true);
             }
+            string Text;
+            MainTools.CloseCommunication(screen, out Text);
         }
     }
     /// <summary>
@@ -844,6 +850,8 @@ namespace LED
                 ctrl.Invoke(enableBtnProc, true);
             }
             sending = false;
+            string Text;
+            MainTools.CloseCommunication(screen, out Text);
         }
 
         static void CF_ChangeWifiUserPswCompleted(LedCommunicationResultArgs obj)
@@ -867,6 +875,8 @@ namespace LED
                 ctrl.Invoke(new Action<string>(MainTools.ShowMessage), obj.ResultData.Text);
                 ctrl.Invoke(enableBtnProc, true);
             }
+            string Text;
+            MainTools.CloseCommunication(screen, out Text);
         }
     }
 }
