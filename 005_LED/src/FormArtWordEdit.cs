@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.Windows.Forms;
 using VELREVEL.Common;
 
@@ -118,7 +119,11 @@ namespace LED
                 //采用渐变画刷绘制字符串
                 g.DrawString(str, ft, brsh, 0, 0);
             }
-            desktopImg.Save(@"e:\c.bmp");
+            using (SaveFileDialog dlg = new SaveFileDialog { FileName = "c.bmp", Filter = "BMP|*.bmp" })
+            {
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    desktopImg.Save(dlg.FileName, ImageFormat.Bmp);
+            }
         }
 
         private void button3_Click(object sender, EventArgs e)
