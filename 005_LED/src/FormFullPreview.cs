@@ -130,6 +130,13 @@ namespace LED
                 }
                 pageIndex++;
             }
+            while (tabControl1.TabCount > pageIndex)
+            {
+                TabPage extra = tabControl1.TabPages[pageIndex];
+                ClearControls(extra);
+                tabControl1.TabPages.RemoveAt(pageIndex);
+                extra.Dispose();
+            }
         }
     }
 }
