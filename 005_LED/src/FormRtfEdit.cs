@@ -86,17 +86,21 @@ namespace LED
 
         private void SaveRtf()
         {
-            // The save is retried for as long as SaveFile throws IOException, blocking the UI
-            // thread meanwhile. Any other exception propagates.
+            // When SaveFile throws IOException the user is asked whether to retry the save.
+            // Any other exception propagates.
             while (true)
             {
                 try
                 {
                     richTextBox1.SaveFile(path, RichTextBoxStreamType.RichText);
                 }
-                catch (System.IO.IOException)
+                catch (System.IO.IOException ex)
                 {
-                    continue;
+                    if (MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == DialogResult.Retry)
+                    {
+                        continue;
+                    }
+                    return;
                 }
                 break;
             }
@@ -139,7 +143,7 @@ namespace LED
                     richTextBox1.SelectAll();
                 }
                 richTextBox1.SelectionBackColor = colorButtonTextBg.Color;
-                OnRtfChanged();
+                SaveRtf();
             }
         }
 
@@ -287,7 +291,7 @@ namespace LED
                     // re-enabled only if this call turned it off.
                     bool eEnableBack = eventSwitchex.TryDisable();
                     comboBoxExFont.Text = MainTools.GetOrginFontName(richTextBox1.SelectionFont);
-                    numericUpDownFontSize.Value = (decimal)richTextBox1.SelectionFont.Size;
+                    numericUpDownFontSize.Value = Math.Max(numericUpDownFontSize.Minimum, Math.Min(numericUpDownFontSize.Maximum, (decimal)richTextBox1.SelectionFont.Size));
                     numericUpDownFontSize.Text = numericUpDownFontSize.Value.ToString();
                     numericUpDownFontSize.Select(numericUpDownFontSize.Text.Length, 0);
                     colorButtonText.Color = richTextBox1.SelectionColor;
