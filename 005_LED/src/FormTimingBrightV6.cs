@@ -54,8 +54,8 @@ namespace LED
         /// Checks only the enabled slots, in slot order. Each one must be no later than every
         /// enabled slot after it, and equal times pass because the test is a strict &gt;. For
         /// example, 08:00 then 18:00 is valid, but 18:00 then 08:00 fails. With no slot enabled the
-        /// list is empty and the result is true. The whole DateTime is compared, so the date part
-        /// counts as well as the time of day.
+        /// list is empty and the result is true. Only the time of day is compared, so the date part
+        /// is ignored.
         /// </summary>
         private bool InputValid()
         {
@@ -80,7 +80,7 @@ namespace LED
             {
                 for (int j = i + 1; j < lst.Count; j++)
                 {
-                    if (lst[i] > lst[j])
+                    if (lst[i].TimeOfDay > lst[j].TimeOfDay)
                     {
                         return false;
                     }
