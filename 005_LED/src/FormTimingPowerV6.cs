@@ -116,8 +116,8 @@ namespace LED
         /// <summary>
         /// Collects only the checked periods, in slot order, and checks each has on not after off
         /// and ends strictly before the next checked one begins. With none checked the list is
-        /// empty and the input counts as valid. The whole DateTime is compared, so the date part
-        /// takes part as well as the time.
+        /// empty and the input counts as valid. Only the time of day is compared; the date part
+        /// is ignored.
         /// </summary>
         private bool InputValid()
         {
@@ -154,10 +154,10 @@ namespace LED
             {
                 // Equal on and off times pass this test; only an off time earlier than the on time
                 // is rejected.
-                if (l[i].begin > l[i].end)
+                if (l[i].begin.TimeOfDay > l[i].end.TimeOfDay)
                     return false;
                 if (i + 1 < l.Count)
-                    if (l[i].end >= l[i + 1].begin)
+                    if (l[i].end.TimeOfDay >= l[i + 1].begin.TimeOfDay)
                         return false;
             }
             return true;
