@@ -63,7 +63,7 @@ namespace LED
 
             byte[] data = null;
             int len;
-            using (Stream fs = new FileStream(textBoxX1.Text, FileMode.Open))
+            using (Stream fs = new FileStream(textBoxX1.Text, FileMode.Open, FileAccess.Read))
             {
                 // Padded up to whole 1024-byte blocks, with 0xFF filling the tail: a 2500-byte
                 // file becomes 3072 bytes with 572 fill bytes. A file that is already a multiple
