@@ -845,6 +845,10 @@ namespace LED
             {
                 //计算高最大值
                 int maxRowInDataHeight = GetRowInDataHeight(supports[0].Height, rowsInData);
+                if (!nonModule)
+                {
+                    maxRowInDataHeight = GetMaxHeight(maxRowInDataHeight, moduleHeight);
+                }
 
                 // A zero size, unparsable text or a height beyond every entry lands here. Both
                 // values are reset to the limits of the tallest entry.
