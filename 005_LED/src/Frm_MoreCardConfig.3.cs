@@ -203,7 +203,7 @@ namespace LED
                 UpdateCommunicationTextBox(uiParam.communication, uiParam.comPort);
 
                 // A null address means the name box shows the tree node's text.
-                if (screen.uiParam.address == null)
+                if (uiParam.address == null)
                 {
                     this.textBoxXScreenName.Text = this.treeView1.SelectedNode.Text;
                 }
@@ -672,7 +672,7 @@ namespace LED
                             lb = this.listBox6Scan;
                             offsetBase = 96;
                         }
-                        else if (info[8] >= 80 + 1)
+                        else if (info[8] >= 80)
                         {
                             uiParam.scanTag = superTabItem5Scan.Tag as string;
                             lb = this.listBox5Scan;
