@@ -56,7 +56,7 @@ namespace LED
 
         public void PackFile(Stream destStream)
         {
-            using (FileStream stream = new FileStream(this.path, FileMode.Open))
+            using (FileStream stream = new FileStream(this.path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 FileInfo info = new FileInfo(this.path);
                 // An 8-byte Int64 length in machine byte order, which UnPackFile reads back before
