@@ -188,7 +188,7 @@ namespace LED
                 {
                     // Parse throws on a malformed currentIP. IPEndPoint throws on a port outside
                     // 0..65535.
-                    comm.LocalIP = new System.Net.IPEndPoint(System.Net.IPAddress.Parse(uiPm.currentIP), 5001);
+                    comm.LocalIP = new System.Net.IPEndPoint(System.Net.IPAddress.Any, 5001);
                     comm.DestIP = new System.Net.IPEndPoint(System.Net.IPAddress.Parse(uiPm.currentIP), Convert.ToInt32(uiPm.currentPort));
                 }
             }
