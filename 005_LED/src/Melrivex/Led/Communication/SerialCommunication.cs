@@ -4,6 +4,7 @@ using System.IO.Ports;
 using System.Threading;
 using LEDTypes;
 using System.Timers;
+using System.Runtime.CompilerServices;
 using LEDTools;
 
 namespace Melrivex.Led.Communication
@@ -530,6 +531,8 @@ namespace Melrivex.Led.Communication
                     this.DisConnect();
                     this.serialPort.Dispose();
                     this.serialPort = null;
+                    this.timer.Stop();
+                    this.timer.Dispose();
                 }
                 this.disposed = true;
             }
@@ -542,8 +545,11 @@ namespace Melrivex.Led.Communication
         /// System.Timers.Timer raises this on a thread-pool thread. For transfers (flags 4 and 11),
         /// a timeout resends the current packet instead of failing.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void timer1_Tick(object sender, EventArgs e)
         {
+            if (this.disposed)
+                return;
             switch (this._commandFlag)
             {
                 case 4://  4 为发送数据
@@ -582,8 +588,11 @@ namespace Melrivex.Led.Communication
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
+            if (this.disposed)
+                return;
 
             // DataReceived fires on a secondary thread with whatever bytes have arrived, so a
             // reply can come in several pieces. Flags 1, 4 and 11 gather pieces in buff; the
@@ -614,8 +623,8 @@ namespace Melrivex.Led.Communication
                     Dispose();
                     break;
                 case 1://  1  为wired config
-                    buff += Encoding.BigEndianUnicode.GetString(readBuf);
-                    byte[] data = Encoding.BigEndianUnicode.GetBytes(buff);
+                    buff += Encoding.GetEncoding("iso-8859-1").GetString(readBuf);
+                    byte[] data = Encoding.GetEncoding("iso-8859-1").GetBytes(buff);
                     // Only an accumulated length of exactly 40, 60 or 66 bytes ends the read. Any
                     // other length waits for more data or for the timeout.
                     if (data.Length == 40 || data.Length == 60 || data.Length == 66)
@@ -633,7 +642,7 @@ namespace Melrivex.Led.Communication
                         {
                             DisConnect();
                             _communicationFlag = 4097;
-                            ResultCardParam(_communicationFlag, buff);
+                            ResultCardParam(_communicationFlag, Encoding.BigEndianUnicode.GetString(data));
                         }
                         Dispose();
                     }
@@ -671,7 +680,6 @@ namespace Melrivex.Led.Communication
                 case 13://  13  写mac
                 case 15://  15 定时开关屏
                 case 16://  16  定时亮度
-                    Dispose();
                     // Needs at least the address byte and the status byte.
                     if (readBuf.Length >= 2)
                     {
@@ -700,6 +708,7 @@ namespace Melrivex.Led.Communication
                             _communicationFlag = 4098;//   4098  操作失败(地址错误/校验和错误)
                             CommunicationOver(_communicationFlag);
                         }
+                        Dispose();
                     }
                     break;
                 case 4://  4 为发送数据
@@ -781,6 +790,10 @@ namespace Melrivex.Led.Communication
                 _communicationFlag = 4105;//4105    无需下载数据
                 CommunicationOver(_communicationFlag);
             }
+            else if (buff.Length < 3)
+            {
+                timer.Enabled = true;
+            }
             else//如果不是首包则按正常结构解析
             {
                 // Success needs both every packet sent and a final 'h'. Example: with _sumBag 300,
@@ -831,6 +844,10 @@ namespace Melrivex.Led.Communication
                                 sendBag_Compress(_CurrPackageNum);
                                 break;
                         }
+                    }
+                    else
+                    {
+                        timer.Enabled = true;
                     }
                 }
             }
