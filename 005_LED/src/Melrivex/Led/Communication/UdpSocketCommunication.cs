@@ -76,6 +76,7 @@ namespace Melrivex.Led.Communication
         private IAsyncResult _iar;
         private bool disposed;
         private Action destroyProc;
+        private readonly object syncRoot = new object();
 
         /// <summary>
         /// /命令标志：表示此类将要处理的命令符号（用于异步通信时区分不同命令下的返回信息）
@@ -112,8 +113,8 @@ namespace Melrivex.Led.Communication
         {
             try
             {
-                // This binds the fixed local port 5001. If binding fails, only a message is shown
-                // and construction continues with udpClient null.
+                // This binds the fixed local port 5001. If binding fails, a message is shown and
+                // the exception is passed on to the caller.
                 udpClient = new UdpClient(5001);
             }
             catch
@@ -121,6 +122,7 @@ namespace Melrivex.Led.Communication
                 MessageBox.Show(Tools.xmlLang.SelectSingleNode("descendant::" +
                     XmlNodeText.MessageLabel)["OpenPortFailed"].InnerText, Tools.GetSoftName(),
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                throw;
             }
             // comNum is parsed as the remote IP address and boundRate is used as the remote UDP
             // port.
@@ -186,146 +188,176 @@ namespace Melrivex.Led.Communication
                 catch { continue; }//继续监听
                 if (receiveMessages == null || receiveMessages.Length == 0)
                     continue;//空报文，继续监听
-                // Only the streaming commands 4 and 11 keep the session open across replies. Any
-                // other non-empty datagram ends it through Dispose at the bottom of the loop.
+                // The streaming commands 4 and 11, and incomplete replies to commands 1, 6, 7, 8,
+                // 13, 15 and 16, keep the session open. Any other non-empty datagram ends it
+                // through Dispose at the bottom of the loop.
                 bool isDispose = true;//用于控制是否退出线程
-                switch (_commandFlag)
+                lock (syncRoot)
                 {
-                    case 0://设置MAC
-                    case 5://接收吸附机分区信息
-                        _receiveFJH = Convert.ToInt32(receiveMessages[0]);
-                        timer.Enabled = false;
-                        if (_sendFJH == _receiveFJH)
-                        {
-                            _communicationFlag = 0x1001;
-                            // CommunicationOver must have a handler before any command is sent,
-                            // because it is raised here without a null check. 0x1001 marks success
-                            // and 0x1002 marks a reply whose first byte differs from the board
-                            // number sent.
-                            CommunicationOver(_communicationFlag);
-                        }
-                        else
-                        {
-                            _communicationFlag = 0x1002;
-                            CommunicationOver(_communicationFlag);
-                        }
-                        break;
-                    case 1://读卡参数
-                        // The card parameter reply may span several datagrams. It counts as
-                        // complete only when the re-encoded buffer reaches 40, 60 or 66 bytes.
-                        // Until then the timer keeps running, and 0x55 in the first byte marks a
-                        // valid reply.
-                        buff += System.Text.Encoding.BigEndianUnicode.GetString(receiveMessages);
-                        byte[] bufferCard = System.Text.Encoding.BigEndianUnicode.GetBytes(buff);
-                        if (bufferCard.Length == 40 || bufferCard.Length == 60 || bufferCard.Length == 66)
-                        {
+                    if (disposed)
+                        return;
+                    switch (_commandFlag)
+                    {
+                        case 0://设置MAC
+                        case 5://接收吸附机分区信息
+                            _receiveFJH = Convert.ToInt32(receiveMessages[0]);
                             timer.Enabled = false;
-                            if (Convert.ToInt32(bufferCard[0]) == 0x55)
+                            if (_sendFJH == _receiveFJH)
                             {
                                 _communicationFlag = 0x1001;
-                                ResultCardParam(_communicationFlag, buff);
-                            }
-                            else
-                            {
-                                _communicationFlag = 0x1003;
+                                // CommunicationOver must have a handler before any command is sent,
+                                // because it is raised here without a null check. 0x1001 marks success
+                                // and 0x1002 marks a reply whose first byte differs from the board
+                                // number sent.
                                 CommunicationOver(_communicationFlag);
-                            }
-                        }
-                        break;
-                    case 2://校体网初始化
-                    case 3://联网屏
-                        if (receiveMessages.Length >= 1)
-                        {
-                            timer.Enabled = false;
-                            if (Convert.ToInt32(receiveMessages[0]) == 0x44)
-                            {
-                                _communicationFlag = 0x1004;
-                                CommunicationOver(_communicationFlag);
-                                // The session is disposed and the loop ends here; the 0x68 and
-                                // other branches below reach the second Dispose call, which does
-                                // nothing.
-                                Dispose();
-                                return;
-                            }
-                            else if (Convert.ToInt32(receiveMessages[0]) == 0x68)
-                            {
-                                _communicationFlag = 0x1001;
-                                CommunicationOver(_communicationFlag);
-                                Dispose();
-                            }
-                            else
-                            {
-                                _communicationFlag = 0x1005;
-                                CommunicationOver(_communicationFlag);
-                                Dispose();
-                            }
-                        }
-                        break;
-                    case 6://向吸附板发数据
-                    case 7:
-                    case 8:
-                    case 13:
-                    case 15:
-                    case 16:
-                        buff += System.Text.Encoding.BigEndianUnicode.GetString(receiveMessages);
-                        // Byte 0 echoes the board number and byte 1 is the status: 0x68 succeeds,
-                        // and anything else gives 0x1006.
-                        byte[] bufferFHong = System.Text.Encoding.BigEndianUnicode.GetBytes(buff);
-                        if (bufferFHong.Length >= 2)
-                        {
-                            timer.Enabled = false;
-                            _receiveFJH = (Convert.ToInt32(bufferFHong[0]));
-                            if (_receiveFJH == _sendFJH)
-                            {
-                                if (Convert.ToInt32(bufferFHong[1]) == 0x44)
-                                {
-                                    _communicationFlag = 0x1006;
-                                    CommunicationOver(_communicationFlag);
-                                    // Returning here leaves the listening loop without calling
-                                    // Dispose.
-                                    return;
-                                }
-                                else if (Convert.ToInt32(bufferFHong[1]) == 0x68)
-                                {
-                                    _communicationFlag = 0x1001;
-                                    CommunicationOver(_communicationFlag);
-                                }
-                                else
-                                {
-                                    _communicationFlag = 0x1006;
-                                    CommunicationOver(_communicationFlag);
-                                    return;
-                                }
                             }
                             else
                             {
                                 _communicationFlag = 0x1002;
                                 CommunicationOver(_communicationFlag);
                             }
-                        }
-                        break;
-                    case 4://向接收卡发送数据
-                        isDispose = false;
-                        receiveAndSend(receiveMessages, receiveMessages.Length);
-                        break;
-                    case 11:
-                        isDispose = false;
-                        receiveAndSend_Updata(receiveMessages, receiveMessages.Length);//更新程序
-                        break;
-                    // A reply to readCardInfo raises no event, but the session is still disposed
-                    // afterwards.
-                    case 10://读取固件程序的信息完成	
-                        break;
-                    // Flags 9 and 12, set by writeCardInfo and recoverIniParam, have no case
-                    // above, so their replies are reported as 0x1007.
-                    default://出错
-                        _communicationFlag = 0x1007;
-                        CommunicationOver(_communicationFlag);
-                        break;
+                            break;
+                        case 1://读卡参数
+                            // The card parameter reply may span several datagrams. It counts as
+                            // complete only when the buffered reply reaches 40, 60 or 66 bytes.
+                            // Until then the timer keeps running, and 0x55 in the first byte marks a
+                            // valid reply.
+                            for (int i = 0; i < receiveMessages.Length; i++)
+                                buff += (Convert.ToChar(receiveMessages[i]));
+                            byte[] bufferCard = BuffToBytes();
+                            if (bufferCard.Length == 40 || bufferCard.Length == 60 || bufferCard.Length == 66)
+                            {
+                                timer.Enabled = false;
+                                if (Convert.ToInt32(bufferCard[0]) == 0x55)
+                                {
+                                    _communicationFlag = 0x1001;
+                                    ResultCardParam(_communicationFlag, ToBigEndianChars(bufferCard));
+                                }
+                                else
+                                {
+                                    _communicationFlag = 0x1003;
+                                    CommunicationOver(_communicationFlag);
+                                }
+                            }
+                            else
+                                isDispose = false;
+                            break;
+                        case 2://校体网初始化
+                        case 3://联网屏
+                            if (receiveMessages.Length >= 1)
+                            {
+                                timer.Enabled = false;
+                                if (Convert.ToInt32(receiveMessages[0]) == 0x44)
+                                {
+                                    _communicationFlag = 0x1004;
+                                    CommunicationOver(_communicationFlag);
+                                    // The session is disposed and the loop ends here; the 0x68 and
+                                    // other branches below reach the second Dispose call, which does
+                                    // nothing.
+                                    Dispose();
+                                    return;
+                                }
+                                else if (Convert.ToInt32(receiveMessages[0]) == 0x68)
+                                {
+                                    _communicationFlag = 0x1001;
+                                    CommunicationOver(_communicationFlag);
+                                    Dispose();
+                                }
+                                else
+                                {
+                                    _communicationFlag = 0x1005;
+                                    CommunicationOver(_communicationFlag);
+                                    Dispose();
+                                }
+                            }
+                            break;
+                        case 6://向吸附板发数据
+                        case 7:
+                        case 8:
+                        case 13:
+                        case 15:
+                        case 16:
+                            for (int i = 0; i < receiveMessages.Length; i++)
+                                buff += (Convert.ToChar(receiveMessages[i]));
+                            // Byte 0 echoes the board number and byte 1 is the status: 0x68 succeeds,
+                            // and anything else gives 0x1006.
+                            byte[] bufferFHong = BuffToBytes();
+                            if (bufferFHong.Length >= 2)
+                            {
+                                timer.Enabled = false;
+                                _receiveFJH = (Convert.ToInt32(bufferFHong[0]));
+                                if (_receiveFJH == _sendFJH)
+                                {
+                                    if (Convert.ToInt32(bufferFHong[1]) == 0x44)
+                                    {
+                                        _communicationFlag = 0x1006;
+                                        CommunicationOver(_communicationFlag);
+                                        // The session is disposed and the listening loop ends
+                                        // here.
+                                        Dispose();
+                                        return;
+                                    }
+                                    else if (Convert.ToInt32(bufferFHong[1]) == 0x68)
+                                    {
+                                        _communicationFlag = 0x1001;
+                                        CommunicationOver(_communicationFlag);
+                                    }
+                                    else
+                                    {
+                                        _communicationFlag = 0x1006;
+                                        CommunicationOver(_communicationFlag);
+                                        Dispose();
+                                        return;
+                                    }
+                                }
+                                else
+                                {
+                                    _communicationFlag = 0x1002;
+                                    CommunicationOver(_communicationFlag);
+                                }
+                            }
+                            else
+                                isDispose = false;
+                            break;
+                        case 4://向接收卡发送数据
+                            isDispose = false;
+                            receiveAndSend(receiveMessages, receiveMessages.Length);
+                            break;
+                        case 11:
+                            isDispose = false;
+                            receiveAndSend_Updata(receiveMessages, receiveMessages.Length);//更新程序
+                            break;
+                        // A reply to readCardInfo raises no event, but the session is still disposed
+                        // afterwards.
+                        case 10://读取固件程序的信息完成	
+                            break;
+                        // Flags 9 and 12, set by writeCardInfo and recoverIniParam, have no case
+                        // above, so their replies are reported as 0x1007.
+                        default://出错
+                            _communicationFlag = 0x1007;
+                            CommunicationOver(_communicationFlag);
+                            break;
+                    }
+                    if (isDispose)
+                        Dispose();
                 }
-                if (isDispose)
-                    Dispose();
             }
+        }
+
+        private byte[] BuffToBytes()
+        {
+            byte[] bytes = new byte[buff.Length];
+            for (int i = 0; i < bytes.Length; i++)
+                bytes[i] = (byte)buff[i];
+            return bytes;
+        }
+
+        private static string ToBigEndianChars(byte[] bytes)
+        {
+            char[] chars = new char[bytes.Length / 2];
+            for (int i = 0; i < chars.Length; i++)
+                chars[i] = (char)((bytes[2 * i] << 8) | bytes[2 * i + 1]);
+            return new string(chars);
         }
         #endregion
 
@@ -367,36 +399,41 @@ namespace Melrivex.Led.Communication
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            switch (_commandFlag)
+            lock (syncRoot)
             {
-                case 4://发送全部报文
-                    // Resends the current package every 3 s, up to 6 times, before reporting
-                    // 0x100A. sendTimes is reset only by send2Card and updataCard, so the 6
-                    // resends are shared by the whole transfer, not given to each package.
-                    if (sendTimes < 6)
-                    {
-                        sendBag_Compress(_CurrPackageNum);
-                        sendTimes++;
-                        return;
-                    }
-                    break;
-                case 11://更新程序
-                    if (sendTimes < 6)
-                    {
-                        sendBag_NoCompress(_CurrPackageNum);
-                        sendTimes++;
-                        return;
-                    }
-                    break;
-                default:
-                    break;
+                if (disposed)
+                    return;
+                switch (_commandFlag)
+                {
+                    case 4://发送全部报文
+                        // Resends the current package every 3 s, up to 6 times, before reporting
+                        // 0x100A. sendTimes is reset only by send2Card and updataCard, so the 6
+                        // resends are shared by the whole transfer, not given to each package.
+                        if (sendTimes < 6)
+                        {
+                            sendBag_Compress(_CurrPackageNum);
+                            sendTimes++;
+                            return;
+                        }
+                        break;
+                    case 11://更新程序
+                        if (sendTimes < 6)
+                        {
+                            sendBag_NoCompress(_CurrPackageNum);
+                            sendTimes++;
+                            return;
+                        }
+                        break;
+                    default:
+                        break;
+                }
+                // The timer is stopped before reporting, so the failure is reported once.
+                timer.Enabled = false;
+                _communicationFlag = 0x100A;
+                if (CommunicationOver != null)
+                    CommunicationOver(_communicationFlag);
+                Dispose();
             }
-            // The timer is stopped before reporting, so the failure is reported once.
-            timer.Enabled = false;
-            _communicationFlag = 0x100A;
-            if (CommunicationOver != null)
-                CommunicationOver(_communicationFlag);
-            Dispose();
         }
         /// <summary>
         /// 接到报文并发送报文	
