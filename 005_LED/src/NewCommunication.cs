@@ -802,7 +802,7 @@ namespace LED
                         else if (data[2] == 0x44) //重发
                         {
                             timer.Enabled = false;
-                            var cmd = cmdGenerator.sendBag_Compress(n + 1);
+                            var cmd = cmdGenerator.sendBag_NoCompress(n);
                             sender.PrepareForRead(3);
                             sender.Write(cmd);
                             timer.Enabled = true;
@@ -917,7 +917,7 @@ namespace LED
         {
             timer.Enabled = false;
             receivedData = data;
-            CommunicationOver((int)Consts.CommunicationResult.Success);
+            CommunicationOver(data == null ? (int)Consts.CommunicationResult.TimeOut : (int)Consts.CommunicationResult.Success);
             dateReceivedProc = null;
             sender.Dispose();
         }
