@@ -181,6 +181,9 @@ namespace LED
 				this.colorPickerButtonWeek.SelectedColor = this.dateObj.uiParam.weekColor;
 				// Throws if the stored size is outside the 8 to 200 range set in InitFontSize.
 				this.numericUpDownFontSize.Value = this.dateObj.uiParam.fontSize;
+				this.comboBoxExDoubleLineStyle.SelectedIndex = (int)this.dateObj.uiParam.dblLineStyle;
+				this.comboBoxExJetLagType.SelectedIndex = (int)this.dateObj.uiParam.jetLagType;
+				this.textBoxXJetLagValue.Text = this.dateObj.uiParam.jetLagValue.ToString();
 				// An unmatched value leaves the current radio selection as it is.
 				switch(this.dateObj.uiParam.lineMode){
 					case Zone_DateTime.LineMode.singleLine:
@@ -207,6 +210,9 @@ namespace LED
 				}
 				// Enable states are recomputed here because SubControlsEventHandler is suppressed
 				// during this update.
+				int count = (this.checkBoxXDate.Checked ? 1 : 0) + (this.checkBoxXTime.Checked ? 1 : 0) + (this.checkBoxXWeek.Checked ? 1 : 0);
+				this.checkBoxXDoubleLine.Enabled = count >= 2;
+				this.checkBoxXTrebleLine.Enabled = count == 3;
 				EnableAlignPanel();
 				EnableDoubleLineStyleCboBox();
 			}
@@ -538,6 +544,7 @@ namespace LED
 			this.dateObj.uiParam.dateFormatIndex = this.comboBoxExDate.SelectedIndex;
 			this.dateObj.uiParam.timeFormat = ((DateFormat)this.comboBoxExTime.SelectedItem).format;
 			this.dateObj.uiParam.timeFormatIndex = this.comboBoxExTime.SelectedIndex;
+			this.dateObj.uiParam.weekFormatIndex = this.comboBoxExWeek.SelectedIndex;
 			this.dateObj.uiParam.dateColor = this.colorPickerButtonDate.SelectedColor;
 			this.dateObj.uiParam.timeColor = this.colorPickerButtonTime.SelectedColor;
 			this.dateObj.uiParam.weekColor = this.colorPickerButtonWeek.SelectedColor;
