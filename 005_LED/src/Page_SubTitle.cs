@@ -481,7 +481,7 @@ namespace LED
                         this.comboBoxExFont.Text = this.richTextBox1.SelectionFont.OriginalFontName;
                     }
                     // The font size box only accepts 8 to 200, the range set in InitFontSize.
-                    this.numericUpDownFontSize.Value = (decimal)this.richTextBox1.SelectionFont.Size;
+                    this.numericUpDownFontSize.Value = Math.Max(this.numericUpDownFontSize.Minimum, Math.Min(this.numericUpDownFontSize.Maximum, (decimal)this.richTextBox1.SelectionFont.Size));
                     this.numericUpDownFontSize.Text = this.numericUpDownFontSize.Value.ToString();
                     // Puts the caret at the end of the size text.
                     this.numericUpDownFontSize.Select(this.numericUpDownFontSize.Text.Length, 0);
