@@ -37,9 +37,9 @@ namespace LED
             if (e.Button == MouseButtons.Left)
             {
                 var array = Screen.AllScreens;
-                // Setting the clip to the first screen's bounds replaces the confinement applied
+                // Setting the clip to an empty rectangle releases the confinement applied
                 // during the drag.
-                Cursor.Clip = array[0].Bounds;
+                Cursor.Clip = Rectangle.Empty;
 
                 // Size change is reported only after a drag and only when a handler was supplied.
                 // Sender and arguments are both null, so handlers must not read them.
