@@ -69,7 +69,12 @@ namespace LED.UIEvent
                     if(rtfData != null)
                     {
                         box0.Rtf = rtfData;
-                        box0.Text = box0.Text.Replace("\n","");
+                        int newLineIndex;
+                        while((newLineIndex = box0.Text.IndexOf('\n')) >= 0)
+                        {
+                            box0.Select(newLineIndex, 1);
+                            box0.SelectedText = "";
+                        }
                         box0.SelectAll();
                         
                         Clipboard.SetData(DataFormats.Rtf, box0.SelectedRtf);
@@ -95,7 +100,8 @@ namespace LED.UIEvent
         public static void ResetRtfSelectionColor(System.Windows.Forms.RichTextBox box, int start, int end)
         {
             box.Select(start, end - start);
-            if(box.SelectionColor != Color.Black)
+            Color selectionColor = box.SelectionColor;
+            if(!selectionColor.IsEmpty && selectionColor.ToArgb() != Color.Black.ToArgb())
             {
                 return;
             }
