@@ -245,17 +245,19 @@ namespace LED
             listViewEx1.Items.Clear();
             ListViewItem item = null;
             LedScreen screen = null;
-            for (int i = 0; i < this.nodes.Count; i++)
+            TreeNode[] screenNodes = this.nodes != null ? new TreeNode[this.nodes.Count] : (this._screenNode != null ? new TreeNode[] { this._screenNode } : new TreeNode[0]);
+            if (this.nodes != null) this.nodes.CopyTo(screenNodes, 0);
+            for (int i = 0; i < screenNodes.Length; i++)
             {
-                screen=this.nodes[i].Tag as LedScreen;
+                screen=screenNodes[i].Tag as LedScreen;
                 // Decoder screens are left out of the list, so the row count can be lower than
                 // nodes.Count.
                 if(screen.uiParam.communication !=CommunicationType.decode)//排除解码器
                 {
-                    item = listViewEx1.Items.Add(this.nodes[i].Text);
+                    item = listViewEx1.Items.Add(screenNodes[i].Text);
                     // The row keeps the TreeNode itself. The send handler reads the LedScreen from
                     // the node's Tag and passes the node to the data generator.
-                    item.Tag = this.nodes[i];
+                    item.Tag = screenNodes[i];
                     item.SubItems.Add(screen.uiParam.width.ToString()+" * "+screen.uiParam.height.ToString());
                     item.SubItems.Add(Tools.GetCommunicationStr(screen.uiParam.communication));
                     item.SubItems.Add(Tools.xmlLang.SelectSingleNode("descendant::SendForm")["Rdy"].InnerText);
