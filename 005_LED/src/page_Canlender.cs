@@ -1043,6 +1043,10 @@ namespace LED
 					checkBoxXTrebleLine.Checked=true;
 					break;
 			}
+			int count=(lunar.uiParam.showYear?1:0)+(lunar.uiParam.showMonthDay?1:0)+(lunar.uiParam.showSolarTerms?1:0);
+			checkBoxXDoubleLine.Enabled=count>=2;
+			checkBoxXTrebleLine.Enabled=count>=3;
+			groupPanel2.Enabled=checkBoxXTrebleLine.Checked;
 			switch(lunar.uiParam.alignMode)
 			{
 				case Zone_LunarCalendar.AlignMode.Left:
