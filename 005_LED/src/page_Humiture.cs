@@ -272,6 +272,7 @@ namespace LED
                 //温湿度属性控件
                 else
                 {
+                    humiture.uiParam.sensorNumIndex = this.comboBoxExSensorNo.SelectedIndex;
                     humiture.uiParam.displayTxt = this.textBoxXText.Text;
                     humiture.uiParam.txtColor = this.colorPickerButtonTextColor.SelectedColor;
                     // With nothing selected, the previous digit count is kept while the index is
