@@ -169,11 +169,15 @@ namespace LEDEntity
             //4个边框的矩形各自使用图片整体背景画刷填充，方向不同，绘出的边框方向也不同
             lock (attribute.bmp)
             {
-                topG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 0), new Rectangle(0, 0, topBmp.Width, topBmp.Height));
-                rightG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 90), new Rectangle(0, 0, rightBmp.Width, rightBmp.Height));
-                bottomG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 180), new Rectangle(0, 0, bottomBmp.Width, bottomBmp.Height));
-                leftG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 270), new Rectangle(0, 0, leftBmp.Width, leftBmp.Height));
+                FillStrip(topG, 0, topBmp.Width, topBmp.Height);
+                FillStrip(rightG, 90, rightBmp.Width, rightBmp.Height);
+                FillStrip(bottomG, 180, bottomBmp.Width, bottomBmp.Height);
+                FillStrip(leftG, 270, leftBmp.Width, leftBmp.Height);
             }
+            topG.Dispose();
+            rightG.Dispose();
+            bottomG.Dispose();
+            leftG.Dispose();
             // Resetting before drawing keeps each offset between 0 and its strip length minus 1.
             // Both source rectangles then keep a non-negative size even if the strip has shrunk
             // since the last frame.
@@ -273,10 +277,22 @@ namespace LEDEntity
             rightOffset++;
             bottomOffset++;
             leftOffset++;
+            topBmp.Dispose();
+            rightBmp.Dispose();
+            bottomBmp.Dispose();
+            leftBmp.Dispose();
             // SignalAndWait blocks until every registered participant has signalled, so each frame
             // ends in step with the other preview elements. This method has no sleep after the
             // barrier.
             barrier.SignalAndWait();
+        }
+
+        private void FillStrip(Graphics g, int angle, int width, int height)
+        {
+            using (Brush brush = BmpTools.GetBorderTextureBrush(attribute.bmp, angle))
+            {
+                g.FillRectangle(brush, new Rectangle(0, 0, width, height));
+            }
         }
 
         private void ClockwisePlay()            //顺时针运行
@@ -312,10 +328,14 @@ namespace LEDEntity
             Graphics bottomG = Graphics.FromImage(bottomBmp);
             Graphics leftG = Graphics.FromImage(leftBmp);
 
-            topG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 0), new Rectangle(0, 0, topBmp.Width, topBmp.Height));
-            rightG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 90), new Rectangle(0, 0, rightBmp.Width, rightBmp.Height));
-            bottomG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 180), new Rectangle(0, 0, bottomBmp.Width, bottomBmp.Height));
-            leftG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 270), new Rectangle(0, 0, leftBmp.Width, leftBmp.Height));
+            FillStrip(topG, 0, topBmp.Width, topBmp.Height);
+            FillStrip(rightG, 90, rightBmp.Width, rightBmp.Height);
+            FillStrip(bottomG, 180, bottomBmp.Width, bottomBmp.Height);
+            FillStrip(leftG, 270, leftBmp.Width, leftBmp.Height);
+            topG.Dispose();
+            rightG.Dispose();
+            bottomG.Dispose();
+            leftG.Dispose();
 
             //4个边框那偏移复位
             if (topOffset >= top.Width)
@@ -405,6 +425,10 @@ namespace LEDEntity
                     pvBuffer.DrawImage(leftBmp, left.Left, left.Top);
                 }
             }
+            topBmp.Dispose();
+            rightBmp.Dispose();
+            bottomBmp.Dispose();
+            leftBmp.Dispose();
             // The offsets persist in fields shared by both play methods, so a random switch of
             // direction carries on from the current positions.
             topOffset++;
@@ -451,10 +475,14 @@ namespace LEDEntity
             Graphics bottomG = Graphics.FromImage(bottomBmp);
             Graphics leftG = Graphics.FromImage(leftBmp);
 
-            topG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 0), new Rectangle(0, 0, topBmp.Width, topBmp.Height));
-            rightG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 90), new Rectangle(0, 0, rightBmp.Width, rightBmp.Height));
-            bottomG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 180), new Rectangle(0, 0, bottomBmp.Width, bottomBmp.Height));
-            leftG.FillRectangle(BmpTools.GetBorderTextureBrush(attribute.bmp, 270), new Rectangle(0, 0, leftBmp.Width, leftBmp.Height));
+            FillStrip(topG, 0, topBmp.Width, topBmp.Height);
+            FillStrip(rightG, 90, rightBmp.Width, rightBmp.Height);
+            FillStrip(bottomG, 180, bottomBmp.Width, bottomBmp.Height);
+            FillStrip(leftG, 270, leftBmp.Width, leftBmp.Height);
+            topG.Dispose();
+            rightG.Dispose();
+            bottomG.Dispose();
+            leftG.Dispose();
 
             // Same wrap rule as ClockwisePlay, and the offsets are shared with it.
             if (topOffset >= top.Width)
@@ -551,6 +579,10 @@ namespace LEDEntity
             rightOffset++;
             bottomOffset++;
             leftOffset++;
+            topBmp.Dispose();
+            rightBmp.Dispose();
+            bottomBmp.Dispose();
+            leftBmp.Dispose();
             // The barrier is reached only after the canvas lock is released, so no participant
             // waits at the barrier while holding the canvas.
             barrier.SignalAndWait();
