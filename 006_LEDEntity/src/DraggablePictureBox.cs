@@ -426,9 +426,8 @@ namespace LEDEntity
                 return;
 
             Screen[] myScreens = Screen.AllScreens;
-            Rectangle rect = myScreens[0].Bounds;
-            // Widening the clip to the first screen's bounds ends the restriction set on mouse
-            // down.
+            Rectangle rect = Rectangle.Empty;
+            // Clearing the clip ends the restriction set on mouse down.
             Cursor.Clip = rect;
             if (_mousePointPosition == EnumMousePointPosition.MouseDrag)
             {
