@@ -29,7 +29,7 @@ namespace LEDEntity
 
         public void PackFile(Stream destStream)
         {
-            using (FileStream srcStream = new FileStream(path, FileMode.Open))
+            using (FileStream srcStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 FileInfo info = new FileInfo(path);
                 long len = info.Length;
