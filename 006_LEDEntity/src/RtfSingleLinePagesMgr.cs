@@ -107,10 +107,13 @@ namespace LEDEntity
                 {
                     if (xIndex > startX)
                     {
+                        rcSrc.X = 0;
                         rcSrc.Width = rcDst.Width = Math.Min(b.Width, remainWidth);
                         g.DrawImage(b, rcDst, rcSrc, GraphicsUnit.Pixel);
                         if (b.Width + space > remainWidth) break;
-                        remainWidth -= startoff + space;
+                        remainWidth -= b.Width + space;
+                        rcDst.X += b.Width + space;
+                        xIndex += b.Width + space;
                     }
                     else if (xIndex + b.Width +space > startX)
                     {
@@ -124,6 +127,8 @@ namespace LEDEntity
                             g.DrawImage(b, rcDst, rcSrc, GraphicsUnit.Pixel);
                             if (startoff + space > remainWidth) break;
                             remainWidth -=  startoff + space;
+                            rcDst.X += startoff + space;
+                            xIndex += b.Width + space;
                         }
                         else
                         {
