@@ -448,6 +448,12 @@ namespace LEDEntity
             clone.effectName = effectName;
             clone.st = st;
             clone.speed = speed;
+            clone.swfBgProperties = swfBgProperties;
+            clone.movie.BgProperties = movie.BgProperties;
+            clone.bgArgs.BgType = bgArgs.BgType;
+            clone.bgArgs.Colors = null == bgArgs.Colors ? null : (System.Drawing.Color[])bgArgs.Colors.Clone();
+            clone.bgArgs.GifPath = bgArgs.GifPath;
+            clone.bgArgs.FlashPath = bgArgs.FlashPath;
 
             //以下2项在反序列化后都丢失，在src 编程正在使用背景时，复制该背景，会丢失这2项。
             clone.updateNavigationCtrl = updateNavigationCtrl;
