@@ -193,7 +193,7 @@ namespace LEDTools
 
         public static Bitmap mixtureScrBmp(int ZoomCoefficient, Bitmap ScrBmp)
         {
-            Bitmap bmp1 = (Bitmap)Image.FromFile(@"C:\xxx.bmp", true);
+            Bitmap bmp1 = LEDTools.Properties.Resources.PreviewZoneZoom_3;
 
             TextureBrush tb = new TextureBrush(bmp1);
             tb.WrapMode = WrapMode.Tile;
