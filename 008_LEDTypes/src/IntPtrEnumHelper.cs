@@ -31,11 +31,10 @@ namespace LEDTypes
         public static IntPtr UnsetFlag(IntPtr val, object flag)
         {
             long int64 = val.ToInt64();
-            // The flag argument is ignored; this always clears bit 0x80000000, then narrows the
-            // result to int.
-            long flag64 = 0x80000000L;
+            // Clears the given flag; the result is narrowed to int only in a 32-bit process.
+            long flag64 = (long)flag;
             long result = EnumHelper.UnsetFlag(int64, flag64);
-            return new IntPtr((int)result);
+            return IntPtr.Size == 8 ? new IntPtr(result) : new IntPtr((int)result);
         }
     }
 }
