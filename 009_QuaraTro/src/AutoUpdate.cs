@@ -431,7 +431,7 @@ namespace QuaraTro
                 }
                 foreach (XmlNode child in node.ChildNodes)
                 {
-                    DownUpdateFileHelper(child, root, newTempDir, baseUri, out error);
+                    DownUpdateFileHelper(child, root, tempDir, baseUri, out error);
                 }
             }
             else
@@ -660,6 +660,10 @@ namespace QuaraTro
                     if (index == -1)
                     {
                         ls.Add(value);
+                    }
+                    else
+                    {
+                        ls[index] = value;
                     }
                     List.Clear();
                     foreach (Property p in ls)
