@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace QuaraTro.ControlHelper
 {
     /// <summary>
-    /// Drag state is static and shared, so only the control passed to the latest EnableDrag call is
-    /// moved; events from earlier controls move that one instead.
+    /// Drag state is static and shared; the control that receives the mouse press is the one that
+    /// is moved.
     /// </summary>
     class DragHelper
     {
@@ -56,6 +56,7 @@ namespace QuaraTro.ControlHelper
 
         static void ctrl_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            ctrl = (Control)sender;
             dragFlag = true;
             xPos = e.X;
             yPos = e.Y;
