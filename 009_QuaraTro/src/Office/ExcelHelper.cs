@@ -114,9 +114,10 @@ namespace QuaraTro.Office
 						}
 						sb.Append("\t");
 					}
-					// Drops the trailing tab; a row with zero cells would make this remove from an
-					// empty builder.
-					sb.Remove(sb.Length - 1, 1);
+					// Drops the trailing tab; a row with zero cells leaves the builder empty and
+					// nothing is removed.
+					if (sb.Length > 0)
+						sb.Remove(sb.Length - 1, 1);
 					list.Add(sb.ToString());
 				}
 				else
