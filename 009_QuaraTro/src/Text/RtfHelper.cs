@@ -53,6 +53,8 @@ namespace QuaraTro.Text
 						rtb.LoadFile(rtfPath);
 						break;
 					}
+					catch (FileNotFoundException) { throw; }
+					catch (DirectoryNotFoundException) { throw; }
 					catch (IOException) { }
 
 				na.ContentsResized += calcResHandler;
@@ -295,6 +297,8 @@ namespace QuaraTro.Text
 						rtb.LoadFile(rtfPath);
 						break;
 					}
+					catch (FileNotFoundException) { throw; }
+					catch (DirectoryNotFoundException) { throw; }
 					catch (IOException) { }
 
 				toBmp.ContentsResized += calcResHandler;
