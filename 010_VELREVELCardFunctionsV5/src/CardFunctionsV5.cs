@@ -444,6 +444,7 @@ namespace VELREVEL.CardFunctionsV5
         {
             // Recover repeats a broadcast on recoverTimer until the card answers correctly. It has
             // no overall timeout and stops only on a correct reply or a cancel.
+            Canceled = false;
             comm.DataReceived += ParseReplyForRecover;
             sendFj = fj;
             currentCmd = cmdDictionary[LedCmdFlag.给单元板发送恢复.ToString()];
@@ -609,6 +610,7 @@ namespace VELREVEL.CardFunctionsV5
                 // that package 1's acknowledgement reaches the right parser.
                 comm.DataReceived -= ParseReplyForSendUpdatePackageCount;
                 comm.DataReceived += ParseReplyForSendUpdatePackage;
+                currentCmd = cmdDictionary[LedCmdFlag.给单元板发送升级数据域.ToString()];
                 packageNum = 1;
                 packageData = BITools.GetPackageData(PackageType.升级包, CompressFlag.没有压缩, playData, updateData, packageNum, PackageSize,
                     out dataNum, out checkSum);
@@ -653,6 +655,7 @@ namespace VELREVEL.CardFunctionsV5
                     readBuffer.Clear();
                     comm.DataReceived -= ParseReplyForSendJmPackageCount;
                     comm.DataReceived += ParseReplyForSendJmPackage;
+                    currentCmd = cmdDictionary[LedCmdFlag.给单元板发送标准包数据域.ToString()];
                     packageNum = 1;
                     packageData = BITools.GetPackageData(PackageType.节目包, CompressFlag.压缩, playData, updateData, packageNum, PackageSize,
                         out dataNum, out checkSum);
@@ -744,6 +747,7 @@ namespace VELREVEL.CardFunctionsV5
                             // Sends again the package number the card reported as failed, which
                             // may differ from the last package sent.
                             packageNum = pacNum;
+                            reSendTimes++;
                             datTemp = BITools.GetPackageData(PackageType.升级包, CompressFlag.没有压缩, playData, updateData, packageNum, PackageSize, out dataNum, out checkSum);
                             reSendData = CmdHelperV5.GeneratePackageCmd(packageNum, datTemp, dataNum, checkSum);
                             comm.Send(reSendData);
@@ -857,6 +861,7 @@ namespace VELREVEL.CardFunctionsV5
                             if (reSendTimes <= MaxReSendTimes)
                             {
                                 packageNum = pacNum;
+                                reSendTimes++;
                                 datTemp = BITools.GetPackageData(PackageType.节目包, CompressFlag.压缩, playData, updateData, packageNum, PackageSize, out dataNum, out checkSum);
                                 reSendData = CmdHelperV5.GeneratePackageCmd(packageNum, datTemp, dataNum, checkSum);
                                 comm.Send(reSendData);
@@ -1026,7 +1031,7 @@ namespace VELREVEL.CardFunctionsV5
             {
                 reSendTimer.Change(-1, ReSendPeriod);
                 // Only the program-send flags are handled here. For an update transfer that is
-                // cancelled or has run out of resends, nothing completes from this tick, and the
+                // cancelled, nothing completes from this tick, and the
                 // flow ends through TimerTick or the next reply instead.
                 switch (currentCmd.Flag)
                 {
@@ -1057,6 +1062,11 @@ namespace VELREVEL.CardFunctionsV5
                         CommonComplete(new LedCommunicationResultArgs(LedCommunicationResult.通讯错误或显示单元板有错误, new ResultData("重发次数用完，依然未收到答复！")),
                             ParseReplyForSendJmPackageCount,
                             Events[EVENT_SEND_JM_COMPLETED] as Action<LedCommunicationResultArgs>);
+                        break;
+                    case LedCmdFlag.给单元板发送升级数据域:
+                        CommonComplete(new LedCommunicationResultArgs(LedCommunicationResult.通讯错误或显示单元板有错误, new ResultData("重发次数用完，依然未收到答复！")),
+                            ParseReplyForSendUpdatePackage,
+                            Events[EVENT_UPDATE_COMPLETED] as Action<LedCommunicationResultArgs>);
                         break;
                 }
             }
