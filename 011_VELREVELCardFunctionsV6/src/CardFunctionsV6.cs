@@ -114,7 +114,11 @@ namespace VELREVEL.CardFunctionsV6
       remove { Events.RemoveHandler(LedCmdFlag.AdjustBright.ToString(), value); }
     }
 
-    public event Action<LedCommunicationResultArgs> WriteHardwareInfoCompleted;//这是控制卡型号配置信息，不是控制卡硬件配置信息
+    public event Action<LedCommunicationResultArgs> WriteHardwareInfoCompleted//这是控制卡型号配置信息，不是控制卡硬件配置信息
+    {
+      add { Events.AddHandler(LedCmdFlag.WriteCardInfo.ToString(), value); }
+      remove { Events.RemoveHandler(LedCmdFlag.WriteCardInfo.ToString(), value); }
+    }
 
     public event Action<LedCommunicationResultArgs> ReadHardwareInfoCompleted
     {
@@ -146,8 +150,16 @@ namespace VELREVEL.CardFunctionsV6
       remove { Events.RemoveHandler(LedCmdFlag.TimingBright.ToString(), value); }
     }
 
-    public event Action<LedCommunicationResultArgs> ReadTimeCompleted;
-    public event Action<LedCommunicationResultArgs> TestScreenCompleted;
+    public event Action<LedCommunicationResultArgs> ReadTimeCompleted
+    {
+      add { Events.AddHandler(LedCmdFlag.ReadTime.ToString(), value); }
+      remove { Events.RemoveHandler(LedCmdFlag.ReadTime.ToString(), value); }
+    }
+    public event Action<LedCommunicationResultArgs> TestScreenCompleted
+    {
+      add { Events.AddHandler(LedCmdFlag.TestScreen.ToString(), value); }
+      remove { Events.RemoveHandler(LedCmdFlag.TestScreen.ToString(), value); }
+    }
 
     public event Action<LedCommunicationResultArgs> WriteScanCfgInfoCompleted
     {
@@ -543,6 +555,7 @@ namespace VELREVEL.CardFunctionsV6
     /// </summary>
     public void Recover(int fj)
     {
+      Canceled = false;
       comm.DataReceived += ParseReplyForRecover;
       sendFj = fj;
       currentCmd = LedCmdFlag.Recover;
@@ -938,18 +951,18 @@ namespace VELREVEL.CardFunctionsV6
           // the compressed length, not PackageSize.
           if (this.compressFlag == CompressFlag.Compress)
           {
-            byte[] zipResult = CompressData(playData, packageNum * PackageSize, PackageSize);
+            byte[] zipResult = CompressData(playData, packageNum * PackageSize, Math.Min(PackageSize, playData.Length - packageNum * PackageSize));
             result = GenerateJmPackageData(packageNum, zipResult, 0, zipResult.Length);
             index = 0;
             len = result.Length;
             return result;
           }
-          result = GenerateJmPackageData(packageNum, playData, packageNum * PackageSize, PackageSize);
+          result = GenerateJmPackageData(packageNum, playData, packageNum * PackageSize, Math.Min(PackageSize, playData.Length - packageNum * PackageSize));
           index = 0;
           len = result.Length;
           return result;
         case PackageType.CompleteUpdatePackage:
-          result = GenerateJmPackageData(packageNum, updateData, packageNum * PackageSize, PackageSize);
+          result = GenerateJmPackageData(packageNum, updateData, packageNum * PackageSize, Math.Min(PackageSize, updateData.Length - packageNum * PackageSize));
           index = 0;
           len = result.Length;
           return result;
@@ -1092,9 +1105,8 @@ namespace VELREVEL.CardFunctionsV6
       byte[] dataLen = BITools.IntToBytes(len, LenOfPackageDataLen, DataType.Little);//数据包的长度
       Buffer.BlockCopy(iPack, 0, result, 0, iPack.Length); //包序号
       Buffer.BlockCopy(dataLen, 0, result, iPack.Length, dataLen.Length);//数据包长度
-      // The copy reads len bytes starting at startIndex. For the last uncompressed packet,
-      // startIndex + PackageSize can run past the end of the source data, so the source array must
-      // hold that many bytes.
+      // The copy reads len bytes starting at startIndex, so the source array must hold that many
+      // bytes.
       Buffer.BlockCopy(packageData, startIndex, result, iPack.Length + dataLen.Length, len);//数据包数据
       return result;
     }
