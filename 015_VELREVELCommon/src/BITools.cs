@@ -877,10 +877,12 @@ namespace VELREVEL.Common
             // Only width*3 bytes of each row are compared, so the padding at the end of each
             // stride is ignored.
             byte[] emptyBytes = new byte[btsPerPixel * bmp.Width];
+            GCHandle bmpDataHandle = GCHandle.Alloc(bmpData, GCHandleType.Pinned);
+            GCHandle emptyBytesHandle = GCHandle.Alloc(emptyBytes, GCHandleType.Pinned);
             for (int i = 0; i < bmp.Height; i++)
             {
                 // RtlCompareMemory returns the number of matching leading bytes. It equals the row
-                // length only when the row is entirely black. The addresses come from unpinned
+                // length only when the row is entirely black. The addresses come from pinned
                 // managed arrays.
                 int res = RtlCompareMemory(Marshal.UnsafeAddrOfPinnedArrayElement(bmpData, i * bd.Stride), Marshal.UnsafeAddrOfPinnedArrayElement(emptyBytes, 0), emptyBytes.Length);
 
@@ -892,6 +894,8 @@ namespace VELREVEL.Common
                     nullLines.Add(i);
                 }
             }
+            emptyBytesHandle.Free();
+            bmpDataHandle.Free();
             //去掉背景黑色行的记录
             bool useInputBlack = true;
             string useInputBlackStr = ConfigurationManager.AppSettings["UseInputBlack"];
@@ -1973,8 +1977,10 @@ namespace VELREVEL.Common
             byte[] column = new byte[height * btsPerPixel];
             byte[] emptyBytes = new byte[height * btsPerPixel];
 
-            IntPtr emptyPtr = Marshal.UnsafeAddrOfPinnedArrayElement(emptyBytes, 0);
-            IntPtr columnPtr = Marshal.UnsafeAddrOfPinnedArrayElement(column, 0);
+            GCHandle emptyHandle = GCHandle.Alloc(emptyBytes, GCHandleType.Pinned);
+            GCHandle columnHandle = GCHandle.Alloc(column, GCHandleType.Pinned);
+            IntPtr emptyPtr = emptyHandle.AddrOfPinnedObject();
+            IntPtr columnPtr = columnHandle.AddrOfPinnedObject();
             // Op reads the captured i and fills column with pixel column i, top to bottom. It
             // writes the shared variable j as it runs.
             Action Op = () =>
@@ -2015,6 +2021,8 @@ namespace VELREVEL.Common
                 }
             }
 
+            emptyHandle.Free();
+            columnHandle.Free();
             bmp.UnlockBits(bmpData);
 
             // If nothing is trimmed, the same instance is returned and not a copy. Callers compare
@@ -2131,7 +2139,7 @@ namespace VELREVEL.Common
             for (int j = 0; j < bmp.Height; j++)
             {
                 //用RtlCompareMemory提高比较效率
-                if (RtlCompareMemory(new IntPtr(bd.Scan0.ToInt32() + j * bd.Stride), emptyPtr, emptyLands.Length) == emptyLands.Length)
+                if (RtlCompareMemory(new IntPtr(bd.Scan0.ToInt64() + j * bd.Stride), emptyPtr, emptyLands.Length) == emptyLands.Length)
                 {
                     retTop++;
                 }
@@ -2143,7 +2151,7 @@ namespace VELREVEL.Common
             for (int i = bmp.Height - 1; i >= 0; i--)
             {
                 //用RtlCompareMemory提高比较效率
-                if (RtlCompareMemory(new IntPtr(bd.Scan0.ToInt32() + i * bd.Stride), emptyPtr, emptyLands.Length) == emptyLands.Length)
+                if (RtlCompareMemory(new IntPtr(bd.Scan0.ToInt64() + i * bd.Stride), emptyPtr, emptyLands.Length) == emptyLands.Length)
                 {
                     retBottom++;
                 }
