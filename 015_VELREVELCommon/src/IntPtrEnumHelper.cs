@@ -36,9 +36,9 @@ namespace VELREVEL.Common
         public static IntPtr UnsetFlag(IntPtr val, object flag)
         {
             var current =val.ToInt64();
-            long mask =0x80000000;
+            long mask =(long)flag;
             var result = EnumHelper.UnsetFlag(current, mask);
-            return new IntPtr((int)result);
+            return IntPtr.Size == 8 ? new IntPtr(result) : new IntPtr((int)result);
         }
 
     }
