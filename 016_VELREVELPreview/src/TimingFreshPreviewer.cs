@@ -120,6 +120,8 @@ namespace VELREVEL.Preview
 
 			// The scratch bitmap is sized from Rect at start. Changing Rect later moves the draw
 			// position but not the bitmap size.
+			try
+			{
 			using (Bitmap bitmap = new Bitmap(Rect.Width, Rect.Height) )
 			using (Graphics graphics = Graphics.FromImage(bitmap) )
 			{
@@ -147,6 +149,11 @@ namespace VELREVEL.Preview
 						SignalAndWait();
 					}
 				}
+			}
+			}
+			catch (Exception ex)
+			{
+				Trace.WriteLine(ex.ToString());
 			}
 
 			Signal();
