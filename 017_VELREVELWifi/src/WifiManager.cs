@@ -41,13 +41,14 @@ namespace VELREVEL.Wifi
         }
         /// <summary>
         /// Builds a fresh list on each read. If the WlanClient could not be created, client is null
-        /// and this throws.
+        /// and the list is empty.
         /// </summary>
         public IEnumerable<NetworkInterface> WirelessNCList
         {
             get
             {
                 List<NetworkInterface> nList = new List<NetworkInterface>();
+                if (client != null)
                 foreach (var wlan in client.Interfaces)
                 {
                     nList.Add(wlan.NetworkInterface);
@@ -578,8 +579,8 @@ namespace VELREVEL.Wifi
             return null;
         }
         /// <summary>
-        /// Disconnects the first adapter whose latest scan contains this SSID, whichever adapter is
-        /// actually connected to it. It does nothing if no adapter sees the SSID.
+        /// Disconnects the first adapter whose latest scan shows it connected to this SSID. It does
+        /// nothing if no adapter is connected to the SSID.
         /// </summary>
         public void Disconnect(string ssid)
         {
@@ -589,7 +590,7 @@ namespace VELREVEL.Wifi
                 {
                     foreach (Wlan.WlanAvailableNetwork network in info.networks)
                     {
-                        if (ssid == GetStringForSSID(network.dot11Ssid))
+                        if (ssid == GetStringForSSID(network.dot11Ssid) && (network.flags & Wlan.WlanAvailableNetworkFlags.Connected) != 0)
                         {
                             WlanInterfaceHelper.Disconnect(info.wifiInterface);
                             return;
