@@ -934,7 +934,7 @@ namespace LED
                         this.comboBoxExFont.Text = richTextBox1.SelectionFont.OriginalFontName;
                     }
 
-                    this.numericUpDownFontSize.Value = (decimal)richTextBox1.SelectionFont.Size;
+                    this.numericUpDownFontSize.Value = Math.Max(this.numericUpDownFontSize.Minimum, Math.Min(this.numericUpDownFontSize.Maximum, (decimal)richTextBox1.SelectionFont.Size));
                     this.numericUpDownFontSize.Text = this.numericUpDownFontSize.Value.ToString();
                     this.numericUpDownFontSize.Select(this.numericUpDownFontSize.Text.Length, 0);
 

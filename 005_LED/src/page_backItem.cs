@@ -1217,7 +1217,7 @@ namespace LED
 						this.comboBoxExFont.Text = this.richTextBox1.SelectionFont.OriginalFontName;
 					}
 
-					this.numericUpDownFontSize.Value = (decimal)this.richTextBox1.SelectionFont.Size;
+					this.numericUpDownFontSize.Value = Math.Max(this.numericUpDownFontSize.Minimum, Math.Min(this.numericUpDownFontSize.Maximum, (decimal)this.richTextBox1.SelectionFont.Size));
 					this.numericUpDownFontSize.Text = this.numericUpDownFontSize.Value.ToString();
 					this.numericUpDownFontSize.Select(this.numericUpDownFontSize.Text.Length, 0);
 					this.colorPickerButtonTxtColor.SelectedColor = this.richTextBox1.SelectionColor;
