@@ -93,6 +93,7 @@ namespace VELREVEL.LedPlayData
         public void Clear()
         {
             partitions.Clear();
+            counting.ReCounting();
         }
 
         /// <summary>
