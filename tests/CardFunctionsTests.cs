@@ -97,6 +97,30 @@ namespace LED.Tests
             CollectionAssert.AreEqual(data, File.ReadAllBytes(Path.Combine(cardDir, "program_V5.dat")));
         }
 
+        /// <summary>A V6 card's firmware update (the card functions CardFunctions forwards to for a
+        /// V6 card) numbers its packages from 0, and a last package shorter than PackageSize ends
+        /// the image, as it does a program.</summary>
+        [Test]
+        public void V6FirmwareArrivesWholeAndAProgramEndsInAShortPackage()
+        {
+            var cf6 = new CardFunctions().GetCF6();
+            cf6.SetCommunication(comm);
+            var data = Enumerable.Range(0, 700).Select(i => (byte)(i * 13)).ToArray();
+            var update = Wait<LedCommunicationResultArgs>(done =>
+            {
+                cf6.UpdateCompleted += done;
+                cf6.Update(Fj, data);
+            });
+            Assert.AreEqual(LedCommunicationResult.Success, update.Result);
+            CollectionAssert.AreEqual(data, File.ReadAllBytes(Path.Combine(cardDir, "firmware_V6.bin")));
+            var program = Wait<LedCommunicationResultArgs>(done =>
+            {
+                cf6.SendProgramCompleted += done;
+                cf6.SendProgram(Fj, data);
+            });
+            Assert.AreEqual(LedCommunicationResult.Success, program.Result);
+        }
+
         [Test]
         public void AdjustTimeIsAnsweredByTheCard()
         {

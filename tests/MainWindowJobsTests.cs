@@ -205,6 +205,11 @@ namespace LED.Tests
             fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LED-check-" + Guid.NewGuid().ToString("N") + ".proj");
             Click("ToolStripMenuItemSaveAs_Click");
             Expect(System.IO.File.Exists(fileName), "the project file written");
+            // Two more screens, as the screen settings dialog adds them, go with the new project.
+            for (int i = 0; i < 2; i++)
+            {
+                MainTools.AddScreen((Project)typeof(Form1).GetField("project", Private).GetValue(main), ((LedScreen)Tree.Nodes[0].Tag).LimitInfo, Tree);
+            }
             Click("ToolStripMenuItemNewProj_Click");
             Expect(Tree.Nodes.Count == 1 && Tree.Nodes[0].Nodes.Count == 1 && Tree.Nodes[0].Nodes[0].Nodes.Count == 0, "a new project with one empty program");
             // The next start empties the temp folder the zones' text files were in (Form1.InitDirs).
@@ -465,6 +470,18 @@ namespace LED.Tests
             Field<CheckBox>(page, "checkBoxXTime").Checked = false;
             Application.DoEvents();
             Expect(!zone.uiParam.showTime && Lit(zone.DisplayCtrl) < lit, "the zone without the time");
+            // A second date-time zone with its own time difference keeps it when its page changes it.
+            TreeNode first = Tree.SelectedNode;
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("buttonItem6_Click");
+            TreeNode second = Tree.SelectedNode;
+            Zone_DateTime other = (Zone_DateTime)second.Tag;
+            other.uiParam.jetLagValue = 5;
+            Tree.SelectedNode = first;
+            Tree.SelectedNode = second;
+            Field<CheckBox>(page, "checkBoxXTime").Checked = false;
+            Application.DoEvents();
+            Expect(!other.uiParam.showTime && other.uiParam.jetLagValue == 5, "the second zone's time difference: " + other.uiParam.jetLagValue);
         }
 
         /// <summary>Page_SubTitle: the text selected and typed over is red (lit on the board), not
@@ -576,6 +593,7 @@ namespace LED.Tests
         /// the tree with the selected card model, a number of its own and a program.</summary>
         private static void screenAdd()
         {
+            int listed = 0;
             dialogs = form =>
             {
                 if (form is Frm_PasswordInput)
@@ -585,8 +603,13 @@ namespace LED.Tests
                 }
                 if (!(form is Frm_MoreCardConfig)) return false;
                 typeof(Frm_MoreCardConfig).GetMethod("buttonX3_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
-                // The new screen selected, serial chosen in its communication box's popup (CommunicationSelect).
+                // A second new screen added and deleted again leaves the dialog's list.
                 TreeView screens = Field<TreeView>(form, "treeView1");
+                typeof(Frm_MoreCardConfig).GetMethod("buttonX3_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+                screens.SelectedNode = screens.Nodes[2];
+                typeof(Frm_MoreCardConfig).GetMethod("buttonXDelScreen_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+                listed = screens.Nodes.Count;
+                // The new screen selected, serial chosen in its communication box's popup (CommunicationSelect).
                 screens.SelectedNode = screens.Nodes[screens.Nodes.Count - 1];
                 PopupControl.Popup tip = Field<PopupControl.Popup>(form, "commuSelectTip");
                 tip.Show(Field<Control>(form, "textBoxXCommunication"), 0, 0);
@@ -596,6 +619,7 @@ namespace LED.Tests
                 return true;
             };
             Click("多屏设置ToolStripMenuItem_Click");
+            Expect(listed == 2, "the deleted new screen gone from the dialog's list: " + listed);
             LedScreen first = (LedScreen)Tree.Nodes[0].Tag;
             LedScreen added = Tree.Nodes.Count == 2 ? (LedScreen)Tree.Nodes[1].Tag : null;
             Expect(added != null && added.LimitInfo.wlpName == first.LimitInfo.wlpName && added.uiParam.extensionNum != first.uiParam.extensionNum
