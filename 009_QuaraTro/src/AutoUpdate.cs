@@ -300,10 +300,10 @@ namespace QuaraTro
                     string hash1 = downloadingNode.Attributes["md5"].Value;
                     string[] hashStr1 = hash1.Split('-');
                     serverFileMD5 = new byte[hashStr1.Length];
-                    int menTingVar1 = 0;
+                    int byteIndex = 0;
                     foreach (string bitStr1 in hashStr1)
                     {
-                        serverFileMD5[menTingVar1++] = Convert.ToByte(bitStr1, 16);
+                        serverFileMD5[byteIndex++] = Convert.ToByte(bitStr1, 16);
                     }
                     downloadingFileServerMD5 = serverFileMD5;
 
@@ -443,10 +443,10 @@ namespace QuaraTro
                 string hash1 = node.Attributes["md5"].Value;
                 string[] hashStr1 = hash1.Split('-');
                 serverFileMD5 = new byte[hashStr1.Length];
-                int menTingVar1 = 0;
+                int byteIndex = 0;
                 foreach (string bitStr1 in hashStr1)
                 {
-                    serverFileMD5[menTingVar1++] = Convert.ToByte(bitStr1, 16);
+                    serverFileMD5[byteIndex++] = Convert.ToByte(bitStr1, 16);
                 }
 
                 string urlPath = (baseUri + relativePath.Substring(1)+AppendExt)
@@ -526,10 +526,10 @@ namespace QuaraTro
                     string hash1 = node.Attributes["md5"].Value;
                     string[] hashStr1 = hash1.Split('-');
                     serverFileMD5 = new byte[hashStr1.Length];
-                    int menTingVar1 = 0;
+                    int byteIndex = 0;
                     foreach (string bitStr1 in hashStr1)
                     {
-                        serverFileMD5[menTingVar1++] = Convert.ToByte(bitStr1, 16);
+                        serverFileMD5[byteIndex++] = Convert.ToByte(bitStr1, 16);
                     }
                     md5Equals = SequenceEqual(serverFileMD5, 0, GetFileMD5(relativePath), null);
                 }
