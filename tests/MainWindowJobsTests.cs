@@ -154,7 +154,7 @@ namespace LED.Tests
             "buttonItem6_Click", "buttonItem7_Click", "buttonItemAddLunar_Click", "buttonItemAddStaticText_Click",
             "buttonItemAddAnimation_Click", "buttonItemAddCountingUp_Click", "buttonItem4_Click", "buttonItemAddHumiture_Click" };
 
-        /// <summary>Form1.4 / Form1_Methods: each kind added under a program as its toolbar button adds it.</summary>
+        /// <summary>Form1.Project / Form1_Methods: each kind added under a program as its toolbar button adds it.</summary>
         private static void zones()
         {
             Tree.SelectedNode = Tree.Nodes[0];

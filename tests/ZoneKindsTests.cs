@@ -44,7 +44,7 @@ namespace LED.Tests
             program = (LedProgram)screen.AddProgram(new Panel(), flag, null).Tag;
         }
 
-        /// <summary>Form1_Methods / Form1.4: AddPartition, then the program's counting for the kind.</summary>
+        /// <summary>Form1_Methods / Form1.Project: AddPartition, then the program's counting for the kind.</summary>
         private T Add<T>(T zone, System.Action<Partition> addCounting) where T : Partition
         {
             screen.AddPartition(program.Node, zone);
