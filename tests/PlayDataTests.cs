@@ -10,7 +10,7 @@ using VELREVEL.LedPlayData.V6;
 namespace LED.Tests
 {
     /// <summary>
-    /// 002 play data: the bytes each zone kind gives a V5 or V6 card.
+    /// The play data (VELREVEL.LedPlayData): the bytes each zone kind gives a V5 or V6 card.
     /// </summary>
     [TestFixture]
     public class PlayDataTests

@@ -90,7 +90,7 @@ namespace LED.Tests
                     Assert.AreEqual(expected.GetPixel(x, y), actual.GetPixel(x, y), x + "," + y);
         }
 
-        /// <summary>A two-byte field as the 002 code writes it (high byte first).</summary>
+        /// <summary>A two-byte field as the play data writes it (high byte first).</summary>
         private static int BE16(byte[] b, int i) => (short)(b[i] << 8 | b[i + 1]);
 
         [Test]

@@ -1,5 +1,5 @@
 /*
- * Stand-in for Grid.dll, the native Win32 grid control that Frm_Grid (005_LED/src/FormGrid.cs)
+ * Stand-in for Grid.dll, the native Win32 grid control that Frm_Grid (LED/FormGrid.cs)
  * hosts, and for the user32 calls Frm_Grid and GdiStruct drive it with (SetParent, SetFocus,
  * SendMessage). Built into libGrid.so beside LED.exe when not on Windows; App.config maps
  * Grid.dll and user32 to it.

@@ -1,5 +1,5 @@
 // Stand-in for the Managed Wifi API's Wlan class (ManagedWifi.dll, the Windows WLAN API wrapper):
-// only the types and members that 017_VELREVELWifi uses.
+// only the types and members that VELREVEL.Wifi uses.
 using System;
 
 namespace NativeWifi
