@@ -224,14 +224,14 @@ namespace Melrivex.Led.Communication
                             // valid reply.
                             for (int i = 0; i < receiveMessages.Length; i++)
                                 buff += (Convert.ToChar(receiveMessages[i]));
-                            byte[] bufferCard = BuffToBytes();
+                            byte[] bufferCard = Encoding.GetEncoding("iso-8859-1").GetBytes(buff);
                             if (bufferCard.Length == 40 || bufferCard.Length == 60 || bufferCard.Length == 66)
                             {
                                 timer.Enabled = false;
                                 if (Convert.ToInt32(bufferCard[0]) == 0x55)
                                 {
                                     _communicationFlag = 0x1001;
-                                    ResultCardParam(_communicationFlag, ToBigEndianChars(bufferCard));
+                                    ResultCardParam(_communicationFlag, Encoding.BigEndianUnicode.GetString(bufferCard));
                                 }
                                 else
                                 {
@@ -281,7 +281,7 @@ namespace Melrivex.Led.Communication
                                 buff += (Convert.ToChar(receiveMessages[i]));
                             // Byte 0 echoes the board number and byte 1 is the status: 0x68 succeeds,
                             // and anything else gives 0x1006.
-                            byte[] bufferFHong = BuffToBytes();
+                            byte[] bufferFHong = Encoding.GetEncoding("iso-8859-1").GetBytes(buff);
                             if (bufferFHong.Length >= 2)
                             {
                                 timer.Enabled = false;
@@ -342,22 +342,6 @@ namespace Melrivex.Led.Communication
                         Dispose();
                 }
             }
-        }
-
-        private byte[] BuffToBytes()
-        {
-            byte[] bytes = new byte[buff.Length];
-            for (int i = 0; i < bytes.Length; i++)
-                bytes[i] = (byte)buff[i];
-            return bytes;
-        }
-
-        private static string ToBigEndianChars(byte[] bytes)
-        {
-            char[] chars = new char[bytes.Length / 2];
-            for (int i = 0; i < chars.Length; i++)
-                chars[i] = (char)((bytes[2 * i] << 8) | bytes[2 * i + 1]);
-            return new string(chars);
         }
         #endregion
 
