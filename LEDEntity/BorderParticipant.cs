@@ -161,23 +161,14 @@ namespace LEDEntity
             Bitmap bottomBmp = new Bitmap(bottom.Width, bottom.Height);
             Bitmap leftBmp = new Bitmap(left.Width, left.Height);
 
-            Graphics topG = Graphics.FromImage(topBmp);
-            Graphics rightG = Graphics.FromImage(rightBmp);
-            Graphics bottomG = Graphics.FromImage(bottomBmp);
-            Graphics leftG = Graphics.FromImage(leftBmp);
-
             //4个边框的矩形各自使用图片整体背景画刷填充，方向不同，绘出的边框方向也不同
             lock (attribute.bmp)
             {
-                FillStrip(topG, 0, topBmp.Width, topBmp.Height);
-                FillStrip(rightG, 90, rightBmp.Width, rightBmp.Height);
-                FillStrip(bottomG, 180, bottomBmp.Width, bottomBmp.Height);
-                FillStrip(leftG, 270, leftBmp.Width, leftBmp.Height);
+                FillStrip(topBmp, 0);
+                FillStrip(rightBmp, 90);
+                FillStrip(bottomBmp, 180);
+                FillStrip(leftBmp, 270);
             }
-            topG.Dispose();
-            rightG.Dispose();
-            bottomG.Dispose();
-            leftG.Dispose();
             // Resetting before drawing keeps each offset between 0 and its strip length minus 1.
             // Both source rectangles then keep a non-negative size even if the strip has shrunk
             // since the last frame.
@@ -287,11 +278,12 @@ namespace LEDEntity
             barrier.SignalAndWait();
         }
 
-        private void FillStrip(Graphics g, int angle, int width, int height)
+        private void FillStrip(Bitmap strip, int angle)
         {
+            using (Graphics g = Graphics.FromImage(strip))
             using (Brush brush = BmpTools.GetBorderTextureBrush(attribute.bmp, angle))
             {
-                g.FillRectangle(brush, new Rectangle(0, 0, width, height));
+                g.FillRectangle(brush, new Rectangle(0, 0, strip.Width, strip.Height));
             }
         }
 
@@ -323,19 +315,10 @@ namespace LEDEntity
             Bitmap bottomBmp = new Bitmap(bottom.Width, bottom.Height);
             Bitmap leftBmp = new Bitmap(left.Width, left.Height);
 
-            Graphics topG = Graphics.FromImage(topBmp);
-            Graphics rightG = Graphics.FromImage(rightBmp);
-            Graphics bottomG = Graphics.FromImage(bottomBmp);
-            Graphics leftG = Graphics.FromImage(leftBmp);
-
-            FillStrip(topG, 0, topBmp.Width, topBmp.Height);
-            FillStrip(rightG, 90, rightBmp.Width, rightBmp.Height);
-            FillStrip(bottomG, 180, bottomBmp.Width, bottomBmp.Height);
-            FillStrip(leftG, 270, leftBmp.Width, leftBmp.Height);
-            topG.Dispose();
-            rightG.Dispose();
-            bottomG.Dispose();
-            leftG.Dispose();
+            FillStrip(topBmp, 0);
+            FillStrip(rightBmp, 90);
+            FillStrip(bottomBmp, 180);
+            FillStrip(leftBmp, 270);
 
             //4个边框那偏移复位
             if (topOffset >= top.Width)
@@ -470,19 +453,10 @@ namespace LEDEntity
             Bitmap bottomBmp = new Bitmap(bottom.Width, bottom.Height);
             Bitmap leftBmp = new Bitmap(left.Width, left.Height);
 
-            Graphics topG = Graphics.FromImage(topBmp);
-            Graphics rightG = Graphics.FromImage(rightBmp);
-            Graphics bottomG = Graphics.FromImage(bottomBmp);
-            Graphics leftG = Graphics.FromImage(leftBmp);
-
-            FillStrip(topG, 0, topBmp.Width, topBmp.Height);
-            FillStrip(rightG, 90, rightBmp.Width, rightBmp.Height);
-            FillStrip(bottomG, 180, bottomBmp.Width, bottomBmp.Height);
-            FillStrip(leftG, 270, leftBmp.Width, leftBmp.Height);
-            topG.Dispose();
-            rightG.Dispose();
-            bottomG.Dispose();
-            leftG.Dispose();
+            FillStrip(topBmp, 0);
+            FillStrip(rightBmp, 90);
+            FillStrip(bottomBmp, 180);
+            FillStrip(leftBmp, 270);
 
             // Same wrap rule as ClockwisePlay, and the offsets are shared with it.
             if (topOffset >= top.Width)
