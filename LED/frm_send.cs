@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using LED;
@@ -245,8 +246,7 @@ namespace LED
             listViewEx1.Items.Clear();
             ListViewItem item = null;
             LedScreen screen = null;
-            TreeNode[] screenNodes = this.nodes != null ? new TreeNode[this.nodes.Count] : (this._screenNode != null ? new TreeNode[] { this._screenNode } : new TreeNode[0]);
-            if (this.nodes != null) this.nodes.CopyTo(screenNodes, 0);
+            TreeNode[] screenNodes = this.nodes != null ? this.nodes.Cast<TreeNode>().ToArray() : this._screenNode != null ? new[] { this._screenNode } : new TreeNode[0];
             for (int i = 0; i < screenNodes.Length; i++)
             {
                 screen=screenNodes[i].Tag as LedScreen;

@@ -208,7 +208,7 @@ namespace LED.Tests
             // Two more screens, as the screen settings dialog adds them, go with the new project.
             for (int i = 0; i < 2; i++)
             {
-                MainTools.AddScreen((Project)typeof(Form1).GetField("project", Private).GetValue(main), ((LedScreen)Tree.Nodes[0].Tag).LimitInfo, Tree);
+                MainTools.AddScreen(Field<Project>(main, "project"), ((LedScreen)Tree.Nodes[0].Tag).LimitInfo, Tree);
             }
             Click("ToolStripMenuItemNewProj_Click");
             Expect(Tree.Nodes.Count == 1 && Tree.Nodes[0].Nodes.Count == 1 && Tree.Nodes[0].Nodes[0].Nodes.Count == 0, "a new project with one empty program");
