@@ -217,6 +217,7 @@ namespace LED
         private void LoadProject(System.IO.FileStream fs)
         {
             BinaryFormatter fomatter = new BinaryFormatter();
+            fomatter.Binder = new ProjectBinder();
             project.Deserialize(fs, fomatter);
             TreeNode node = null;
             while (fs.Position != fs.Length)

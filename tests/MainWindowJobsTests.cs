@@ -221,6 +221,21 @@ namespace LED.Tests
             {
                 Expect(Lit(((Partition)zone.Tag).DisplayCtrl) > 0, zone.Text + " drawn again");
             }
+            // The same file with one more screen node whose tag is a type no project holds is refused.
+            byte[] saved = System.IO.File.ReadAllBytes(fileName);
+            int length = (int)BitConverter.ToInt64(saved, 0);
+            var crafted = new System.IO.MemoryStream();
+            crafted.Write(saved, 0, 8 + length);
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(crafted, new object[] { "screen", new SortedSet<string>(), new object[0] });
+            crafted.Position = 0;
+            crafted.Write(BitConverter.GetBytes(crafted.Length - 8), 0, 8);
+            crafted.Position = crafted.Length;
+            crafted.Write(saved, 8 + length, saved.Length - 8 - length);
+            System.IO.File.WriteAllBytes(fileName, crafted.ToArray());
+            Exception error = null;
+            try { typeof(Form1).GetMethod("UnpackProject", Private).Invoke(main, new object[] { fileName }); }
+            catch (TargetInvocationException e) { error = e.InnerException; }
+            Expect(error is System.Runtime.Serialization.SerializationException, "a project naming another type refused, not " + error);
             System.IO.File.Delete(fileName);
         }
 
