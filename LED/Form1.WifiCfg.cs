@@ -39,8 +39,8 @@ namespace LED
             TimingPowerHelperV6.enableBtnProc = enableBtnProc;
             TimingPowerHelperV6.data = data;
 
-            ReadUserPsw();
             Sending = true;
+            ReadUserPsw();
         }
 
         static void ReadUserPsw()
@@ -157,8 +157,8 @@ namespace LED
             ReadTimingPowerHelperV6.enableBtnProc = enableBtnProc;
             ReadTimingPowerHelperV6.screenToUIProc = screenToUIProc;
 
-            ReadUserPsw();
             Sending = true;
+            ReadUserPsw();
         }
 
         static void ReadTimingPower()

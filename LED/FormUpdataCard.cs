@@ -270,6 +270,7 @@ namespace LED
             UpdateHelperV6.setProgressMax = setProgressMax;
             UpdateHelperV6.setProgressPos = setProgressPos;
             UpdateHelperV6.data = data;
+            Sending = true;
             // Wi-Fi screens must pass the user password check before any data is sent. The flow
             // continues in CF_ReadWifiUserPswCompleted.
             if (screen.Wifi)
@@ -280,7 +281,6 @@ namespace LED
             {
                 Update();
             }
-            Sending = true;
         }
 
         private static void ReadUserPsw()

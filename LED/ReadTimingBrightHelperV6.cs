@@ -34,8 +34,8 @@ namespace LED
             ReadTimingBrightHelperV6.enableBtnProc = enableBtnProc;
             ReadTimingBrightHelperV6.screenToUIProc = screenToUIProc;
 
-            ReadUserPsw();
             Sending = true;
+            ReadUserPsw();
         }
 
         private static void ReadTimingBrihgt()

@@ -32,8 +32,8 @@ namespace LED
             TimingBrightHelperV6.ctrl = ctrl;
             TimingBrightHelperV6.enableBtnProc = enableBtnProc;
 
-            ReadUserPsw();
             Sending = true;
+            ReadUserPsw();
         }
 
         private static void ReadUserPsw()

@@ -39,6 +39,7 @@ namespace LED.Tests
         [Test] public void FactoryRecovery() { Run("recovery"); }
         [Test] public void FirmwareUpgradeArrivesWhole() { Run("upgrade"); }
         [Test] public void NoCardEndsInTimeOut() { Run("timeout"); }
+        [Test] public void V6TimingBrightnessReadOnAFailedChannelEnds() { Run("timingBrightV6"); }
 
         // ---- the child process ----
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -394,6 +395,19 @@ namespace LED.Tests
             };
             Click("ToolStripMenuItemLignOnScrn_Click");
             Expect(messages.Count == 0, "no message box");
+        }
+
+        /// <summary>The V6 timing brightness read, as FormTimingBrightV6 starts it, on a channel
+        /// whose send fails at once: the failure is shown and the read is no longer busy.</summary>
+        private static void timingBrightV6()
+        {
+            var closed = new VELREVEL.Communication.UdpCommunication();
+            string error;
+            closed.Bind("127.0.0.1", out error, 0);
+            closed.Close();
+            Form1.CF.SetCommunication(closed);
+            ReadTimingBrightHelperV6.ReadTimingPower(Screen, main, enabled => { }, () => { });
+            Expect(messages.Count == 1 && !ReadTimingBrightHelperV6.Sending, "the failure shown and the read ended: " + ReadTimingBrightHelperV6.Sending);
         }
     }
 }
