@@ -237,9 +237,12 @@ namespace LEDEntity
                 //按顺序播放节目集合里的节目
                 for (i = 0; i < acts.Count; i++)
                 {
-                    // Items without a bitmap are skipped, and no barrier signal is sent for them.
+                    // Items without a bitmap are skipped; the step is still taken at the barrier,
+                    // as for an empty list, so the other areas and this loop do not wait or spin.
                     if (acts[i].bmp == null)
                     {
+                        barrier.SignalAndWait();
+                        Thread.Sleep(10);
                         continue;
                     }
                     code = acts[i].attribute.effectCode;
@@ -385,8 +388,9 @@ namespace LEDEntity
                             break;
                         default:
                             // Nothing is drawn, but the step is still taken at the barrier, so items
-                            // of such codes alone do not hold up the other areas.
+                            // of such codes alone do not hold up the other areas or spin.
                             barrier.SignalAndWait();
+                            Thread.Sleep(10);
                             break;
                     }
                 }
@@ -1077,8 +1081,8 @@ namespace LEDEntity
                         bflag = step < displayRect.Height;
                         break;
                     case Direction.Down:
-                        srcRect = new Rectangle[] { new Rectangle(displayRect.Left, displayRect.Top + step, displayRect.Width, step) };
-                        dstRect = new Rectangle[] { new Rectangle(0, step, act.bmp.Width, step) };
+                        srcRect = new Rectangle[] { new Rectangle(displayRect.Left, displayRect.Top, displayRect.Width, step) };
+                        dstRect = new Rectangle[] { new Rectangle(0, 0, act.bmp.Width, step) };
                         step += autoStep;
                         bflag = step < displayRect.Height;
                         break;
@@ -1490,7 +1494,7 @@ namespace LEDEntity
                         Color color = Color.FromArgb(unchecked((int)0xff000000) + (ptr[address + 2] << 16) + (ptr[address + 1] << 8) + ptr[address]);
                         // The beam runs from the top of the area down to the pixel it is about to
                         // lay, in that pixel's colour.
-                        g.DrawLine(new Pen(new SolidBrush(color)), new Point(displayRect.Left + i, displayRect.Top), new Point(displayRect.Left + i, displayRect.Bottom - curHight));
+                        using (Pen pen = new Pen(color)) g.DrawLine(pen, new Point(displayRect.Left + i, displayRect.Top), new Point(displayRect.Left + i, displayRect.Bottom - curHight));
                     }
                 }
                 barrier.SignalAndWait();
@@ -1543,7 +1547,7 @@ namespace LEDEntity
                             continue;
                         }
                         Color color = Color.FromArgb(unchecked((int)0xff000000) + (ptr[address + 2] << 16) + (ptr[address + 1] << 8) + ptr[address]);
-                        g.DrawLine(new Pen(new SolidBrush(color)), new Point(displayRect.Left + i, displayRect.Top + curHight), new Point(displayRect.Left + i, displayRect.Bottom - 1));
+                        using (Pen pen = new Pen(color)) g.DrawLine(pen, new Point(displayRect.Left + i, displayRect.Top + curHight), new Point(displayRect.Left + i, displayRect.Bottom - 1));
                     }
                 }
                 barrier.SignalAndWait();
@@ -1601,7 +1605,7 @@ namespace LEDEntity
                                 continue;
                             }
                             Color color = Color.FromArgb(unchecked((int)0xff000000) + (ptr[address + 2] << 16) + (ptr[address + 1] << 8) + ptr[address]);
-                            g.DrawLine(new Pen(new SolidBrush(color)), new Point(displayRect.Left, displayRect.Top + i), new Point(displayRect.Right - curHight, displayRect.Top + i));
+                            using (Pen pen = new Pen(color)) g.DrawLine(pen, new Point(displayRect.Left, displayRect.Top + i), new Point(displayRect.Right - curHight, displayRect.Top + i));
                         }
                     }
                 }
@@ -1657,7 +1661,7 @@ namespace LEDEntity
                                 continue;
                             }
                             Color color = Color.FromArgb(unchecked((int)0xff000000) + (ptr[address + 2] << 16) + (ptr[address + 1] << 8) + ptr[address]);
-                            g.DrawLine(new Pen(new SolidBrush(color)), new Point(displayRect.Left + curHight, displayRect.Top + i), new Point(displayRect.Right - 1, displayRect.Top + i));
+                            using (Pen pen = new Pen(color)) g.DrawLine(pen, new Point(displayRect.Left + curHight, displayRect.Top + i), new Point(displayRect.Right - 1, displayRect.Top + i));
                         }
                     }
                 }

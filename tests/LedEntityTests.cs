@@ -157,5 +157,34 @@ namespace LED.Tests
             // Every day but Monday (bit 1) is disabled.
             Assert.AreEqual(0x7D, param.disableWeek);
         }
+
+        [Test]
+        public void AreaWithoutPicturesKeepsTheOthersPlayingAndSlideDownStartsAtTheTop()
+        {
+            var previewing = new RefBool { flag = true };
+            var barrier = new System.Threading.Barrier(2);
+            Bitmap canvas = new Bitmap(40, 40);
+            Graphics g = Graphics.FromImage(canvas);
+            Bitmap white = new Bitmap(40, 40);
+            using (Graphics w = Graphics.FromImage(white)) w.Clear(Color.White);
+            var empty = new MultiActParticipant { MyBarrier = barrier, Previewing = previewing, ForegroundG = g, PvType = PreviewType.Foreground, DisplayRect = new Rectangle(0, 0, 40, 40) };
+            empty.AddAct(new LEDTypes.ActAttribute { attribute = new LEDTypes.EffectUIParam { effectCode = 9 } });
+            var sliding = new MultiActParticipant { MyBarrier = barrier, Previewing = previewing, ForegroundG = g, PvType = PreviewType.Foreground, DisplayRect = new Rectangle(0, 0, 40, 40) };
+            sliding.AddAct(new LEDTypes.ActAttribute { bmp = white, attribute = new LEDTypes.EffectUIParam { effectCode = 6, stayTime = 60, clearTypeIndex = 1 } });
+            empty.Start();
+            sliding.Start();
+            bool top = false, bottom = false;
+            for (int i = 0; i < 100 && !(top && bottom); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                lock (g)
+                {
+                    top = canvas.GetPixel(5, 0).R == 255;
+                    bottom = canvas.GetPixel(5, 36).R == 255;
+                }
+            }
+            previewing.flag = false;
+            Assert.IsTrue(top && bottom, "the slide down from the top row to the bottom, not top " + top + " bottom " + bottom);
+        }
     }
 }
