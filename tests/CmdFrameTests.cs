@@ -58,6 +58,14 @@ namespace LED.Tests
             byte[] noEnder = new byte[reply.Length - 2];
             System.Array.Copy(reply, noEnder, noEnder.Length);
             Assert.AreEqual(LedCmdParseResult.FailedByHeader, CmdHelperV6.ParseReply(1, noEnder, LedCmdFlag.ReadTimingBright, out outData, out readFj));
+
+            // Checked bytes that sum past 32768 still match their 16-bit checksum, on both sides.
+            byte[] longData = Enumerable.Repeat((byte)0xFF, 200).ToArray();
+            longData[0] = 0x68;
+            byte[] longReply = CmdHelperV6.GenerateCmd(1, longData, 0, longData.Length, LedCmdFlag.ReadTimingBright);
+            Assert.AreEqual(LedCmdParseResult.Ok, CmdHelperV6.ParseReply(1, longReply, LedCmdFlag.ReadTimingBright, out outData, out readFj));
+            LedCmdFlag flag;
+            Assert.AreEqual(LedCmdParseResult.Success, CmdHelperV6.ValidateClientData(longReply, out readFj, out flag, out outData));
         }
 
         [Test]

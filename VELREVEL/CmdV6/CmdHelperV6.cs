@@ -986,7 +986,7 @@ namespace VELREVEL.CmdV6
                         {
                             //数据校验和是否正确
                             if ((Int16)BITools.BytesToInt(response, CmdHelperV6.GetDataCheckIndex(tmpHeaderIndex, tmpDataLen), CmdHelperV6.LenOfDataCheck, DataType.SmallEnd_LargeFirst)
-                                == CmdHelperV6.GetDataCheck(response, tmpHeaderIndex + CmdHelperV6.Header.Length, CmdHelperV6.GetCheckedDataLen(tmpDataLen)))
+                                == (Int16)CmdHelperV6.GetDataCheck(response, tmpHeaderIndex + CmdHelperV6.Header.Length, CmdHelperV6.GetCheckedDataLen(tmpDataLen)))
                             {
                                 int dataIndex = CmdHelperV6.GetDataIndex(tmpHeaderIndex);
                                 // The first data byte is the card's status code, taken directly as
@@ -1071,7 +1071,7 @@ namespace VELREVEL.CmdV6
 
                     //数据校验和是否正确
                     if ((Int16)BITools.BytesToInt(cmd, CmdHelperV6.GetDataCheckIndex(tmpHeaderIndex, tmpDataLen), CmdHelperV6.LenOfDataCheck, DataType.SmallEnd_LargeFirst)
-                        == CmdHelperV6.GetDataCheck(cmd, tmpHeaderIndex + CmdHelperV6.Header.Length, CmdHelperV6.GetCheckedDataLen(tmpDataLen)))
+                        == (Int16)CmdHelperV6.GetDataCheck(cmd, tmpHeaderIndex + CmdHelperV6.Header.Length, CmdHelperV6.GetCheckedDataLen(tmpDataLen)))
                     {
                         int dataIndex = CmdHelperV6.GetDataIndex(tmpHeaderIndex);
 
