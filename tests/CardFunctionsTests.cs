@@ -174,5 +174,14 @@ namespace LED.Tests
             Assert.IsFalse(args.ReadVersionResult);
             StringAssert.Contains("V6:TimeOut", args.ReadVersionErrorMsg);
         }
+
+        [Test]
+        public void V5FactoryRecoveryOverTheUdpChannelSucceeds()
+        {
+            card.Version = "V5";
+            var comm = new Melrivex.Led.Communication.UdpSocketCommunication("127.0.0.1", card.Port);
+            int? over = Wait<object>(done => { comm.CommunicationOver += flag => done(flag); comm.recoverIniParam(); }) as int?;
+            Assert.AreEqual(0x1001, over);
+        }
     }
 }

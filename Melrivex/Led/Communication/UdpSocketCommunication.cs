@@ -331,8 +331,15 @@ namespace Melrivex.Led.Communication
                         // afterwards.
                         case 10://读取固件程序的信息完成	
                             break;
-                        // Flags 9 and 12, set by writeCardInfo and recoverIniParam, have no case
-                        // above, so their replies are reported as 0x1007.
+                        // Flag 9, set by writeCardInfo, has no case above, so its reply is reported
+                        // as 0x1007.
+                        case 12://恢复出厂参数
+                            timer.Enabled = false;
+                            // As on the serial port, factory reset succeeds only when the first
+                            // reply byte is 0x6F.
+                            _communicationFlag = receiveMessages[0] == 0x6F ? 0x1001 : 0x1006;
+                            CommunicationOver(_communicationFlag);
+                            break;
                         default://出错
                             _communicationFlag = 0x1007;
                             CommunicationOver(_communicationFlag);
