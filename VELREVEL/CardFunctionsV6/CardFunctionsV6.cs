@@ -677,9 +677,9 @@ namespace VELREVEL.CardFunctionsV6
           readBuffer.Clear();
           comm.DataReceived -= ParseReplyForSendUpdatePackageCount;
           comm.DataReceived += ParseReplyForSendUpdateData;
-          // Update packets are numbered from 1 here. Program packets, by contrast, are numbered
-          // from 0.
-          packageNum = 1;
+          // Update packets are numbered from 0, like program packets; the data offset is
+          // packageNum * PackageSize in both cases.
+          packageNum = 0;
 
           var result1 = GetPackageData(PackageType.CompleteUpdatePackage, out int index, out int len);
           currentCmd = LedCmdFlag.WriteUpdatePackage;
