@@ -336,8 +336,8 @@ namespace VELREVEL.CmdV5
                 info.CardNo = System.Text.Encoding.ASCII.GetString(data, index, cardNoLen);
                 index += cardNoLen;
             }
-            // The network block is 22 bytes: IP 4, port 2, mask 4, gateway 4, center IP 4, center
-            // port 2. 40 + 22 = 62.
+            // The network block is 20 bytes: IP 4, port 2, mask 4, gateway 4, center IP 4, center
+            // port 2. 40 + 20 = 60.
             if (networkCfgLen || nbCfgLen)
             {
                 info.Ip = BITools.BtsToIp(data, index);
@@ -352,7 +352,7 @@ namespace VELREVEL.CmdV5
                 index += 4;
                 info.CenterPort = BITools.BytesToInt(data, index, 2, DataType.JV);
                 index += 2;
-                // The MAC is read only for the 66-byte layout, since 62 + 6 = 68 runs past a
+                // The MAC is read only for the 66-byte layout, since 60 + 6 = 66 runs past a
                 // 60-byte config. For other card kinds Mac stays unset.
                 if (networkCfgLen)
                 {
