@@ -34,7 +34,6 @@ namespace LED
                 Type[] arguments = type.GetGenericArguments();
                 // Dictionary 连同它的键比较器一起保存
                 bool known = definition == typeof(List<>) || definition == typeof(Dictionary<,>) || definition == typeof(KeyValuePair<,>)
-                    || definition == typeof(Nullable<>) || definition.Assembly == typeof(ProjectBinder).Assembly
                     || typeof(EqualityComparer<>).MakeGenericType(arguments[0]).IsAssignableFrom(type);
                 return known && Array.TrueForAll(arguments, IsProjectType);
             }

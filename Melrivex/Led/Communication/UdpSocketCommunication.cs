@@ -331,7 +331,7 @@ namespace Melrivex.Led.Communication
                         // afterwards.
                         case 10://读取固件程序的信息完成	
                             break;
-                        // Flag 9, set by writeCardInfo, has no case above, so its reply is reported
+                        // Flag 9, set by writeCardInfo, has no case here, so its reply is reported
                         // as 0x1007.
                         case 12://恢复出厂参数
                             timer.Enabled = false;
